@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Manager with no behaviour of its own beyond BaseUIManager.
+/// </summary>
+public class AccountUserUIManager : BaseUIManager
+{
+    
+}

@@ -1,0 +1,105 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Loads car, driver and wallpaper assets on first request and caches them by ID, so each asset is
+/// loaded from Resources only once.
+/// </summary>
+public class CarSelect : MonoBehaviour
+{
+    public Dictionary<int, GameObject> Cars;
+
+    public Dictionary<int, GameObject> Drivers;
+
+    public Dictionary<int, Texture2D[]> WallPapers;
+
+    /// <summary>
+    /// The cache dictionary is created lazily, so the method works even when Cars was never
+    /// assigned in the inspector.
+    /// </summary>
+    public GameObject GetCar(int ID)
+    {
+		if (Cars==null)
+        {
+            Cars = new Dictionary<int, GameObject>();
+        }
+		if (Cars.ContainsKey(ID))
+		{
+			return Cars[ID];
+		}		
+		GameObject asset = Resources.Load(GameDefine.KART_PATH + KartConfig.GetKartDescribeInfo(ID).Prefab) as GameObject;
+		if (asset == null)
+		{
+			Debuger.LogWarning(ID + "号车没有！");            
+			return Cars[1001];
+		}
+		// The layer is changed on the loaded prefab itself before caching, so every instance made
+		// from it carries the PlayerCar layer.
+		Helper.ChangeLayer(asset.transform,LayerMask.NameToLayer("PlayerCar"));
+		Cars.Add(ID, asset);
+		return asset;
+    }
+
+    /// <summary>
+    /// Counts the configured kart descriptions, not the cars loaded so far.
+    /// </summary>
+    public int CarCount
+    {
+        get
+        {
+            return KartConfig.KartDescribeDic.Count;
+        }
+    }
+
+    public GameObject GetDriver(int ID)
+    {
+        Debuger.Log("获取 " + ID + "号角色");
+        if (Drivers==null )
+        {
+            Drivers = new Dictionary<int, GameObject>();
+        }
+        if (Drivers.ContainsKey(ID))
+        {
+            return Drivers[ID];
+        }
+		// The driver lookup goes straight through the dictionary indexer, so the ID must exist in
+		// GoodsConfig.RaceRoleInfoDic.
+		GameObject asset = Resources.Load(GameDefine.DRIVER_PATH + GoodsConfig.RaceRoleInfoDic[ID].RolePrefab) as GameObject;
+        if (asset == null)
+        {
+            Debuger.LogWarning(ID + "号角色没有！");
+            return Drivers[2001];
+        }
+        Drivers.Add(ID, asset);        
+        return asset;
+    }
+
+    /// <summary>
+    /// Returns a pair of textures: index 0 is the wall image and index 1 is the bottom image.
+    /// </summary>
+    public Texture2D[] GetWallPaper(int ID)
+    {
+        Debuger.Log("获取 " + ID + "号壁纸");
+        if (WallPapers == null)
+        {
+            WallPapers = new Dictionary<int, Texture2D[]>();
+        }
+        if (WallPapers.ContainsKey(ID))
+        {
+            return WallPapers[ID];
+        }
+        Texture2D[] yyyy = new Texture2D[2];
+        yyyy[0] =  Resources.Load(GameDefine.WALLPAPER_PATH + GoodsConfig.GetWallPaperInfo(ID).WallName) as Texture2D;
+        yyyy[1] = Resources.Load(GameDefine.WALLPAPER_PATH + GoodsConfig.GetWallPaperInfo(ID).BottomName) as Texture2D;
+
+        // A pair is cached only when both textures loaded, so a half-loaded wallpaper is never
+        // stored.
+        if (yyyy[0] == null || yyyy[1] == null)
+        {
+            Debuger.LogWarning(ID + "壁纸读取错误！");
+            return WallPapers[35001];
+        }
+        WallPapers.Add(ID, yyyy);
+        return yyyy;
+    }
+}
