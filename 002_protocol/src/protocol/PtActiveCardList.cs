@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtActiveCardList : System.Collections.ArrayList
+	{
+		public PtActiveCardList() : base() {}
+	}
+}

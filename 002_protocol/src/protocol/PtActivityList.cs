@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtActivityList : System.Collections.ArrayList
+	{
+		public PtActivityList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtByteList : System.Collections.ArrayList
+	{
+		public PtByteList() : base() {}
+	}
+}

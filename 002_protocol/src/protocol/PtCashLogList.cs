@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCashLogList : System.Collections.ArrayList
+	{
+		public PtCashLogList() : base() {}
+	}
+}

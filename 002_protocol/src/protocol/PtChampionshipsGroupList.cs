@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtChampionshipsGroupList : System.Collections.ArrayList
+	{
+		public PtChampionshipsGroupList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtChampionshipsUserAwardList : System.Collections.ArrayList
+	{
+		public PtChampionshipsUserAwardList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtChampionshipsUserList : System.Collections.ArrayList
+	{
+		public PtChampionshipsUserList() : base() {}
+	}
+}

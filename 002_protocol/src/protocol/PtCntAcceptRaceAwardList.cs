@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntAcceptRaceAwardList : System.Collections.ArrayList
+	{
+		public PtCntAcceptRaceAwardList() : base() {}
+	}
+}

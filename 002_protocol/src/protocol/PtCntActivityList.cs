@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntActivityList : System.Collections.ArrayList
+	{
+		public PtCntActivityList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntCarMallList : System.Collections.ArrayList
+	{
+		public PtCntCarMallList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntDailyRaceList : System.Collections.ArrayList
+	{
+		public PtCntDailyRaceList() : base() {}
+	}
+}

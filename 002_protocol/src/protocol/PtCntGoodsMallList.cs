@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntGoodsMallList : System.Collections.ArrayList
+	{
+		public PtCntGoodsMallList() : base() {}
+	}
+}

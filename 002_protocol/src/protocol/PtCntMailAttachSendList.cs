@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntMailAttachSendList : System.Collections.ArrayList
+	{
+		public PtCntMailAttachSendList() : base() {}
+	}
+}

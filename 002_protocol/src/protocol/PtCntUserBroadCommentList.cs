@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserBroadCommentList : System.Collections.ArrayList
+	{
+		public PtCntUserBroadCommentList() : base() {}
+	}
+}

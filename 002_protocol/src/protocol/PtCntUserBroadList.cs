@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserBroadList : System.Collections.ArrayList
+	{
+		public PtCntUserBroadList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserCarEquipList : System.Collections.ArrayList
+	{
+		public PtCntUserCarEquipList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserCarList : System.Collections.ArrayList
+	{
+		public PtCntUserCarList() : base() {}
+	}
+}

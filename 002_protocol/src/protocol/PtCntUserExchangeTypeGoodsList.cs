@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserExchangeTypeGoodsList : System.Collections.ArrayList
+	{
+		public PtCntUserExchangeTypeGoodsList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserFriendList : System.Collections.ArrayList
+	{
+		public PtCntUserFriendList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserGameLogList : System.Collections.ArrayList
+	{
+		public PtCntUserGameLogList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserGoodsList : System.Collections.ArrayList
+	{
+		public PtCntUserGoodsList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserLevelModeScoreList : System.Collections.ArrayList
+	{
+		public PtCntUserLevelModeScoreList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserMailAttachList : System.Collections.ArrayList
+	{
+		public PtCntUserMailAttachList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserMailList : System.Collections.ArrayList
+	{
+		public PtCntUserMailList() : base() {}
+	}
+}

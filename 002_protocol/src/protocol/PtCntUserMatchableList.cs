@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserMatchableList : System.Collections.ArrayList
+	{
+		public PtCntUserMatchableList() : base() {}
+	}
+}

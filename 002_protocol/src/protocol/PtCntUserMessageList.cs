@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserMessageList : System.Collections.ArrayList
+	{
+		public PtCntUserMessageList() : base() {}
+	}
+}

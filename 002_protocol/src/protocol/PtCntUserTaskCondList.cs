@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserTaskCondList : System.Collections.ArrayList
+	{
+		public PtCntUserTaskCondList() : base() {}
+	}
+}

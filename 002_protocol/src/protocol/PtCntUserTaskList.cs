@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserTaskList : System.Collections.ArrayList
+	{
+		public PtCntUserTaskList() : base() {}
+	}
+}

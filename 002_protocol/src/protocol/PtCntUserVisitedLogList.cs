@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtCntUserVisitedLogList : System.Collections.ArrayList
+	{
+		public PtCntUserVisitedLogList() : base() {}
+	}
+}

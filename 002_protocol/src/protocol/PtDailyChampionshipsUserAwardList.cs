@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtDailyChampionshipsUserAwardList : System.Collections.ArrayList
+	{
+		public PtDailyChampionshipsUserAwardList() : base() {}
+	}
+}

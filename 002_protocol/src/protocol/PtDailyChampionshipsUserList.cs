@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtDailyChampionshipsUserList : System.Collections.ArrayList
+	{
+		public PtDailyChampionshipsUserList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtFiveElementList : System.Collections.ArrayList
+	{
+		public PtFiveElementList() : base() {}
+	}
+}

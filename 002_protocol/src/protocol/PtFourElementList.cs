@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtFourElementList : System.Collections.ArrayList
+	{
+		public PtFourElementList() : base() {}
+	}
+}

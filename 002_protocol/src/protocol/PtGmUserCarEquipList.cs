@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGmUserCarEquipList : System.Collections.ArrayList
+	{
+		public PtGmUserCarEquipList() : base() {}
+	}
+}

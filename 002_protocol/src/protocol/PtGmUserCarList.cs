@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGmUserCarList : System.Collections.ArrayList
+	{
+		public PtGmUserCarList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGmUserExchangeTypeGoodsList : System.Collections.ArrayList
+	{
+		public PtGmUserExchangeTypeGoodsList() : base() {}
+	}
+}

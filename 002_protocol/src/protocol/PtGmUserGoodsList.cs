@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGmUserGoodsList : System.Collections.ArrayList
+	{
+		public PtGmUserGoodsList() : base() {}
+	}
+}

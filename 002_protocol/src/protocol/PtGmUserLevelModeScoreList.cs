@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGmUserLevelModeScoreList : System.Collections.ArrayList
+	{
+		public PtGmUserLevelModeScoreList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGmUserMapResultList : System.Collections.ArrayList
+	{
+		public PtGmUserMapResultList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGmUserTaskCondList : System.Collections.ArrayList
+	{
+		public PtGmUserTaskCondList() : base() {}
+	}
+}

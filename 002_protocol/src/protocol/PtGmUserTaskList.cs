@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGmUserTaskList : System.Collections.ArrayList
+	{
+		public PtGmUserTaskList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGuildJoinApplyList : System.Collections.ArrayList
+	{
+		public PtGuildJoinApplyList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGuildList : System.Collections.ArrayList
+	{
+		public PtGuildList() : base() {}
+	}
+}

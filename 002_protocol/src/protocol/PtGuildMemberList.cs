@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtGuildMemberList : System.Collections.ArrayList
+	{
+		public PtGuildMemberList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtIntKeyValueList : System.Collections.ArrayList
+	{
+		public PtIntKeyValueList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtIntList : System.Collections.ArrayList
+	{
+		public PtIntList() : base() {}
+	}
+}

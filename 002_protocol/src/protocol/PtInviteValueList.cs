@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtInviteValueList : System.Collections.ArrayList
+	{
+		public PtInviteValueList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtKeyValueList : System.Collections.ArrayList
+	{
+		public PtKeyValueList() : base() {}
+	}
+}

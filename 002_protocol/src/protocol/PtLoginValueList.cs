@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtLoginValueList : System.Collections.ArrayList
+	{
+		public PtLoginValueList() : base() {}
+	}
+}

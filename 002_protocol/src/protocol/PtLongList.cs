@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtLongList : System.Collections.ArrayList
+	{
+		public PtLongList() : base() {}
+	}
+}

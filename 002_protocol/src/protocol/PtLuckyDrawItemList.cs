@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtLuckyDrawItemList : System.Collections.ArrayList
+	{
+		public PtLuckyDrawItemList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtOnlineUserList : System.Collections.ArrayList
+	{
+		public PtOnlineUserList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtPushNotifyList : System.Collections.ArrayList
+	{
+		public PtPushNotifyList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtRolePropChangeList : System.Collections.ArrayList
+	{
+		public PtRolePropChangeList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtSearchedUserList : System.Collections.ArrayList
+	{
+		public PtSearchedUserList() : base() {}
+	}
+}

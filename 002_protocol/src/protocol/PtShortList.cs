@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtShortList : System.Collections.ArrayList
+	{
+		public PtShortList() : base() {}
+	}
+}

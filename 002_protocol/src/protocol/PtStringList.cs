@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtStringList : System.Collections.ArrayList
+	{
+		public PtStringList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtThreeElementList : System.Collections.ArrayList
+	{
+		public PtThreeElementList() : base() {}
+	}
+}

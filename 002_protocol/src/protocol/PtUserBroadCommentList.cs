@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserBroadCommentList : System.Collections.ArrayList
+	{
+		public PtUserBroadCommentList() : base() {}
+	}
+}

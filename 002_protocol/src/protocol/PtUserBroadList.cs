@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserBroadList : System.Collections.ArrayList
+	{
+		public PtUserBroadList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserCarEquipList : System.Collections.ArrayList
+	{
+		public PtUserCarEquipList() : base() {}
+	}
+}

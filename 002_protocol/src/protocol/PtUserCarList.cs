@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserCarList : System.Collections.ArrayList
+	{
+		public PtUserCarList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserChampionshipsStateList : System.Collections.ArrayList
+	{
+		public PtUserChampionshipsStateList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserDailyChampionshipsRankList : System.Collections.ArrayList
+	{
+		public PtUserDailyChampionshipsRankList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserDailyDrawList : System.Collections.ArrayList
+	{
+		public PtUserDailyDrawList() : base() {}
+	}
+}

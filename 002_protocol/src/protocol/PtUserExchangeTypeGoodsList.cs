@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserExchangeTypeGoodsList : System.Collections.ArrayList
+	{
+		public PtUserExchangeTypeGoodsList() : base() {}
+	}
+}

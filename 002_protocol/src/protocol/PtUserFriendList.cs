@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserFriendList : System.Collections.ArrayList
+	{
+		public PtUserFriendList() : base() {}
+	}
+}

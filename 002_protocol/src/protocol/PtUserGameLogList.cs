@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserGameLogList : System.Collections.ArrayList
+	{
+		public PtUserGameLogList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserGoodsList : System.Collections.ArrayList
+	{
+		public PtUserGoodsList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserGroupRankList : System.Collections.ArrayList
+	{
+		public PtUserGroupRankList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserLevelModeScoreList : System.Collections.ArrayList
+	{
+		public PtUserLevelModeScoreList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserMailList : System.Collections.ArrayList
+	{
+		public PtUserMailList() : base() {}
+	}
+}

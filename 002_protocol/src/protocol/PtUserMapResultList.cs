@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserMapResultList : System.Collections.ArrayList
+	{
+		public PtUserMapResultList() : base() {}
+	}
+}

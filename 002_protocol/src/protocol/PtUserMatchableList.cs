@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserMatchableList : System.Collections.ArrayList
+	{
+		public PtUserMatchableList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserMessageList : System.Collections.ArrayList
+	{
+		public PtUserMessageList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserOperActList : System.Collections.ArrayList
+	{
+		public PtUserOperActList() : base() {}
+	}
+}

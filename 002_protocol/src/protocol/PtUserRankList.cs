@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserRankList : System.Collections.ArrayList
+	{
+		public PtUserRankList() : base() {}
+	}
+}

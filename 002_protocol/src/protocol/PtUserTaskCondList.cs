@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserTaskCondList : System.Collections.ArrayList
+	{
+		public PtUserTaskCondList() : base() {}
+	}
+}

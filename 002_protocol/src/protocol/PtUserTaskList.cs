@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserTaskList : System.Collections.ArrayList
+	{
+		public PtUserTaskList() : base() {}
+	}
+}

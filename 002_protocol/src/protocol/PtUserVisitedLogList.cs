@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserVisitedLogList : System.Collections.ArrayList
+	{
+		public PtUserVisitedLogList() : base() {}
+	}
+}

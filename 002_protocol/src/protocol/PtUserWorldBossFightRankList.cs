@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtUserWorldBossFightRankList : System.Collections.ArrayList
+	{
+		public PtUserWorldBossFightRankList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtVisitUserList : System.Collections.ArrayList
+	{
+		public PtVisitUserList() : base() {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtWorldBossFightUserAwardList : System.Collections.ArrayList
+	{
+		public PtWorldBossFightUserAwardList() : base() {}
+	}
+}

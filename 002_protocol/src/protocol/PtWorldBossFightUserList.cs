@@ -1,0 +1,7 @@
+namespace protocol
+{
+	public class PtWorldBossFightUserList : System.Collections.ArrayList
+	{
+		public PtWorldBossFightUserList() : base() {}
+	}
+}
