@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+
+namespace Player
+{
+    // Runs the game's frames at 60 per second and takes one typed line per touch:
+    //   click <ButtonClass> <BtnType> [objectName] | input <Manager>.<field> <text>
+    //   show <Manager> | wait <seconds> | quit
+    public static class Program
+    {
+        static Stopwatch clock = Stopwatch.StartNew();
+        static double lastFrame;
+
+        public static int Main()
+        {
+            Scene.Load();
+            BlockingCollection<string> lines = new BlockingCollection<string>();
+            Thread reader = new Thread(() => { string line; while ((line = Console.ReadLine()) != null) lines.Add(line); lines.Add("quit"); });
+            reader.IsBackground = true;
+            reader.Start();
+            while (true)
+            {
+                Frame();
+                string line;
+                if (!lines.TryTake(out line, 15))
+                    continue;
+                string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
+                    continue;
+                if (words[0] == "quit")
+                    return 0;
+                try
+                {
+                    Command(words);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("> " + line + ": " + e.Message);
+                }
+            }
+        }
+
+        public static void Frame()
+        {
+            double now = clock.Elapsed.TotalSeconds;
+            EngineLoop.Frame((float)Math.Max(now - lastFrame, 0.001));
+            lastFrame = now;
+        }
+
+        public static void Wait(double seconds)
+        {
+            double end = clock.Elapsed.TotalSeconds + seconds;
+            while (clock.Elapsed.TotalSeconds < end)
+            {
+                Frame();
+                Thread.Sleep(15);
+            }
+        }
+
+        public static void Command(string[] words)
+        {
+            switch (words[0])
+            {
+                case "wait":
+                    Wait(double.Parse(words[1]));
+                    break;
+                case "click":
+                    Click(words[1], words[2].Split(' ')[0], words[2].Contains(' ') ? words[2].Split(' ')[1] : null);
+                    break;
+                case "input":
+                    string[] target = words[1].Split('.');
+                    Input(target[0], target[1], words.Length > 2 ? words[2] : "");
+                    break;
+                case "show":
+                    Show(words[1]);
+                    break;
+                default:
+                    Console.WriteLine("> unknown command " + words[0]);
+                    break;
+            }
+        }
+
+        // A button of that class whose Inspector enum has that value; made under the current panel
+        // when the placeholder prefabs hold none.
+        public static void Click(string buttonClass, string btnType, string objectName)
+        {
+            Type type = GameType(buttonClass);
+            FieldInfo field = type.GetFields().First(f => f.FieldType.IsEnum && f.DeclaringType == type);
+            Component button = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>()
+                .FirstOrDefault(c => field.GetValue(c).ToString() == btnType && (objectName == null || c.name == objectName));
+            if (button == null)
+            {
+                GameObject go = new GameObject(objectName ?? btnType);
+                go.transform.parent = UIMain.instance.UIManagerDic[UIMain.instance.CurPanelState].transform;
+                button = go.AddComponent(type);
+                field.SetValue(button, Enum.Parse(field.FieldType, btnType));
+                Frame();
+            }
+            button.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+
+        public static void Input(string manager, string fieldName, string text)
+        {
+            object widget = GameType(manager).GetField(fieldName).GetValue(Manager(manager));
+            if (widget is UIInput)
+                ((UIInput)widget).value = text;
+            else
+                ((UILabel)widget).text = text;
+        }
+
+        public static void Show(string manager)
+        {
+            Component panel = Manager(manager);
+            Console.WriteLine("UIMain: " + UIMain.instance.CurPanelState + "; " + manager + (panel.gameObject.activeInHierarchy ? " open" : " closed"));
+            foreach (FieldInfo field in panel.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject)))
+            {
+                GameObject part = (GameObject)field.GetValue(panel);
+                if (part != null)
+                    Console.WriteLine("  part " + field.Name + (part.activeInHierarchy ? " open" : " closed"));
+            }
+            foreach (UILabel label in panel.GetComponentsInChildren<UILabel>())
+                Console.WriteLine("  " + label.name + ": " + label.text);
+        }
+
+        static Component Manager(string manager)
+        {
+            return UIMain.instance.UIManagerDic.Values.Cast<Component>().FirstOrDefault(m => m.GetType().Name == manager)
+                ?? (Component)UnityEngine.Object.FindObjectsOfType(GameType(manager)).First();
+        }
+
+        static Type GameType(string name)
+        {
+            return typeof(GameMain).Assembly.GetType(name) ?? typeof(UILabel).Assembly.GetType(name);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Linq;
+using UnityEngine;
+
+namespace Player
+{
+    // The first scene: the root objects the game finds by name, as the Unity editor would save them.
+    public static class Scene
+    {
+        public static void Load()
+        {
+            Type[] gameTypes = typeof(GameMain).Assembly.GetTypes();
+            GameObject center = Root("GameCenter", typeof(GameMain), typeof(ScenceMain), typeof(NetControl),
+                typeof(TextManager), typeof(RaceMain), typeof(PortraitManager), typeof(GameTimeManager), typeof(DataInit));
+            foreach (Type type in gameTypes.Where(IsGameManager))
+                center.AddComponent(type);
+
+            GameObject camera = Root("UICamera", typeof(Camera));
+            GameObject anchor = new GameObject("Anchor");
+            anchor.transform.parent = camera.transform;
+            anchor.AddComponent<UIMain>();
+            anchor.AddComponent<UIReference>();
+
+            GameObject music = Root("MusicManager", typeof(AudioSource), typeof(MusicManager));
+            GameObject eventSound = new GameObject("EventSound");
+            eventSound.transform.parent = music.transform;
+            eventSound.AddComponent<AudioSource>();
+
+            GameObject[] roots = {
+                center, camera, music,
+                Root("SelectCarPlatform", typeof(SelectCarPlatform)),
+                Root("ParticleSelect", typeof(ParticleSelect)),
+                Root("NewbieGuide", typeof(NewbieGuideManager)),
+                Root("Panel1", typeof(UIManagerInit)),
+            };
+            foreach (GameObject root in roots)
+                root.SetActive(true);
+        }
+
+        static bool IsGameManager(Type type)
+        {
+            return !type.IsAbstract && type.BaseType != null && type.BaseType.IsGenericType
+                && type.BaseType.GetGenericTypeDefinition() == typeof(BaseGameManager<>);
+        }
+
+        static GameObject Root(string name, params Type[] components)
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            foreach (Type type in components)
+                go.AddComponent(type);
+            return go;
+        }
+    }
+}
