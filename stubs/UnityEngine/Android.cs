@@ -33,7 +33,6 @@ namespace UnityEngine
 #pragma warning disable CS8981 // Unity's own lower-case name
     public struct jvalue
     {
-        public IntPtr l;
     }
 
 #pragma warning restore CS8981

@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine: Application. The platform comes from UNITY_PLATFORM (a
-// RuntimePlatform member name, default WindowsEditor); the data folders are under the current
-// directory.
+// Stand-in for the Unity engine: Application.
+// The platform comes from UNITY_PLATFORM (a RuntimePlatform member name, default WindowsEditor);
+// the data folders are under the current directory.
 using System;
 using System.Globalization;
 using System.IO;

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: audio sources and clips. Nothing is heard; a source plays for
-// its clip's length (for ever when looping).
+// Stand-in for the Unity engine: audio sources and clips.
+// Nothing is heard; a source plays for its clip's length (for ever when looping).
 namespace UnityEngine
 {
     public class AudioClip : Object
@@ -13,7 +13,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
         bool m_Playing;
         float m_Start;

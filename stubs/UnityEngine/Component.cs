@@ -95,11 +95,6 @@ namespace UnityEngine
                 EngineLoop.EnabledChanged(this);
             }
         }
-
-        public bool isActiveAndEnabled
-        {
-            get { return m_Enabled && !ReferenceEquals(m_GameObject, null) && m_GameObject.activeInHierarchy; }
-        }
     }
 
     public class MonoBehaviour : Behaviour

@@ -99,7 +99,7 @@ namespace UnityEngine
             if (m_AfterFrame >= Time.frameCount) return false;
             if (m_Www != null) return m_Www.isDone;
             if (m_Other != null) return m_Other.m_Finished;
-            return Time.s_Time >= m_Until;
+            return Time.Reached(m_Until);
         }
 
         void Step()

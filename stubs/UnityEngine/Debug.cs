@@ -30,7 +30,6 @@ namespace UnityEngine
             Console.WriteLine("Exception: " + exception);
         }
 
-        public static void DrawLine(Vector3 start, Vector3 end) {}
         public static void DrawLine(Vector3 start, Vector3 end, Color color) {}
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) {}
         public static void DrawRay(Vector3 start, Vector3 dir) {}

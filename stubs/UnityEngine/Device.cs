@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: Screen (a fixed 1280x720 screen), Input (no keyboard, mouse or
-// touches: the host drives the game through SendMessage), SystemInfo.
+// Stand-in for the Unity engine: Screen, Input and SystemInfo.
+// A fixed 1280x720 screen; no keyboard, mouse or touches (the host drives the game through
+// SendMessage).
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -13,16 +14,12 @@ namespace UnityEngine
         public static float dpi { get { return 96f; } }
     }
 
-    public enum KeyCode { None, A, C, P, R, V, X, UpArrow, DownArrow, LeftArrow, RightArrow, LeftShift, LeftControl, Escape }
-
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { A, C, P, R, V, X, UpArrow, DownArrow, LeftArrow, RightArrow, LeftShift, LeftControl, Escape }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
-        public TouchPhase phase;
     }
 
     public static class Input

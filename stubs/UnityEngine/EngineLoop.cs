@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: the player loop. The host (the example or a test) calls
-// EngineLoop.Frame once per frame; EngineLoop.Reset clears the scene.
+// Stand-in for the Unity engine: the player loop.
+// The host (the example or a test) calls EngineLoop.Frame once per frame; EngineLoop.Reset
+// clears the scene.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -202,7 +203,7 @@ namespace UnityEngine
         {
             foreach (DestroyEntry e in s_Destroys.ToArray())
             {
-                if (e.due > Time.s_Time) continue;
+                if (!Time.Reached(e.due)) continue;
                 s_Destroys.Remove(e);
                 DestroyNow(e.target);
             }
@@ -293,7 +294,7 @@ namespace UnityEngine
             {
                 if (e.cancelled) continue;
                 if (e.owner.m_Destroyed) { e.cancelled = true; continue; }
-                if (e.due > Time.s_Time) continue;
+                if (!Time.Reached(e.due)) continue;
                 if (e.repeatRate >= 0f) e.due = e.repeatRate > 0f ? e.due + e.repeatRate : Time.s_Time;
                 else e.cancelled = true;
                 System.Reflection.MethodInfo m = Messages.Find(e.owner.GetType(), e.methodName);

@@ -24,11 +24,6 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, true) {}
 
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponentInternal(t, false);
-        }
-
         internal GameObject(string name, bool inScene)
         {
             m_Name = name;
@@ -94,6 +89,19 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             return AddComponentInternal(componentType, Inspector.FromEditor(Assembly.GetCallingAssembly()));
+        }
+
+        // By class name (full name, or a UnityEngine class's short name).
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Component AddComponent(string className)
+        {
+            Type type = Prefabs.FindType(className);
+            if (type == null)
+            {
+                Debug.LogError("AddComponent: no class named " + className);
+                return null;
+            }
+            return AddComponentInternal(type, Inspector.FromEditor(Assembly.GetCallingAssembly()));
         }
 
         // Creates the component; with placeholders, null Inspector references get blank placeholders

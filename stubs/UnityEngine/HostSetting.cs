@@ -1,7 +1,8 @@
-// Stand-in for the Unity engine: the host setting. GAME_HOSTS, read at each use, holds
-// ';'-separated rules "from=to" ("from" is host, host:port or *; "to" is host or host:port);
-// the most specific rule wins (host:port, then host, then *). With no rule for a host (or the
-// variable unset or empty) it maps to 127.0.0.1 with its port unchanged.
+// Stand-in for the Unity engine: the host setting that maps the hosts the code names.
+// GAME_HOSTS, read at each use, holds ';'-separated rules "from=to" ("from" is host, host:port
+// or *; "to" is host or host:port); the most specific rule wins (host:port, then host, then *).
+// With no rule for a host (or the variable unset or empty) it maps to 127.0.0.1 with its port
+// unchanged.
 using System;
 
 namespace UnityEngine

@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine: the references the Unity Inspector would have wired. With no
-// scenes or prefabs, a null Inspector reference of a component made from a placeholder prefab
-// or added by the host (not by the game or the stand-ins) gets a blank placeholder object.
+// Stand-in for the Unity engine: the references the Unity Inspector would have wired.
+// With no scenes or prefabs, a null Inspector reference of a component made from a placeholder
+// prefab or added by the host (not by the game or the stand-ins) gets a blank placeholder object.
 using System;
 using System.Reflection;
 

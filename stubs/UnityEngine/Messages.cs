@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: finding and calling script methods by name (Awake, Update,
-// SendMessage, Invoke...), public or private, declared in the script's class or a base class.
+// Stand-in for the Unity engine: finding and calling script methods by name.
+// Awake, Update, SendMessage, Invoke...: public or private, declared in the script's class or a
+// base class.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,11 +1,11 @@
-// Stand-in for the Unity engine: Object, the base of everything the engine owns, with Unity's
-// "destroyed equals null" comparison, Instantiate and Destroy.
+// Stand-in for the Unity engine: Object, the base of everything the engine owns.
+// Unity's "destroyed equals null" comparison, Instantiate and Destroy.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
+    public enum HideFlags { None = 0, HideAndDontSave = 13 }
 
     public class Object
     {

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: colliders as world-space axis-aligned boxes or spheres, and
-// Physics ray casts against the colliders that exist. No bodies are simulated.
+// Stand-in for the Unity engine: colliders and Physics ray casts.
+// Colliders are world-space axis-aligned boxes or spheres; rays are cast against the colliders
+// that exist. No bodies are simulated.
 using System;
 using System.Collections.Generic;
 
@@ -99,7 +100,6 @@ namespace UnityEngine
         public float distance;
 
         public Collider collider { get { return m_Collider; } }
-        public Transform transform { get { return m_Collider == null ? null : m_Collider.transform; } }
     }
 
     public struct LayerMask
@@ -116,22 +116,22 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(layerName)) return -1;
             return Array.IndexOf(s_Names, layerName);
         }
+
+        public static int GetMask(params string[] layerNames)
+        {
+            int mask = 0;
+            foreach (string name in layerNames)
+            {
+                int layer = NameToLayer(name);
+                if (layer >= 0) mask |= 1 << layer;
+            }
+            return mask;
+        }
     }
 
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-
-        public static bool Raycast(Vector3 origin, Vector3 direction)
-        {
-            RaycastHit hit;
-            return Raycast(origin, direction, out hit, float.PositiveInfinity, DefaultRaycastLayers);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-        {
-            return Raycast(origin, direction, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
-        }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
         {

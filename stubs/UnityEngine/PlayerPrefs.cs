@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine: PlayerPrefs, kept in the file named by UNITY_PLAYERPREFS
-// (default PlayerPrefs.txt in the current directory), one "type<TAB>key<TAB>value" line per key,
-// with backslash, tab and line breaks escaped. Every change is written at once.
+// Stand-in for the Unity engine: PlayerPrefs, kept in a file.
+// The file is named by UNITY_PLAYERPREFS (default PlayerPrefs.txt in the current directory):
+// one "type<TAB>key<TAB>value" line per key, with backslash, tab and line breaks escaped. Every
+// change is written at once.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -125,14 +126,5 @@ namespace UnityEngine
             if (Values.Remove(key)) Write();
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Write();
-        }
-
-        public static void Save()
-        {
-        }
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: reads a placeholder prefab, a plain text file that says which
-// objects and components the prefab holds and the Inspector values the code needs:
+// Stand-in for the Unity engine: placeholder prefabs.
+// A placeholder prefab is a plain text file that says which objects and components the prefab
+// holds and the Inspector values the code needs:
 //   object <path>       make current the object at <path> below the root ('.' = the root),
 //                       creating missing objects on the way
 //   component <Type>    add a component of that type (full type name) to the current object

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: cameras (with real projection maths), renderers, materials,
-// textures (pixels kept in memory), meshes, shaders and lights. Nothing is drawn.
+// Stand-in for the Unity engine: cameras, renderers, materials, textures, meshes, shaders, lights.
+// Nothing is drawn; cameras project with real maths, textures keep their pixels in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -89,7 +89,6 @@ namespace UnityEngine
     public class Light : Behaviour
     {
         public float intensity = 1f;
-        public Color color = Color.white;
     }
 
     public class Renderer : Component
@@ -194,7 +193,6 @@ namespace UnityEngine
         Dictionary<string, float> m_Floats = new Dictionary<string, float>();
 
         public Shader shader;
-        public Color color = Color.white;
         public Texture mainTexture;
         public Vector2 mainTextureOffset;
 
@@ -219,7 +217,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3, ARGB32 = 5 }
 
     public class Texture : Object
     {

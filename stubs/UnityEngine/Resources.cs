@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine: Resources, reading the folder Resources/ beside the binaries
-// (or the folder in UNITY_RESOURCES). .xml/.txt/.bytes give a TextAsset, .prefab a placeholder
-// prefab, other files and missing art a blank object of the asked type named after the asset.
+// Stand-in for the Unity engine: Resources.
+// Reads the folder Resources/ beside the binaries, or the folder in UNITY_RESOURCES:
+// .xml/.txt/.bytes give a TextAsset, .prefab a placeholder prefab, other files and missing art a
+// blank object of the asked type named after the asset.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: which fields Unity serializes, and Instantiate, which copies a
-// hierarchy with its serialized fields, pointing references inside it to the copy.
+// Stand-in for the Unity engine: serialized fields and Instantiate.
+// Instantiate copies a hierarchy with its serialized fields, pointing references inside it to
+// the copy.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -31,6 +31,13 @@ namespace UnityEngine
             s_FixedDeltaTime = 0.02f;
         }
 
+        // True once game time has reached the moment; float delays summed from float frame times
+        // carry rounding, so a few microseconds count as reached.
+        internal static bool Reached(double moment)
+        {
+            return s_Time + 1e-5 >= moment;
+        }
+
         // Inside FixedUpdate these give the fixed step's values, as in Unity.
         public static float time { get { return (float)(s_InFixedStep ? s_FixedTime : s_Time); } }
         public static float deltaTime { get { return s_InFixedStep ? s_FixedDeltaTime : s_DeltaTime; } }

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: WWW and WWWForm, real HTTP through System.Net.Http with every
-// host mapped by HostSetting; file:// URLs read the file.
+// Stand-in for the Unity engine: WWW and WWWForm.
+// Real HTTP through System.Net.Http with every host mapped by HostSetting; file:// URLs read the
+// file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,11 +19,6 @@ namespace UnityEngine
         public void AddField(string fieldName, string value)
         {
             m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString());
         }
 
         // application/x-www-form-urlencoded body
