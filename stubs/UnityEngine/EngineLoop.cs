@@ -40,7 +40,7 @@ namespace UnityEngine
         {
             Time.BeginFrame(deltaTime);
             RunStarts();
-            while (Time.s_FixedTime + Time.fixedDeltaTime <= Time.s_Time + 1e-9)
+            while (Time.Reached(Time.s_FixedTime + Time.fixedDeltaTime))
             {
                 Time.s_FixedTime += Time.fixedDeltaTime;
                 Time.s_FixedSteps++;

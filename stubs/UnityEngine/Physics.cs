@@ -178,7 +178,7 @@ namespace UnityEngine
         static List<RaycastHit> Cast(Ray ray, float radius, float maxDistance, int layerMask)
         {
             List<RaycastHit> hits = new List<RaycastHit>();
-            foreach (GameObject go in EngineLoop.s_Objects.ToArray())
+            foreach (GameObject go in EngineLoop.s_Objects)
             {
                 if (go.m_Destroyed || ((1 << go.layer) & layerMask) == 0 || !go.activeInHierarchy) continue;
                 foreach (Component c in go.m_Components)
