@@ -163,6 +163,35 @@ namespace UnityEngine
                 if (field != null) field.SetValue(c, v);
                 else property.SetValue(c, v);
             };
+            // A list or array field takes one element per set line, appended in order.
+            Type element = type.IsArray ? type.GetElementType()
+                : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+            if (element != null)
+            {
+                Action<object> assignAll = assign;
+                Type listType = type;
+                assign = v =>
+                {
+                    object current = field != null ? field.GetValue(c) : property.GetValue(c);
+                    if (listType.IsArray)
+                    {
+                        Array old = (Array)current ?? Array.CreateInstance(element, 0);
+                        Array grown = Array.CreateInstance(element, old.Length + 1);
+                        old.CopyTo(grown, 0);
+                        grown.SetValue(v, old.Length);
+                        assignAll(grown);
+                        return;
+                    }
+                    System.Collections.IList list = (System.Collections.IList)current;
+                    if (list == null)
+                    {
+                        list = (System.Collections.IList)Activator.CreateInstance(listType);
+                        assignAll(list);
+                    }
+                    list.Add(v);
+                };
+                type = element;
+            }
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 if (!value.StartsWith("@"))
