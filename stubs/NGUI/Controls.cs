@@ -4,9 +4,9 @@ using UnityEngine;
 public class UIToggle : MonoBehaviour
 {
     /// <summary>The state the toggle takes when it starts.</summary>
-    public bool startsActive = true;
+    public bool startsActive;
 
-    bool mIsActive = true;
+    bool mIsActive;
     bool mStarted;
 
     public bool value
