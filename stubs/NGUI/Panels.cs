@@ -117,14 +117,14 @@ public class UIScrollView : MonoBehaviour
     }
 
     /// <summary>A drag on a UIDragScrollView: moves the content along the allowed axes.</summary>
-    public void Drag(Vector2 delta)
+    internal void Drag(Vector2 delta)
     {
         mDragged = true;
         MoveRelative(new Vector3(movement == Movement.Vertical ? 0f : delta.x, movement == Movement.Horizontal ? 0f : delta.y, 0f));
     }
 
     /// <summary>Press and release on a UIDragScrollView; a release after a drag ends the drag.</summary>
-    public void Press(bool pressed)
+    internal void Press(bool pressed)
     {
         if (pressed || !mDragged)
             return;

@@ -46,7 +46,7 @@ public class UIWidget : UIRect
     }
 
     /// <summary>Where the pivot lies in the rect: (0,0) bottom-left to (1,1) top-right.</summary>
-    public static Vector2 GetPivotOffset(Pivot pv)
+    internal static Vector2 GetPivotOffset(Pivot pv)
     {
         int i = (int)pv;
         return new Vector2((i % 3) * 0.5f, 1f - (i / 3) * 0.5f);
@@ -56,7 +56,7 @@ public class UIWidget : UIRect
     /// Bounds of the active widgets under content, in relativeTo's local space; false when there
     /// are none.
     /// </summary>
-    public static bool CalculateRelativeBounds(Transform relativeTo, Transform content, out Vector3 min, out Vector3 max)
+    internal static bool CalculateRelativeBounds(Transform relativeTo, Transform content, out Vector3 min, out Vector3 max)
     {
         min = new Vector3(float.MaxValue, float.MaxValue, 0f);
         max = new Vector3(float.MinValue, float.MinValue, 0f);
