@@ -64,6 +64,7 @@ public class UIWidget : UIRect
         if (widgets.Length == 0)
             return false;
 
+        Matrix4x4 toRelative = relativeTo.worldToLocalMatrix;
         foreach (UIWidget w in widgets)
         {
             Vector2 pv = GetPivotOffset(w.pivot);
@@ -72,7 +73,7 @@ public class UIWidget : UIRect
             for (int c = 0; c < 4; c++)
             {
                 Vector3 corner = new Vector3(x0 + (c % 2) * w.width, y0 + (c / 2) * w.height, 0f);
-                Vector3 p = relativeTo.InverseTransformPoint(w.transform.TransformPoint(corner));
+                Vector3 p = toRelative.MultiplyPoint3x4(w.transform.TransformPoint(corner));
                 min.x = Mathf.Min(min.x, p.x);
                 min.y = Mathf.Min(min.y, p.y);
                 max.x = Mathf.Max(max.x, p.x);
