@@ -445,7 +445,7 @@ public class Netbase : HtNetLinkWork, protocol.ServerCommunit_PS6C.ClientRequest
         // The sequence number is stored before the length check, so it also advances for payloads
         // of 2 bytes or fewer, which are not dispatched.
         m_LastSvrMsgNo = svrmsgno;
-        if (msgdata.Count > 2)
+        if (msgdata.Count >= 2)
         {
             byte[] data = ConvertPtByteList2ArrForProtocol(msgdata);
 
