@@ -32,7 +32,8 @@ public class HtNetLinkWork
         public int Sid;
         public TcpClient Client;
         public NetworkStream Stream;
-        public bool ClosedByClient;
+        // Set once the link is closed (by either side): it reports nothing more.
+        public bool Closed;
         public readonly object SendLock = new object();
         // Client message number at the last raw send of each gateway command on this link.
         public readonly Dictionary<short, long> CmdCntMsgNo = new Dictionary<short, long>();
@@ -88,6 +89,10 @@ public class HtNetLinkWork
         {
             m_Generation++;
             links = new List<NetLink>(m_Links.Values);
+            foreach (NetLink link in links)
+            {
+                link.Closed = true;
+            }
             m_Links.Clear();
             m_Connecting.Clear();
             m_Events.Clear();
@@ -95,7 +100,6 @@ public class HtNetLinkWork
         }
         foreach (NetLink link in links)
         {
-            link.ClosedByClient = true;
             CloseSocket(link);
         }
     }
@@ -158,16 +162,30 @@ public class HtNetLinkWork
                 CloseSocket(link);
                 return;
             }
-            if (failReason != null)
+            // An exception thrown by a callback on this thread is logged, as the engine logs an
+            // exception of a thread, and the link goes on.
+            try
             {
-                CloseSocket(link);
-                OnConnectFail(refId, failReason);
-                return;
+                if (failReason != null)
+                {
+                    CloseSocket(link);
+                    OnConnectFail(refId, failReason);
+                }
+                else
+                {
+                    OnConnect(sid, refId);
+                }
             }
-            OnConnect(sid, refId);
+            catch (Exception e)
+            {
+                UnityEngine.Debug.LogException(e);
+            }
         }
 
-        ReceiveProc(link);
+        if (failReason == null)
+        {
+            ReceiveProc(link);
+        }
     }
 
     private void ReceiveProc(NetLink link)
@@ -192,7 +210,7 @@ public class HtNetLinkWork
                 }
                 lock (m_Lock)
                 {
-                    if (link.ClosedByClient)
+                    if (link.Closed)
                     {
                         return;
                     }
@@ -207,11 +225,11 @@ public class HtNetLinkWork
 
         lock (m_Lock)
         {
-            if (link.ClosedByClient)
+            if (link.Closed)
             {
                 return;
             }
-            link.ClosedByClient = true;
+            link.Closed = true;
             m_Links.Remove(link.Sid);
             m_Events.Enqueue(new NetEvent { Sid = link.Sid, Reason = reason });
         }
@@ -312,7 +330,7 @@ public class HtNetLinkWork
                 return;
             }
             m_Links.Remove(sid);
-            link.ClosedByClient = true;
+            link.Closed = true;
 
             Queue<NetEvent> rest = new Queue<NetEvent>();
             foreach (NetEvent ev in m_Events)
