@@ -443,7 +443,7 @@ public class Netbase : HtNetLinkWork, protocol.ServerCommunit_PS6C.ClientRequest
     public void On_PS2C_CommunitToClient(short svrtype, long svrmsgno, PtByteList msgdata, int sessionID)
     {
         // The sequence number is stored before the length check, so it also advances for payloads
-        // of 2 bytes or fewer, which are not dispatched.
+        // shorter than a message number, which are not dispatched.
         m_LastSvrMsgNo = svrmsgno;
         if (msgdata.Count >= 2)
         {
