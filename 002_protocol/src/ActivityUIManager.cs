@@ -540,7 +540,7 @@ public class ActivityUIManager : BaseUIManager
             return;
         }
         dataprotocol.CntActivityInfo activityinfo = mGameData.ActivityGiftInfoDic[activityid];
-        ActivityLogicHandler activitymodule = ModuleManager.GetActivityLogicHandler();
+        IActivityLogicHandler activitymodule = ModuleManager.GetActivityLogicHandler();
         if (!activitymodule.TakeActivityAward(activityinfo))
         {
             return;
@@ -567,7 +567,7 @@ public class ActivityUIManager : BaseUIManager
         {
             return;
         }
-        SceneMainLogicHandler mainModule = ModuleManager.GetSceneMainLogicHandler();
+        ISceneMainLogicHandler mainModule = ModuleManager.GetSceneMainLogicHandler();
         if (!mainModule.GetOnlineTimeReward())
         {
             return;

@@ -390,7 +390,7 @@ public class FriendsManager : BaseGameManager<FriendsManager>, IFriendsEventHand
 		this.VisitUserList.Clear();
 		for (int i = 0; i < visitUserList.Count; i++)
 		{
-			CntUserShareInfo item = DataConvert.PtVisitUserInfo2ShareInfo(visitUserList[i]);
+			CntUserShareInfo item = DataConvert.PtVisitUserInfo2ShareInfo((PtVisitUserInfo)visitUserList[i]);
 			this.VisitUserList.Add(item);
 		}
 		UIModuleManager.GetFriendsUIManager().OperateOK();

@@ -335,6 +335,9 @@ public class GameDefine
 
 	public	static	int												RaceRule_Offset							= 101200;
 	public	static	int												CarType_Offset							= 103000;
+	//配置字段分隔符："键=值"，多项之间用";"
+	public const char EQUALSPLIT = '=';
+	public const char SEMISPLIT = ';';
 	public static int CarProductGoldsFormula(float baseGolds, float carLevel, float carStar)
 	{
 		// Example: base 100, level 10, star 2 gives 100 * (1 + 0.2 + 1) = 220. Truncated toward

@@ -6,7 +6,7 @@ using System.Xml;
 using ICSharpCode.SharpZipLib.GZip;
 using UnityEngine;
 
-public class Helper : MonoBehaviour
+public static class Helper
 {
 	private static readonly string PREFAB_PATH = "Prefab/";
 
@@ -109,7 +109,7 @@ public class Helper : MonoBehaviour
 		return uTF8Encoding.GetBytes(pXmlString);
 	}
 
-	public static T ValueClone<T>(T obj)
+	public static T ValueClone<T>(this T obj)
 	{
 		EasySerializer.SetEnvironmentVariables();
 		BinaryFormatter binaryFormatter = new BinaryFormatter();
@@ -161,7 +161,7 @@ public class Helper : MonoBehaviour
 		return (T)((object)binaryFormatter.Deserialize(gZipInputStream));
 	}
 
-	public static string FloatToSpeedTime(float time)
+	public static string FloatToSpeedTime(this float time)
 	{
 		string text = string.Empty;
 		string text2 = string.Empty;
@@ -308,7 +308,7 @@ public class Helper : MonoBehaviour
 		return stringBuilder.ToString();
 	}
 
-	public static string IntSecondsToMS(int seconds)
+	public static string IntSecondsToMS(this int seconds)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
 		int num = seconds / 3600;
@@ -549,17 +549,17 @@ public class Helper : MonoBehaviour
 		list.AddRange(dic.Values);
 	}
 
-	public static int GetRaceModeID(DataStyle.CarRaceType Type)
+	public static int GetRaceModeID(this DataStyle.CarRaceType Type)
 	{
 		return (int)(101100 + Type);
 	}
 
-	public static int GetRaceRuleID(DataStyle.CarRaceType Type)
+	public static int GetRaceRuleID(this DataStyle.CarRaceType Type)
 	{
 		return (int)(101200 + Type);
 	}
 
-	public static int GetCarTypeID(DataStyle.CarType Type)
+	public static int GetCarTypeID(this DataStyle.CarType Type)
 	{
 		return (int)(103000 + Type);
 	}
@@ -910,7 +910,7 @@ public class Helper : MonoBehaviour
 		return (GameObject)UnityEngine.Object.Instantiate(Resources.Load(resfile), position, rotation);
 	}
 
-	public static bool IsMember(DateTime mTime)
+	public static bool IsMember(this DateTime mTime)
 	{
 		return mTime.CompareTo(GameTimeManager.instance.Local_Time) > 0;
 	}

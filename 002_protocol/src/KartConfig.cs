@@ -380,7 +380,7 @@ public class KartConfig
             star = 1;
         }
         // The stored row is cloned so the bonuses do not change the shared config entry.
-        KartInfo car = DataStyle.Helper.ValueClone<KartInfo>(GetKartInfo(ID, level));
+        KartInfo car = Helper.ValueClone<KartInfo>(GetKartInfo(ID, level));
         KartDescribeInfo describe = GetKartDescribeInfo(ID);
         //星基础加成
         car.MaxSpeed += GameDefine.CarStarMaxSpeedAddition * (star - 1);

@@ -3,7 +3,7 @@ using System.Xml;
 using System.Collections.Generic;  
 
 
-public class LanguageConfig : MonoBehaviour {
+public partial class LanguageConfig : MonoBehaviour {
 
     /// <summary>
     /// Cache of every language loaded so far, keyed by language, so switching back to one does not

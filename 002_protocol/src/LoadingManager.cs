@@ -166,7 +166,7 @@ public class LoadingManager : BaseGameManager<LoadingManager>, ILoadingEventHand
     }
 
     public void OneReceive_LoginFail(string err) {
-        if (LoginType == DataStyle.LOGIN_TYPE.Last_Type && !err.Equals(DataTable.LanguageConfig.GetText(100026))) {
+        if (LoginType == DataStyle.LOGIN_TYPE.Last_Type && !err.Equals(LanguageConfig.GetText(100026))) {
             mGameData.LastLoginMode = (int)DataStyle.LOGIN_TYPE.Local_Type;
             PlayerPrefs.DeleteKey(GameDefine.LastAccount);
             PlayerPrefs.DeleteKey(GameDefine.LastPassword);

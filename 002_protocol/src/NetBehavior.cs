@@ -3,6 +3,7 @@ using System;
 using dataprotocol;
 using protocol;
 using protocol.BehaviorProto.ClientCallback;
+using BehaviorProto = protocol.BehaviorProto;
 using ICSharpCode.SharpZipLib.GZip;
 
 

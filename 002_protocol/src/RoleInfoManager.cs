@@ -1,7 +1,7 @@
 using dataprotocol;
 using UnityEngine;
 
-public class RoleInfoManager : BaseGameManager<RoleInfoManager>, IRoleInfoEventHandler
+public class RoleInfoManager : BaseGameManager<RoleInfoManager>, IRoleInfoEventHandler, IRoleInfoLogicHandler
 {
 	#region 名字
 

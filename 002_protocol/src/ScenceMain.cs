@@ -5,6 +5,10 @@ using System.Collections.Generic;
 using protocol;
 using DataStyle;
 using dataprotocol;
+// Older names of the activity row type, still used by the activity methods below.
+using ActivityInfo = dataprotocol.CntActivityInfo;
+using OtherActivityGiftInfo = dataprotocol.CntActivityInfo;
+using DailyLoginAwardInfo = dataprotocol.CntActivityInfo;
 
 public class ScenceMain : MonoBehaviour, ISceneMainEventHandler, ISceneMainLogicHandler
 {
@@ -2492,6 +2496,13 @@ public class ScenceMain : MonoBehaviour, ISceneMainEventHandler, ISceneMainLogic
 		mGameData.GoldBagMax = c_GoldBagMax;
 		mGameData.NextGoldBagMax = c_NextLevelBagMax;
 		mUIMain.OnOperateOK();
+	}
+	/// <summary>
+	/// The reply handler passes the level as an int; it is a byte on the wire.
+	/// </summary>
+	public void OnGoldBagLvlUpOK(int goldBagLvl, int c_GoldBagMax, int c_NextLevelBagMax)
+	{
+		OnGoldBagLvlUpOK((byte)goldBagLvl, c_GoldBagMax, c_NextLevelBagMax);
 	}
 	public void OnGoldBagLvlUpFail(string err)
 	{

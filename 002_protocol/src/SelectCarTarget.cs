@@ -1,4 +1,5 @@
 using UnityEngine;
+using DataStyle;
 
 /// <summary>
 /// Orbit camera pivot for the displayed car. Drag rotates, wheel or pinch zooms, both decay with

@@ -82,6 +82,22 @@ public class UIHelper : MonoBehaviour
         MessageBoxUIManager.instance.MessageBoxShow(new MessageBoxEventNote(MessageBoxUIManager.instance, text, OnCloseFunc, OnOkFunc, _eMBTN, needeffect));
     }
 
+    /// <summary>
+    /// A box with only a confirm button and no callbacks, e.g. the level-up note.
+    /// </summary>
+    public static void OpenMessageBox(string text)
+    {
+        OpenMessageBox(text, null, null, MessageBtnType.eMBT_Single);
+    }
+
+    /// <summary>
+    /// A cancel/confirm box.
+    /// </summary>
+    public static void OpenMessageBox(string text, OnBoxFunc OnCloseFunc, OnBoxFunc OnOkFunc)
+    {
+        OpenMessageBox(text, OnCloseFunc, OnOkFunc, MessageBtnType.eMBT_Choose);
+    }
+
     public static void OpenMessageBox(OnBoxFunc OnCloseFunc, OnBoxFunc OnOkFunc, AwardInfo info,int titleid = 0)
     {
         // A title id of 0 means no title was given, so text 100166 is used instead.
@@ -206,6 +222,14 @@ public class UIHelper : MonoBehaviour
 
         if (event_2 != null)
             event_2();
+    }
+
+    /// <summary>
+    /// The open with nothing to run after the tween.
+    /// </summary>
+    public static IEnumerator OnWindowOpen(WindowEvent event_1, UIPlayTween mTween)
+    {
+        return OnWindowOpen(event_1, mTween, null);
     }
 
     /// <summary>

@@ -79,6 +79,11 @@ namespace DataStyle
         Succeed,
         InRaceWarn,
         InRaceSucced,
+        /// <summary>
+        /// Centre names the first of the in-race types: TextManager drops every lower type while a
+        /// race runs.
+        /// </summary>
+        Centre = InRaceWarn,
     }
     /// <summary>
     /// Star criteria start at 1, so zero is never a valid star type.
@@ -386,6 +391,10 @@ namespace DataStyle
         TournamentAwardPanel,
         TaskPanel,
         WifiRacingPanel = 230,
+        /// <summary>
+        /// Another name for Null (BaseUIManager's default state).
+        /// </summary>
+        None = Null,
     }
 
     public enum UIItemArrayType
@@ -602,6 +611,10 @@ namespace DataStyle
         Vietnam,
         Thai,
         Japanese,
+        /// <summary>
+        /// Another name for None.
+        /// </summary>
+        NULL = None,
     }
 
     public enum EGender
@@ -613,6 +626,10 @@ namespace DataStyle
         Male = 1,
         Female = 2,
         Guild = 3,
+        /// <summary>
+        /// Another name for Male.
+        /// </summary>
+        EG_Man = Male,
     }
 
     public enum VERSION_TYPE

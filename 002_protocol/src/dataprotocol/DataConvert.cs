@@ -1144,7 +1144,7 @@ namespace dataprotocol
         {
             CntAcceptRaceAwardInfo Cr = new CntAcceptRaceAwardInfo();
             Cr.AwardList = new List<protocol.PtIntKeyValueInfo>();
-            Cr.RaceAwardType = (protocol.EnumRacingAwardType)Info.RaceAwardType;
+            Cr.RaceAwardType = (protocol.EnumAcceptRaceAwardType)Info.RaceAwardType;
             Cr.RaceID = Info.RaceID;
             Cr.RaceDate = DateTime.Parse(Info.RaceDate);
             Cr.RankNo = Info.RankNo;

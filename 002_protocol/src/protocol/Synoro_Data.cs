@@ -228,6 +228,14 @@ namespace protocol
         EMRT_MapMinTime = 1,
         EMRT_MapAverageSpeed = 2,
         /// <summary>
+        /// Other names the game uses: a result ranked by position is ranked by the best time, one
+        /// ranked by average speed by the average speed.
+        /// </summary>
+        EMRRT_Rank = EMRT_MapMinTime,
+        EMRRT_AvgSpeed = EMRT_MapAverageSpeed,
+        rank = EMRT_MapMinTime,
+        avgrank = EMRT_MapAverageSpeed,
+        /// <summary>
         /// EMRT_Count marks the number of rank types and is not itself a rank type.
         /// </summary>
         EMRT_Count = 3,

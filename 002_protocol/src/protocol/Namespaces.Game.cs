@@ -1,0 +1,20 @@
+// Namespaces that the game's UI and logic files import and use nothing from.
+namespace UIFunction {}
+namespace UIDefine {}
+namespace MessageCenter {}
+namespace GameConst {}
+namespace logicprotocol {}
+namespace protocol.config {}
+namespace protocol.SCPacket {}
+namespace protocol.CSPacket {}
+namespace protocol.NetProtoType {}
+namespace fastJSON {}
+namespace dictionary {}
+namespace RssAnalyse {}
+namespace ProtoBuf {}
+namespace Module.Log {}
+namespace Message {}
+namespace DataTable {}
+namespace DataKey {}
+namespace CSHotUpdateManager {}
+namespace game.param {}
