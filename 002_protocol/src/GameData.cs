@@ -773,7 +773,7 @@ public class GameData
         PlayerInfo = ri;
         PlayerSelfInfo = si;
         // The control mode saved on the server replaces the one loaded from PlayerPrefs at Init.
-        ScenceMain.instance.ChangeOperateMode((CarControllType)ri.OperType);
+        ScenceMain.instance.ChangeOperateMode(ri.OperType);
         UserID = ri.UserID;
         Vip = ri.C_IsVip;
         // DateTime.Parse throws on a malformed or empty string, which would abort the rest of this

@@ -671,7 +671,7 @@ public static class Helper
 		}
 		if (Info.CashAward[0] > 0f)
 		{
-			result.LevelAward.Add(DataStyle.SpecialGoods.Patch, Info.CashAward);
+			result.LevelAward.Add(DataStyle.SpecialGoods.Cash, Info.CashAward);
 		}
 		result.StarNeed = Info.GetStarNeed;
 		return result;
