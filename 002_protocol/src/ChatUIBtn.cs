@@ -504,6 +504,8 @@ public class ChatUIManager : BaseUIManager
         mItem.IsMember.enabled = mInfo.SendMemberExpireTime.IsMember();
         mItem.IsVIP.enabled = mInfo.SendIsVip > 0;
         ModuleManager.GetPortraitLogicHandler().LoadPortrait(mItem.Portrait, mInfo.SendIcon);
+        // The portrait's name is the sender's user id, for the player info it opens.
+        mItem.Portrait.name = mInfo.SendUserID.ToString();
 
         mItem.CommentCount.enabled = Part == PanelShowPart.Part_1;
         mItem.CommentCount.text = mInfo.C_CommentCount.ToString();

@@ -1,5 +1,6 @@
 using UnityEngine;
 using protocol;
+using MessageProto = protocol.MessageProto;
 
 public partial class NetMessage
 {
