@@ -58,7 +58,7 @@ namespace UnityEngine
             if (routine == null) return null;
             if (!owner.gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
             Coroutine c = new Coroutine(owner, routine, methodName);
@@ -99,7 +99,7 @@ namespace UnityEngine
             if (m_AfterFrame >= Time.frameCount) return false;
             if (m_Www != null) return m_Www.isDone;
             if (m_Other != null) return m_Other.m_Finished;
-            return Time.s_Time >= m_Until;
+            return Time.Reached(m_Until);
         }
 
         void Step()
