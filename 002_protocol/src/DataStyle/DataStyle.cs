@@ -167,6 +167,12 @@ namespace DataStyle
         ready2 = 22,
         ready3 = 23,
         propshitOther = 24,
+        /// <summary>
+        /// Other names for the first and last losing animations: PVPPlatformLogic picks one at
+        /// random from sadidle to upset, i.e. lose1 to lose4.
+        /// </summary>
+        sadidle = lose1,
+        upset = lose4,
     }
 
     // 车手界面状态
