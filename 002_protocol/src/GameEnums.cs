@@ -1,6 +1,7 @@
 /// <summary>
-/// 登录方式. Stored with GameData.LoginMode / LastLoginMode (PlayerPrefs "LastLoginType"), whose
-/// field default is 1: a player with no saved login type registers by device code.
+/// 登录方式, kept with GameData.LoginMode / LastLoginMode (PlayerPrefs "LastLoginType"). Register is
+/// 1, the mode LastLoginMode starts at and falls back to: mode 1 logs in with the device code alone
+/// (GameMain.GetLoginData).
 /// </summary>
 public enum ELoginMode
 {
