@@ -15,4 +15,7 @@ public enum AdsMode
     dcoa = AdsTapjoy,
     // 002: free diamonds in the shop; ShowAds(mode) serves the offerwall (ShopUIManager)
     Reward = AdsTapjoy,
+    // The offerwall's own name in its points message ("Tapjoy;userId;amount"), which comes back
+    // from the server to PluginAgency.UpdatePointsOK and is parsed there as an AdsMode name
+    Tapjoy = AdsTapjoy,
 }

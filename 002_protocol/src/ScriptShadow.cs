@@ -14,6 +14,10 @@ public class ScriptShadow : MonoBehaviour
 
     private Mesh mMesh;
 
+    /// <summary>
+    /// The shadow's quad is the mesh of its MeshFilter, four vertices in the corner order above;
+    /// only the vertices are moved.
+    /// </summary>
     void Awake()
     {
         MeshFilter filter = GetComponent<MeshFilter>();
@@ -21,14 +25,9 @@ public class ScriptShadow : MonoBehaviour
         {
             filter = gameObject.AddComponent<MeshFilter>();
         }
-        mMesh = new Mesh();
-        mMesh.name = name + "Shadow";
+        mMesh = filter.mesh;
         mMesh.vertices = new Vector3[] { pos1, pos2, pos3, pos4 };
-        // Two triangles facing up: FL, FR, BL and BL, FR, BR.
-        mMesh.triangles = new int[] { 0, 1, 2, 2, 1, 3 };
-        mMesh.RecalculateNormals();
         mMesh.RecalculateBounds();
-        filter.mesh = mMesh;
     }
 
     /// <summary>
