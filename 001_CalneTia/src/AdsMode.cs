@@ -1,7 +1,7 @@
 /// <summary>
 /// Ad plugins. AdsManager loads a plugin by the member's ToString(), which is the Java class name,
 /// so the plugin names are declared first: for a value with several names ToString() gives the
-/// first one declared. The lower-case names are the ones the game (002) uses for the same plugins.
+/// first one declared. The other names are the ones the game (002) uses for the same plugins.
 /// </summary>
 public enum AdsMode
 {
