@@ -46,7 +46,7 @@ public class UIWidget : UIRect
     }
 
     /// <summary>Where the pivot lies in the rect: (0,0) bottom-left to (1,1) top-right.</summary>
-    public static Vector2 GetPivotOffset(Pivot pv)
+    internal static Vector2 GetPivotOffset(Pivot pv)
     {
         int i = (int)pv;
         return new Vector2((i % 3) * 0.5f, 1f - (i / 3) * 0.5f);
@@ -56,7 +56,7 @@ public class UIWidget : UIRect
     /// Bounds of the active widgets under content, in relativeTo's local space; false when there
     /// are none.
     /// </summary>
-    public static bool CalculateRelativeBounds(Transform relativeTo, Transform content, out Vector3 min, out Vector3 max)
+    internal static bool CalculateRelativeBounds(Transform relativeTo, Transform content, out Vector3 min, out Vector3 max)
     {
         min = new Vector3(float.MaxValue, float.MaxValue, 0f);
         max = new Vector3(float.MinValue, float.MinValue, 0f);
@@ -64,6 +64,7 @@ public class UIWidget : UIRect
         if (widgets.Length == 0)
             return false;
 
+        Matrix4x4 toRelative = relativeTo.worldToLocalMatrix;
         foreach (UIWidget w in widgets)
         {
             Vector2 pv = GetPivotOffset(w.pivot);
@@ -72,7 +73,7 @@ public class UIWidget : UIRect
             for (int c = 0; c < 4; c++)
             {
                 Vector3 corner = new Vector3(x0 + (c % 2) * w.width, y0 + (c / 2) * w.height, 0f);
-                Vector3 p = relativeTo.InverseTransformPoint(w.transform.TransformPoint(corner));
+                Vector3 p = toRelative.MultiplyPoint3x4(w.transform.TransformPoint(corner));
                 min.x = Mathf.Min(min.x, p.x);
                 min.y = Mathf.Min(min.y, p.y);
                 max.x = Mathf.Max(max.x, p.x);
