@@ -171,6 +171,8 @@ namespace UnityEngine
 
         public Bounds bounds { get { return m_Bounds; } }
 
+        public int[] triangles = new int[0];
+
         public void RecalculateBounds()
         {
             m_Bounds = new Bounds(m_Vertices.Length > 0 ? m_Vertices[0] : Vector3.zero, Vector3.zero);
