@@ -14,6 +14,15 @@ namespace Player
                 typeof(TextManager), typeof(RaceMain), typeof(PortraitManager), typeof(GameTimeManager), typeof(DataInit));
             foreach (Type type in gameTypes.Where(IsGameManager))
                 center.AddComponent(type);
+            Child(center, "Cars", typeof(CarSelect));
+
+            GameObject follow = Root("CameraFollow", typeof(SmoonthCamera), typeof(CameraParticles));
+            GameObject mainCamera = Child(follow, "Main Camera", typeof(Camera), typeof(GrayCarmeraEffect));
+            mainCamera.tag = "MainCamera";
+            follow.GetComponent<SmoonthCamera>().CarmeraEffect = mainCamera.GetComponent<GrayCarmeraEffect>();
+
+            GameObject platform = Root("SelectCarPlatform", typeof(SelectCarPlatform));
+            platform.GetComponent<SelectCarPlatform>().DriverMode.AddComponent<Animator>();
 
             GameObject camera = Root("UICamera", typeof(Camera));
             GameObject anchor = new GameObject("Anchor");
@@ -27,8 +36,7 @@ namespace Player
             eventSound.AddComponent<AudioSource>();
 
             GameObject[] roots = {
-                center, camera, music,
-                Root("SelectCarPlatform", typeof(SelectCarPlatform)),
+                center, follow, camera, music, platform,
                 Root("ParticleSelect", typeof(ParticleSelect)),
                 Root("NewbieGuide", typeof(NewbieGuideManager)),
                 Root("Panel1", typeof(UIManagerInit)),
@@ -41,6 +49,15 @@ namespace Player
         {
             return !type.IsAbstract && type.BaseType != null && type.BaseType.IsGenericType
                 && type.BaseType.GetGenericTypeDefinition() == typeof(BaseGameManager<>);
+        }
+
+        static GameObject Child(GameObject parent, string name, params Type[] components)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.parent = parent.transform;
+            foreach (Type type in components)
+                go.AddComponent(type);
+            return go;
         }
 
         static GameObject Root(string name, params Type[] components)

@@ -29,7 +29,8 @@ namespace UnityEngine
 
         // Every null serialized reference field shown in the Inspector (not [HideInInspector])
         // whose type is GameObject, Transform or a component gets a child object named after the
-        // field carrying that component; null arrays of such types become empty arrays. A
+        // field carrying that component; null arrays of such types become empty arrays; a null
+        // art field (material, texture, sound...) gets a blank asset. A
         // placeholder for one of the game's own scripts sits on an inactive child, so that no
         // game code runs in it unless the game activates it.
         internal static void FillPlaceholders(Component c)
@@ -43,6 +44,7 @@ namespace UnityEngine
                     if (IsReferenceType(t.GetElementType()) && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
                     continue;
                 }
+                if (Resources.IsArt(t) && f.GetValue(c) == null) f.SetValue(c, Resources.Blank(t, f.Name, null));
                 if (!IsReferenceType(t) || t.IsAbstract || f.GetValue(c) != null) continue;
                 GameObject child = new GameObject(f.Name, false);
                 child.transform.m_Parent = c.transform;

@@ -97,7 +97,7 @@ namespace UnityEngine
         {
         }
 
-        static bool IsArt(Type t)
+        internal static bool IsArt(Type t)
         {
             return Array.IndexOf(s_ArtTypes, t) >= 0;
         }
@@ -154,7 +154,7 @@ namespace UnityEngine
         }
 
         // A blank art object; a PNG file gives the texture its size.
-        static Object Blank(Type type, string name, string file)
+        internal static Object Blank(Type type, string name, string file)
         {
             Object o;
             if (type == typeof(Texture) || type == typeof(Texture2D))
