@@ -1,0 +1,50 @@
+using Xunit;
+
+namespace Game.Tests
+{
+    public class LoginTests
+    {
+        static PlayerRun Login(string password)
+        {
+            PlayerRun run = new PlayerRun();
+            Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 20), run.Output);
+            run.Send("click OperationPanelBtn BackLastPanelBtn");
+            Assert.True(run.ShowUntil("LoginUIManager", "UIMain: LoginPanel", 5), run.Output);
+            run.Send("input LoginUIManager.AccountInput demo@example.com", "input LoginUIManager.PasswordInput " + password,
+                "click LoginUIBtn LoginByAccountBtn");
+            return run;
+        }
+
+        [Fact]
+        public void AccountLoginReachesTheMainScreenWithTheMoney()
+        {
+            using (PlayerRun run = Login("demo123"))
+            {
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 56000", 5), run.Output);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordStaysOnTheLoginScreenWithItsText()
+        {
+            using (PlayerRun run = Login("wrong1"))
+            {
+                // Text 100459, the wrong account or password, floats over the login screen.
+                Assert.True(run.ShowUntil("UIReference", "Label: 账号或密码错误。", 30), run.Output);
+                Assert.Contains("UIMain: LoginPanel; UIReference", run.Output);
+            }
+        }
+
+        [Fact]
+        public void DroppedLinkResumesTheSession()
+        {
+            using (PlayerRun run = Login("demo123"))
+            {
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                run.Server.Gateway.DropLinks();
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "On_PS2C_ReconnUseXcodeOK", 20), run.Output);
+            }
+        }
+    }
+}
