@@ -98,12 +98,3 @@ public class P2PWriteStream
         return mStream.ToArray();
     }
 }
-
-/// <summary>
-/// Data that writes itself to, and reads itself back from, a P2P message stream.
-/// </summary>
-public interface P2PStreamData
-{
-    void Write(P2PWriteStream stream);
-    void Read(P2PReadStream stream);
-}
