@@ -11,6 +11,7 @@ namespace Player
     // Runs the game's frames at 60 per second and takes one typed line per touch:
     //   click <ButtonClass> <BtnType> [objectName] | input <Manager>.<field> <text>
     //   show <Manager> | wait <seconds> | quit
+    // A list field's element is named <field>[i], e.g. MessageBoxUIManager.MesInputs[0].
     public static class Program
     {
         static Stopwatch clock = Stopwatch.StartNew();
@@ -106,7 +107,10 @@ namespace Player
 
         public static void Input(string manager, string fieldName, string text)
         {
-            object widget = GameType(manager).GetField(fieldName).GetValue(Manager(manager));
+            string[] index = fieldName.Split('[', ']');
+            object widget = GameType(manager).GetField(index[0]).GetValue(Manager(manager));
+            if (index.Length > 1)
+                widget = ((System.Collections.IList)widget)[int.Parse(index[1])];
             if (widget is UIInput)
                 ((UIInput)widget).value = text;
             else
