@@ -540,6 +540,9 @@ public class Netbase : HtNetLinkWork, protocol.ServerCommunit_PS6C.ClientRequest
     public void On_PS2C_ReconnUseXcodeFail(PtKeyValueInfo errinfo, int userid, string xcode, long lastsvrmsgno, int sessionID)
     {
         Debuger.Log("On_PS2C_ReconnUseXcodeFail"+errinfo.Value);
+        // The session is gone, so the player logs in again (IReceiveRequest: 需要重新走登陆状态),
+        // asked as for a lost link; the interrupt timer was already stopped on connect.
+        UIHelper.PromptReLogin(PromptReLoginType.NI_NetworkInterrupt);
     }
 
     public void On_PS2C_GetSvrTimeOK(int userid, string SvrTime, int sessionID)

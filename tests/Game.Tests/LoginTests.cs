@@ -46,5 +46,20 @@ namespace Game.Tests
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "On_PS2C_ReconnUseXcodeOK", 20), run.Output);
             }
         }
+
+        [Fact]
+        public void RestartedServerAsksToLogInAgain()
+        {
+            using (PlayerRun run = Login("demo123"))
+            {
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                // A new server on the same ports knows no session, so the resume is refused.
+                run.Server.Stop();
+                run.Server = new GameServer.Server(run.Server.Settings);
+                run.Server.Start();
+                // Text 100086, the link is lost, with log out and reconnect.
+                Assert.True(run.ShowUntil("MessageBoxUIManager", "MesTextLabel: 网络连接已断开。", 20), run.Output);
+            }
+        }
     }
 }
