@@ -91,7 +91,9 @@ namespace Player
         public static void Click(string buttonClass, string btnType, string objectName)
         {
             Type type = GameType(buttonClass);
-            FieldInfo field = type.GetFields().First(f => f.FieldType.IsEnum && f.DeclaringType == type);
+            FieldInfo field = null;
+            for (Type t = type; field == null; t = t.BaseType)
+                field = t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).FirstOrDefault(f => f.FieldType.IsEnum);
             Component button = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>()
                 .FirstOrDefault(c => field.GetValue(c).ToString() == btnType && (objectName == null || c.name == objectName));
             if (button == null)
