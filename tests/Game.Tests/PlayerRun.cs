@@ -20,6 +20,7 @@ namespace Game.Tests
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
+            start.Environment["UNITY_PLAYERPREFS"] = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
             player = Process.Start(start);
