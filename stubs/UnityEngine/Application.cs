@@ -11,8 +11,6 @@ namespace UnityEngine
 
     public enum SystemLanguage { Chinese, English, Unknown }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-
     public static class Application
     {
         static int s_TargetFrameRate = -1;
@@ -42,8 +40,6 @@ namespace UnityEngine
         public static string loadedLevelName { get { return "Main"; } }
 
         public static string persistentDataPath { get { return Folder("PersistentData"); } }
-        public static string dataPath { get { return Folder("Data"); } }
-        public static string temporaryCachePath { get { return Folder("TemporaryCache"); } }
 
         static string Folder(string name)
         {
@@ -70,11 +66,6 @@ namespace UnityEngine
                     default: return SystemLanguage.Unknown;
                 }
             }
-        }
-
-        public static NetworkReachability internetReachability
-        {
-            get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
         }
 
         public static void OpenURL(string url)

@@ -279,15 +279,6 @@ namespace UnityEngine
             s_Invokes.RemoveAll(e => e.cancelled);
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string methodName)
-        {
-            foreach (InvokeEntry e in s_Invokes)
-            {
-                if (!e.cancelled && ReferenceEquals(e.owner, owner) && (methodName == null || e.methodName == methodName)) return true;
-            }
-            return false;
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeEntry e in s_Invokes.ToArray())

@@ -77,21 +77,6 @@ namespace UnityEngine
                 m20 * v.x + m21 * v.y + m22 * v.z + m23);
         }
 
-        public Vector3 MultiplyPoint(Vector3 v)
-        {
-            Vector3 p = MultiplyPoint3x4(v);
-            float w = m30 * v.x + m31 * v.y + m32 * v.z + m33;
-            return w != 0f ? p / w : p;
-        }
-
-        public Vector3 MultiplyVector(Vector3 v)
-        {
-            return new Vector3(
-                m00 * v.x + m01 * v.y + m02 * v.z,
-                m10 * v.x + m11 * v.y + m12 * v.z,
-                m20 * v.x + m21 * v.y + m22 * v.z);
-        }
-
         // General 4x4 inverse by cofactors; a singular matrix gives the zero matrix.
         public Matrix4x4 inverse
         {

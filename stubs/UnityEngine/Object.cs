@@ -103,17 +103,6 @@ namespace UnityEngine
             if (!IsNull(target)) target.m_DontDestroyOnLoad = true;
         }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] found = FindObjectsOfType(type);
-            return found.Length > 0 ? found[0] : null;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
         // Objects on active game objects only.
         public static Object[] FindObjectsOfType(Type type)
         {

@@ -117,16 +117,6 @@ namespace UnityEngine
             return Array.IndexOf(s_Names, layerName);
         }
 
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (string name in layerNames)
-            {
-                int layer = NameToLayer(name);
-                if (layer >= 0) mask |= 1 << layer;
-            }
-            return mask;
-        }
     }
 
     public static class Physics

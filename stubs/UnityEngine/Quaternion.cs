@@ -167,19 +167,6 @@ namespace UnityEngine
             return Normalize(q);
         }
 
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float cos = Dot(a, b);
-            if (cos < 0f) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); cos = -cos; }
-            if (cos > 0.9995f) return Lerp(a, b, t);
-            float angle = Mathf.Acos(cos);
-            float sin = Mathf.Sin(angle);
-            float wa = Mathf.Sin((1f - t) * angle) / sin;
-            float wb = Mathf.Sin(t * angle) / sin;
-            return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-        }
-
         // Normalised linear interpolation along the shorter way.
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {

@@ -1,16 +1,9 @@
-// Stand-in for the Unity engine: Random; set Random.seed for a repeatable sequence.
+// Stand-in for the Unity engine: Random.
 namespace UnityEngine
 {
     public static class Random
     {
-        static int s_Seed = System.Environment.TickCount;
-        static System.Random s_Random = new System.Random(s_Seed);
-
-        public static int seed
-        {
-            get { return s_Seed; }
-            set { s_Seed = value; s_Random = new System.Random(value); }
-        }
+        static System.Random s_Random = new System.Random();
 
         // min inclusive, max exclusive (min when max <= min)
         public static int Range(int min, int max)
