@@ -15,7 +15,7 @@ namespace GameServer
     {
         private const int PAGE_SIZE = 10;
         private const int FRIEND_LIMIT = 50;
-        private const int ONLINE_DRAWS_PER_DAY = 3;
+        public const int ONLINE_DRAWS_PER_DAY = 3;
 
         private readonly Server m_Server;
         private readonly Gateway m_Gateway;
@@ -44,10 +44,10 @@ namespace GameServer
                     return true;
                 case 1746: GetOnlineNonfriendsList(link, p, os.ReadInt(), os.ReadByte()); return true;
                 case 1752: GetTaskList(link, p, os.ReadByte()); return true;
-                case 1984: RequestChampionshipsState(link); return true;
+                case 1984: RequestChampionshipsState(link); m_Gateway.Awards.NotifyRaceAwards(link, p); return true;
                 case 3000: OpenCarMall(link); return true;
                 case 3002: OpenGoodsMall(link, os.ReadInt(), os.ReadString()); return true;
-                case 3010: GetActivityList(link, os.ReadByte()); return true;
+                case 3010: GetActivityList(link, p, os.ReadByte()); return true;
                 case 3017: RequestDailyDrawCoolSeconds(link, p); return true;
                 case 3215: GetOnlineTimeAwardState(link, p); return true;
                 case 3400: GetMyFriendList(link, p); return true;
@@ -249,14 +249,14 @@ namespace GameServer
         }
 
         /// <summary>
-        /// LS2C_GetActivityListOK: no activities run on this server.
+        /// LS2C_GetActivityListOK: the activities running for the player (Awards.cs).
         /// </summary>
-        private void GetActivityList(Link link, byte activityType)
+        private void GetActivityList(Link link, Player p, byte activityType)
         {
             InStream s = new InStream();
             s.WriteShort(3134);
             s.WriteByte(activityType);
-            METHODS.PtCntActivityList_Write(s, new PtCntActivityList());
+            METHODS.PtCntActivityList_Write(s, Awards.Activities(p));
             Reply(link, s);
         }
 

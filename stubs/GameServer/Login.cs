@@ -74,6 +74,15 @@ namespace GameServer
         public readonly Dictionary<int, int> ExchangeGoods = new Dictionary<int, int>();
         public readonly List<PtCntUserLevelModeScoreInfo> LevelScores = new List<PtCntUserLevelModeScoreInfo>();
         public readonly List<PtCntUserTaskInfo> Tasks = new List<PtCntUserTaskInfo>();
+        // Activities, awards and settings (Awards.cs): what was taken ("type:id" or "type:date"),
+        // the counts the activities read, the race awards not yet accepted and the control mode.
+        public readonly HashSet<string> Taken = new HashSet<string>();
+        public int SignInTimes;
+        public int ContinuousLoginDays = 1;
+        public int InviteCodeUsedNum;
+        public int ChargedCash;
+        public readonly List<PtCntAcceptRaceAwardInfo> RaceAwards = new List<PtCntAcceptRaceAwardInfo>();
+        public EnumGameOperType OperType = EnumGameOperType.EGOT_GSensor;
 
         public static string Time(DateTime t)
         {
@@ -106,6 +115,14 @@ namespace GameServer
             demo.Exp = 340;
             // The demo player has been through the newcomer guide.
             demo.NewGuidePos = 100;
+            // It has won a race, logged in three days running (taking today's daily award), had
+            // its invite code used, charged and has a tournament award waiting.
+            Awards.FinishTask(demo, 1);
+            demo.Taken.Add("6:" + DateTime.Now.ToString("yyyy-MM-dd"));
+            demo.ContinuousLoginDays = 3;
+            demo.InviteCodeUsedNum = 1;
+            demo.ChargedCash = 60;
+            Awards.AddChampionshipsAward(demo, 1000, 1);
         }
 
         public Player Find(string loginName)
@@ -166,6 +183,7 @@ namespace GameServer
             car.RacingCarItemID = role.RacingCarID;
             p.Cars.Add(car);
             p.CurrUserCarID = car.UserCarID;
+            Awards.NewRole(p);
         }
 
         public IEnumerable<Player> All
@@ -536,6 +554,7 @@ namespace GameServer
             r.HatUniqueID = string.Empty;
             r.HatExpireTime = string.Empty;
             r.InGuildName = string.Empty;
+            r.OperType = p.OperType;
 
             r.LevelModeScoreList = new PtCntUserLevelModeScoreList();
             foreach (PtCntUserLevelModeScoreInfo score in p.LevelScores)

@@ -19,7 +19,8 @@ namespace Game.Tests
 
                 // The device is new to this server: its account asks for a role (1834) first.
                 run.Send("click LoginUIBtn LoginByLocalBtn");
-                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                // The main screen opens with the new role's daily login award over it.
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: DailyAwardPanel", 30), run.Output);
                 Assert.Contains("On_LS2C_UserCreateRoleOK_SendOver", run.Output);
             }
         }

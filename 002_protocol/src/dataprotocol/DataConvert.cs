@@ -722,7 +722,7 @@ namespace dataprotocol
                         // the current login streak.
                         cai.State=(int.Parse(cai.ActiveParamDic["IsRecvAward"])>0)?
                                     (DataStyle.ActivityState.HaveGetAward):
-                                    (DataStyle.ActivityState.CantGetAward);
+                                    (DataStyle.ActivityState.CanGetAward);
                         cai.CurParam = int.Parse(cai.ActiveParamDic["HasContinueLoginTimes"]);
                         cai.NeedParam = int.Parse(cai.ActiveParamDic["TotalContinueLoginTimes"]);
                         cai.ActivityID = cai.CurParam;
