@@ -87,15 +87,16 @@ namespace Player
         }
 
         // A button of that class whose Inspector enum has that value; made under the current panel
-        // when the placeholder prefabs hold none.
+        // when the placeholder prefabs hold none. A class with no enum (the guide's scene button)
+        // is found by its object name alone.
         public static void Click(string buttonClass, string btnType, string objectName)
         {
             Type type = GameType(buttonClass);
             FieldInfo field = null;
-            for (Type t = type; field == null; t = t.BaseType)
+            for (Type t = type; field == null && t != typeof(MonoBehaviour); t = t.BaseType)
                 field = t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).FirstOrDefault(f => f.FieldType.IsEnum);
             Component button = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>()
-                .FirstOrDefault(c => field.GetValue(c).ToString() == btnType && (objectName == null || c.name == objectName));
+                .FirstOrDefault(c => (field == null || field.GetValue(c).ToString() == btnType) && (objectName == null || c.name == objectName));
             if (button == null)
             {
                 GameObject go = new GameObject(objectName ?? btnType);

@@ -35,10 +35,17 @@ namespace Player
             eventSound.transform.parent = music.transform;
             eventSound.AddComponent<AudioSource>();
 
+            // The guide's scene-click catcher carries its button and is shown only while a step waits.
+            GameObject guide = Root("NewbieGuide", typeof(NewbieGuideManager));
+            GameObject worldClick = Child(guide, "WorldClickGO", typeof(NewbieGuideButton));
+            worldClick.SetActive(false);
+            guide.GetComponent<NewbieGuideManager>().WorldClickGO = worldClick;
+            guide.GetComponent<NewbieGuideManager>().WorldNewbieGuideButton = worldClick.GetComponent<NewbieGuideButton>();
+
             GameObject[] roots = {
                 center, follow, camera, music, platform,
                 Root("ParticleSelect", typeof(ParticleSelect)),
-                Root("NewbieGuide", typeof(NewbieGuideManager)),
+                guide,
                 Root("Panel1", typeof(UIManagerInit)),
             };
             foreach (GameObject root in roots)

@@ -14,9 +14,22 @@ namespace Game.Tests
         Process player;
         StringBuilder output = new StringBuilder();
 
-        public PlayerRun()
+        bool ownServer = true;
+
+        public PlayerRun() : this(null)
         {
-            Server.Start();
+        }
+
+        // Given a running server, the player is another start against it; that server stays up.
+        public PlayerRun(GameServer.Server server)
+        {
+            if (server == null)
+                Server.Start();
+            else
+            {
+                Server = server;
+                ownServer = false;
+            }
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
@@ -55,7 +68,8 @@ namespace Game.Tests
             Send("quit");
             if (!player.WaitForExit(10000))
                 player.Kill();
-            Server.Stop();
+            if (ownServer)
+                Server.Stop();
         }
     }
 }
