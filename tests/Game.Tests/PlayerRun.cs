@@ -13,6 +13,7 @@ namespace Game.Tests
             new[] { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" }));
         Process player;
         StringBuilder output = new StringBuilder();
+        public string PrefsFile;
 
         bool ownServer = true;
 
@@ -33,7 +34,8 @@ namespace Game.Tests
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
-            start.Environment["UNITY_PLAYERPREFS"] = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
+            PrefsFile = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
+            start.Environment["UNITY_PLAYERPREFS"] = PrefsFile;
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
             player = Process.Start(start);
