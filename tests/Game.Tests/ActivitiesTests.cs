@@ -1,0 +1,35 @@
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ActivitiesTests
+    {
+        [Fact]
+        public void TaskScreenClaimsEachActivityOnce()
+        {
+            using (PlayerRun run = LoginTests.Login("demo123"))
+            {
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                run.Send("click MainUIBtn OpenTaskPaneBtn", "wait 1", "click TaskUIBtn ChangPanelPartBtn Part_2");
+                // The activity tab: the sign-in row (text 100245) before signing in.
+                Assert.True(run.ShowUntil("TaskUIManager", "BtnLabel: 签到", 10), run.Output);
+                run.Send("click TaskUIBtn GetActivityAwardBtn 205", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
+                    "click TaskUIBtn GetOnlineTimeRewardBtn", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
+                    "click TaskUIBtn SignInBtn", "wait 1");
+                Assert.True(run.ShowUntil("UIReference", "Label: 签到成功。", 10), run.Output);
+                // Signed in today: the second try is refused on the screen (text 100252).
+                run.Send("click TaskUIBtn SignInBtn");
+                Assert.True(run.ShowUntil("UIReference", "Label: 暂不可用。", 10), run.Output);
+                run.Send("click TaskUIBtn TakeDayPresent4ChargeAwardBtn 301", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
+                    "click TaskUIBtn GetContinuousLoginAwardBtn 3", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
+                    "click TaskUIBtn ReceiveInviteAwardBtn 1");
+                Assert.True(run.ShowUntil("MessageBoxUIManager", "On_LS2C_ClickReceiveInviteAwardOK", 10), run.Output);
+                GameServer.Player demo = run.Server.Accounts.Find(GameServer.Accounts.DemoLoginName);
+                // Level gift 500, online draw 100, sign-in 100, three days' login 300, one invite 500.
+                Assert.Equal(57500, demo.Gold);
+                // The charge present's 10 diamonds.
+                Assert.Equal(1210, demo.Cash);
+            }
+        }
+    }
+}
