@@ -83,6 +83,19 @@ namespace GameServer
             p.Tasks[i] = task;
         }
 
+        /// <summary>
+        /// Counts the days logged in running: the first login of a day after one the day before
+        /// adds a day, after a gap starts again at one.
+        /// </summary>
+        public static void OnLogin(Player p)
+        {
+            if (p.LastLoginDay != DateTime.Today)
+            {
+                p.ContinuousLoginDays = p.LastLoginDay == DateTime.Today.AddDays(-1) ? p.ContinuousLoginDays + 1 : 1;
+                p.LastLoginDay = DateTime.Today;
+            }
+        }
+
         public bool Handle(Link link, short cmd, OutStream os)
         {
             if (link.Session == null)

@@ -78,7 +78,8 @@ namespace GameServer
         // the counts the activities read, the race awards not yet accepted and the control mode.
         public readonly HashSet<string> Taken = new HashSet<string>();
         public int SignInTimes;
-        public int ContinuousLoginDays = 1;
+        public int ContinuousLoginDays;
+        public DateTime LastLoginDay;
         public int InviteCodeUsedNum;
         public int ChargedCash;
         public readonly List<PtCntAcceptRaceAwardInfo> RaceAwards = new List<PtCntAcceptRaceAwardInfo>();
@@ -120,6 +121,7 @@ namespace GameServer
             Awards.FinishTask(demo, 1);
             demo.Taken.Add("6:" + DateTime.Now.ToString("yyyy-MM-dd"));
             demo.ContinuousLoginDays = 3;
+            demo.LastLoginDay = DateTime.Today;
             demo.InviteCodeUsedNum = 1;
             demo.ChargedCash = 60;
             Awards.AddChampionshipsAward(demo, 1000, 1);
@@ -332,6 +334,7 @@ namespace GameServer
         private void LoginOK(Link link, Player p, short okCmd)
         {
             m_Gateway.StartSession(link, p);
+            Awards.OnLogin(p);
 
             PtCntUserInfo info = new PtCntUserInfo();
             info.UserID = p.UserID;
