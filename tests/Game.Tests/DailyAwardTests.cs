@@ -15,7 +15,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DailyAwardOpensAfterLoginAndIsPaidOnce()
+        public void DailyAwardOpensAfterLoginAndIsPaid()
         {
             using (PlayerRun run = GuestLogin(new PlayerRun()))
             {
