@@ -74,6 +74,10 @@ namespace GameServer
         public readonly Dictionary<int, int> ExchangeGoods = new Dictionary<int, int>();
         public readonly List<PtCntUserLevelModeScoreInfo> LevelScores = new List<PtCntUserLevelModeScoreInfo>();
         public readonly List<PtCntUserTaskInfo> Tasks = new List<PtCntUserTaskInfo>();
+        // Fights (Pvp.cs): the home's raid protection, the gold waiting in the gold bag, free fights left today.
+        public DateTime ProtectEndTime = DateTime.Now;
+        public int GoldBag;
+        public int FightFreeTimes = 5;
 
         public static string Time(DateTime t)
         {
@@ -510,6 +514,7 @@ namespace GameServer
             r.MemberExpireTime = Player.Time(now.AddDays(-1));
             r.C_IsVip = 0;
             r.Gold = p.Gold;
+            r.GoldBag = p.GoldBag;
             r.TakeGoldBagTime = Player.Time(now);
             r.GoldBagLvl = 1;
             r.C_GoldBagMax = 1000;
@@ -519,7 +524,7 @@ namespace GameServer
             r.Level = p.Level;
             r.Exp = p.Exp;
             r.C_UpgradeExp = p.Level * 100;
-            r.ProtectEndTime = Player.Time(now);
+            r.ProtectEndTime = Player.Time(p.ProtectEndTime);
             r.HousePraisedTimes = p.HousePraisedTimes;
             r.PremierCup = p.PremierCup;
             r.C_LastHousePraisedByMeTime = string.Empty;
@@ -604,7 +609,7 @@ namespace GameServer
             s.C_BuyActionForceTimesLimit = 5;
             s.LastDailyRacingTime = string.Empty;
             s.C_DailyChampionshipsLeftFreeTimes = 3;
-            s.C_FightWithOtherLeftFreeTimes = 5;
+            s.C_FightWithOtherLeftFreeTimes = p.FightFreeTimes;
             return s;
         }
     }
