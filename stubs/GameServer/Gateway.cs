@@ -118,6 +118,7 @@ namespace GameServer
         public readonly Login Login;
         public readonly Data Data;
         public readonly Awards Awards;
+        public readonly Pvp Pvp;
 
         public Gateway(Server server)
         {
@@ -125,6 +126,7 @@ namespace GameServer
             Login = new Login(server, this);
             Data = new Data(server, this);
             Awards = new Awards(server, this);
+            Pvp = new Pvp(server, this);
         }
 
         /// <summary>
@@ -232,7 +234,8 @@ namespace GameServer
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
                         if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request)
-                            && !Awards.Handle(link, innerCmd, request))
+                            && !Awards.Handle(link, innerCmd, request)
+                            && !Pvp.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

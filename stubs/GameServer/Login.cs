@@ -84,6 +84,10 @@ namespace GameServer
         public int ChargedCash;
         public readonly List<PtCntAcceptRaceAwardInfo> RaceAwards = new List<PtCntAcceptRaceAwardInfo>();
         public EnumGameOperType OperType = EnumGameOperType.EGOT_GSensor;
+        // Fights (Pvp.cs): the home's raid protection, the gold waiting in the gold bag, free fights left today.
+        public DateTime ProtectEndTime = DateTime.Now;
+        public int GoldBag;
+        public int FightFreeTimes = 5;
 
         public static string Time(DateTime t)
         {
@@ -531,6 +535,7 @@ namespace GameServer
             r.MemberExpireTime = Player.Time(now.AddDays(-1));
             r.C_IsVip = 0;
             r.Gold = p.Gold;
+            r.GoldBag = p.GoldBag;
             r.TakeGoldBagTime = Player.Time(now);
             r.GoldBagLvl = 1;
             r.C_GoldBagMax = 1000;
@@ -540,7 +545,7 @@ namespace GameServer
             r.Level = p.Level;
             r.Exp = p.Exp;
             r.C_UpgradeExp = p.Level * 100;
-            r.ProtectEndTime = Player.Time(now);
+            r.ProtectEndTime = Player.Time(p.ProtectEndTime);
             r.HousePraisedTimes = p.HousePraisedTimes;
             r.PremierCup = p.PremierCup;
             r.C_LastHousePraisedByMeTime = string.Empty;
@@ -626,7 +631,7 @@ namespace GameServer
             s.C_BuyActionForceTimesLimit = 5;
             s.LastDailyRacingTime = string.Empty;
             s.C_DailyChampionshipsLeftFreeTimes = 3;
-            s.C_FightWithOtherLeftFreeTimes = 5;
+            s.C_FightWithOtherLeftFreeTimes = p.FightFreeTimes;
             return s;
         }
     }
