@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -24,7 +25,7 @@ namespace Game.Tests
                 // The award box over the main screen: 100 gold for the first day.
                 Assert.True(run.ShowUntil("MessageBoxUIManager", "Num: x100", 10), run.Output);
                 Assert.Contains("UIMain: MainPanel; MessageBoxUIManager open", run.Output);
-                GameServer.Player guest = run.Server.Accounts.FindByRoleName("Racer10002");
+                GameServer.Player guest = run.Server.Accounts.All.Last();
                 Assert.Equal(2100, guest.Gold);
             }
         }

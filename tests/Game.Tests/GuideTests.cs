@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -15,7 +16,7 @@ namespace Game.Tests
                 Assert.True(first.ShowUntil("NewbieGuideManager", "DesContent: 点这里开始比赛。", 10), first.Output);
                 first.Send("click NewbieGuideButton - WorldClickGO");
                 Assert.True(first.ShowUntil("NewbieGuideManager", "On_LS2C_RecNewGuidePosOK", 10), first.Output);
-                Assert.Equal(1, first.Server.Accounts.FindByRoleName("Racer10002").NewGuidePos);
+                Assert.Equal(1, first.Server.Accounts.All.Last().NewGuidePos);
 
                 using (PlayerRun second = DailyAwardTests.GuestLogin(new PlayerRun(first.Server)))
                 {
