@@ -158,6 +158,8 @@ public class NetBehavior : BehaviorProto.ClientRequest.IReceiveRequest
     }
     public void On_LS2C_ChangeHouseWallPaperFail(PtKeyValueInfo errinfo, Int32 wallpaperid, String wallpaperuniqueid, Int32 sessionID)
     {
+        Debuger.Log("On_LS2C_ChangeHouseWallPaperFail " + errinfo.Value);
+        ModuleManager.GetSceneMainEventHandler().OnRequstChangWallPaperFail(errinfo.Value);
     }
     public void On_LS2C_ChangeHouseWallPaperOK(Int32 wallpaperid, String wallpaperuniqueid, String wallpaperexpiretime, Int32 sessionID)
     {
@@ -167,7 +169,6 @@ public class NetBehavior : BehaviorProto.ClientRequest.IReceiveRequest
     public void On_LS2C_UseRoleUpgradeGoodsFail(PtKeyValueInfo errinfo, Int32 roleupgradegoodsid, String roleupgradegoodsuniqueid, Int32 sessionID)
     {
         Debuger.Log("On_LS2C_UseRoleUpgradeGoodsFail " + errinfo.Value);
-        ModuleManager.GetSceneMainEventHandler().OnRequstChangWallPaperFail(errinfo.Value);
     }
     public void On_LS2C_UseRoleUpgradeGoodsOK(PtRolePropChangeList rolepropchanglist, Int32 sessionID)
     {

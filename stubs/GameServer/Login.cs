@@ -15,6 +15,10 @@ namespace GameServer
         public short Level = 1;
         public int StarLevel = 1;
         public byte ParkingID;
+        public bool IsShow;
+        public string NickName = string.Empty;
+        public int Color;
+        public readonly List<Goods> Equips = new List<Goods>();
     }
 
     public class Goods
@@ -74,6 +78,12 @@ namespace GameServer
         public readonly Dictionary<int, int> ExchangeGoods = new Dictionary<int, int>();
         public readonly List<PtCntUserLevelModeScoreInfo> LevelScores = new List<PtCntUserLevelModeScoreInfo>();
         public readonly List<PtCntUserTaskInfo> Tasks = new List<PtCntUserTaskInfo>();
+        // Garage, package, shop and home state (Mall.cs).
+        public int HatID;
+        public byte GoldBagLvl = 1;
+        public DateTime MemberExpireTime = DateTime.Now.AddDays(-1);
+        public DateTime ProtectEndTime = DateTime.Now;
+        public readonly Dictionary<int, int> UndrawedEquip = new Dictionary<int, int>();
 
         public static string Time(DateTime t)
         {
@@ -104,6 +114,8 @@ namespace GameServer
             demo.Gold = 56000;
             demo.Level = 12;
             demo.Exp = 340;
+            demo.Patch = 30;
+            demo.ExchangeGoods[7001] = 6;
             // The demo player has been through the newcomer guide.
             demo.NewGuidePos = 100;
         }
@@ -164,8 +176,14 @@ namespace GameServer
             Car car = new Car();
             car.UserCarID = m_NextUserCarID++;
             car.RacingCarItemID = role.RacingCarID;
+            car.IsShow = true;
             p.Cars.Add(car);
             p.CurrUserCarID = car.UserCarID;
+        }
+
+        public int NextUserCarID()
+        {
+            return m_NextUserCarID++;
         }
 
         public IEnumerable<Player> All
@@ -507,19 +525,19 @@ namespace GameServer
             r.ReadyCatchline = string.Empty;
             r.OverTakeCatchline = string.Empty;
             r.C_MyInviteCode = p.UserID.ToString();
-            r.MemberExpireTime = Player.Time(now.AddDays(-1));
+            r.MemberExpireTime = Player.Time(p.MemberExpireTime);
             r.C_IsVip = 0;
             r.Gold = p.Gold;
             r.TakeGoldBagTime = Player.Time(now);
-            r.GoldBagLvl = 1;
-            r.C_GoldBagMax = 1000;
-            r.C_GoldBagUpdNeed = 1000;
-            r.C_NextLevelBagMax = 2000;
+            r.GoldBagLvl = p.GoldBagLvl;
+            r.C_GoldBagMax = 1000 * p.GoldBagLvl;
+            r.C_GoldBagUpdNeed = 1000 * p.GoldBagLvl;
+            r.C_NextLevelBagMax = 1000 * (p.GoldBagLvl + 1);
             r.Patch = p.Patch;
             r.Level = p.Level;
             r.Exp = p.Exp;
             r.C_UpgradeExp = p.Level * 100;
-            r.ProtectEndTime = Player.Time(now);
+            r.ProtectEndTime = Player.Time(p.ProtectEndTime);
             r.HousePraisedTimes = p.HousePraisedTimes;
             r.PremierCup = p.PremierCup;
             r.C_LastHousePraisedByMeTime = string.Empty;
@@ -533,6 +551,7 @@ namespace GameServer
             r.RacingRoleID = p.RacingRoleID;
             r.RacingRoleUniqueID = string.Empty;
             r.RacingRoleExpireTime = string.Empty;
+            r.HatID = p.HatID;
             r.HatUniqueID = string.Empty;
             r.HatExpireTime = string.Empty;
             r.InGuildName = string.Empty;
@@ -550,13 +569,7 @@ namespace GameServer
             r.GoodsBag = new PtCntUserGoodsList();
             foreach (Goods goods in p.GoodsBag)
             {
-                PtCntUserGoodsInfo g = new PtCntUserGoodsInfo();
-                g.GoodsID = goods.GoodsID;
-                g.UniqueID = goods.UniqueID;
-                g.Num = goods.Num;
-                g.ExpireTime = string.Empty;
-                g.C_GoodsName = string.Empty;
-                r.GoodsBag.Add(g);
+                r.GoodsBag.Add(Mall.GoodsInfo(goods));
             }
             r.ExchangeTypeGoodsBag = new PtCntUserExchangeTypeGoodsList();
             foreach (KeyValuePair<int, int> goods in p.ExchangeGoods)
@@ -578,14 +591,32 @@ namespace GameServer
             c.StarLevel = car.StarLevel;
             c.Level = car.Level;
             c.ExpireTime = string.Empty;
-            c.NickName = string.Empty;
+            c.NickName = car.NickName;
+            c.Color = car.Color;
             c.ColorExpireTime = string.Empty;
-            c.IsShow = 1;
+            c.IsShow = (byte)(car.IsShow ? 1 : 0);
             c.ParkingID = car.ParkingID;
             c.ProduceMoneyExpireTime = string.Empty;
             c.C_CarClass = 3;
             c.CarEquipList = new PtCntUserCarEquipList();
+            foreach (Goods equip in car.Equips)
+            {
+                c.CarEquipList.Add(EquipInfo(car, equip));
+            }
             return c;
+        }
+
+        public static PtCntUserCarEquipInfo EquipInfo(Car car, Goods equip)
+        {
+            PtCntUserCarEquipInfo e = new PtCntUserCarEquipInfo();
+            e.CarID = car.UserCarID;
+            e.EquipmentItemID = equip.GoodsID;
+            e.UniqueID = equip.UniqueID;
+            e.Num = 1;
+            e.ExpireTime = string.Empty;
+            e.C_EquipName = string.Empty;
+            e.C_EquipPart = (EnumEquipPart)Tables.Int(Tables.Rows("PtGoodsInfo").Find(r => Tables.Int(r, "GoodsID") == equip.GoodsID), "Data01");
+            return e;
         }
 
         public static PtCntUserSelfInfo SelfInfo(Player p)
