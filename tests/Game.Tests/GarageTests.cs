@@ -1,0 +1,67 @@
+using GameServer;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class GarageTests
+    {
+        static GameServer.Player Demo(PlayerRun run)
+        {
+            return run.Server.Accounts.Find(Accounts.DemoLoginName);
+        }
+
+        static PlayerRun OpenGarage(PlayerRun run)
+        {
+            Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+            run.Send("click PlatformCarTouchBtn Sound_click CarTouch");
+            Assert.True(run.ShowUntil("GarageUIManager", "UIMain: GaragePanel", 5), run.Output);
+            return run;
+        }
+
+        [Fact]
+        public void BuyingACarPutsItInTheGarageForItsGold()
+        {
+            using (PlayerRun run = OpenGarage(LoginTests.Login("demo123")))
+            {
+                run.Send("click GarageUIBtn ChangNextCarBtn", "click GarageUIBtn BuyCarBtn");
+                // Text 100019, bought; car 1002 costs 20000 gold of the demo's 56000.
+                Assert.True(run.ShowUntil("UIReference", "Label: 购买成功。", 10), run.Output);
+                Assert.True(run.ShowUntil("GarageUIManager", "GoldNum: 36000", 5), run.Output);
+                lock (run.Server)
+                {
+                    Assert.True(Demo(run).Cars.Exists(c => c.RacingCarItemID == 1002));
+                    Assert.Equal(36000, Demo(run).Gold);
+                }
+            }
+        }
+
+        [Fact]
+        public void ANameAnotherCarHasFailsOnTheScreenAndKeepsTheCard()
+        {
+            using (PlayerRun run = LoginTests.Login("demo123"))
+            {
+                lock (run.Server)
+                {
+                    GameServer.Goods card = new GameServer.Goods();
+                    card.GoodsID = 99003;
+                    card.UniqueID = "rename";
+                    card.Num = 1;
+                    Demo(run).GoodsBag.Add(card);
+                    GameServer.Player other = run.Server.Accounts.Create("other@example.com", "other123", "other@example.com", string.Empty);
+                    GameServer.Car car = new GameServer.Car();
+                    car.NickName = "Bolt";
+                    other.Cars.Add(car);
+                }
+                OpenGarage(run);
+                run.Send("click GarageUIBtn ChangeCarNameBtn", "input MessageBoxUIManager.MesInputs[0] Bolt", "click MessageBoxUIBtn YesBtn");
+                // The stand-in refuses with 10074, name taken; the garage shows text 100254.
+                Assert.True(run.ShowUntil("UIReference", "Label: 改名失败。", 10), run.Output);
+                Assert.Contains("On_LS2C_ChangeRacingCarNickNameFail10074", run.Output);
+                lock (run.Server)
+                {
+                    Assert.Equal(1, Demo(run).GoodsBag.Find(g => g.GoodsID == 99003).Num);
+                }
+            }
+        }
+    }
+}
