@@ -615,10 +615,8 @@ public class MessageBoxUIManager : BaseUIManager {
     {
         SellIcon.spriteName ="gold_icon";         
         SellIcon.MakePixelPerfect();
-        // The clamp runs only when parsing fails, and then the value is 0, so a typed number is
-        // priced as is, with no range check.
-        if (!int.TryParse(BuyOrSellInput.value, out SellGoodsNum))
-            SellGoodsNum = Mathf.Clamp(SellGoodsNum, 0, CurCntGoodsInfo.Num);
+        int.TryParse(BuyOrSellInput.value, out SellGoodsNum);
+        SellGoodsNum = Mathf.Clamp(SellGoodsNum, 0, CurCntGoodsInfo.Num);
         SellPrice.text = (SellGoodsNum * CurGoodsInfo.SellPrice).ToString();
     }
 
@@ -640,8 +638,8 @@ public class MessageBoxUIManager : BaseUIManager {
                 break;
         }
         SellIcon.MakePixelPerfect();
-        if (!int.TryParse(BuyOrSellInput.value, out BuyGoodsNum))
-            BuyGoodsNum = Mathf.Clamp(BuyGoodsNum, 0, 999);
+        int.TryParse(BuyOrSellInput.value, out BuyGoodsNum);
+        BuyGoodsNum = Mathf.Clamp(BuyGoodsNum, 0, 999);
         // For example, a quantity of 3 at a current price of 50 shows 150.
         SellPrice.text = (BuyGoodsNum * CurGoodsMallInfo.CurrPrice).ToString();
     }

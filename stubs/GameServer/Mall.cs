@@ -490,18 +490,20 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A free draw while some are left today, else one paid in cash when allowed. It gives a
-        /// random goods of the table with a price; draws without an equipment part are counted,
-        /// and enough of them convert into a part (ConvertEquip).
+        /// A free draw of a daily cycle while some are left today, else one paid in cash (when
+        /// allowed, for a cycle's draw). It gives a random goods of the table with a price, not an
+        /// equipment part; the draws are counted, and enough of them convert into a part
+        /// (ConvertEquip).
         /// </summary>
         private void DailyDraw(Link link, Player p, int dailydrawID, byte canUseCash)
         {
             Dictionary<string, string> row = Row("PtDailyDrawInfo", "DailyDrawID", dailydrawID);
             int used;
             p.DailyDrawsToday.TryGetValue(dailydrawID, out used);
-            bool free = row != null && used < Tables.Int(row, "FreeTimes");
-            int cash = free ? 0 : (row == null ? 0 : Tables.Int(row, "NeedCash"));
-            string err = row == null || (!free && canUseCash == 0) ? ERR_REFUSED : (p.Cash < cash ? ERR_CASH : null);
+            bool cycle = row != null && Tables.Int(row, "HaveCycle") > 0;
+            bool free = cycle && used < Tables.Int(row, "FreeTimes");
+            int cash = free || row == null ? 0 : Tables.Int(row, "NeedCash");
+            string err = row == null || (cycle && !free && canUseCash == 0) ? ERR_REFUSED : (p.Cash < cash ? ERR_CASH : null);
             if (err != null)
             {
                 Fail(link, 3155, "DailyDraw", err, s =>
@@ -516,12 +518,12 @@ namespace GameServer
             {
                 p.DailyDrawsToday[dailydrawID] = used + 1;
             }
-            List<Dictionary<string, string>> prized = Tables.Rows("PtGoodsInfo").FindAll(r => Tables.Int(r, "CashPrice") > 0 || Tables.Int(r, "GoldPrice") > 0);
+            List<Dictionary<string, string>> prized = Tables.Rows("PtGoodsInfo").FindAll(r =>
+                (Tables.Int(r, "CashPrice") > 0 || Tables.Int(r, "GoldPrice") > 0) && Tables.Int(r, "GoodsClass") != (int)EnumGoodsClass.EGC_EquipParts);
             int awardid = Tables.Int(prized[m_Random.Next(prized.Count)], "GoodsID");
             int undrawed;
             p.UndrawedEquip.TryGetValue(dailydrawID, out undrawed);
-            undrawed = GoodsClass(awardid) == (int)EnumGoodsClass.EGC_EquipParts ? 0 : undrawed + 1;
-            p.UndrawedEquip[dailydrawID] = undrawed;
+            p.UndrawedEquip[dailydrawID] = ++undrawed;
             GiveGoods(link, p, awardid, 1);
             SendCash(link, p);
             InStream ok = new InStream();

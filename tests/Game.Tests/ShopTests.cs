@@ -1,0 +1,54 @@
+using GameServer;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ShopTests
+    {
+        static PlayerRun OpenShop()
+        {
+            PlayerRun run = LoginTests.Login("demo123");
+            Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+            run.Send("click MainUIBtn OpenShopPanelBtn");
+            Assert.True(run.ShowUntil("ShopUIManager", "UIMain: ShopPanel", 5), run.Output);
+            return run;
+        }
+
+        [Fact]
+        public void BuyingGoodsPutsThemInTheBagForTheirCash()
+        {
+            using (PlayerRun run = OpenShop())
+            {
+                // Two car rename cards at 5 cash each.
+                run.Send("click ShopUIBtn BuyGoodsBtn 99003", "click MessageBoxUIBtn AddSellGoodsBtn", "click MessageBoxUIBtn YesBtn");
+                Assert.True(run.ShowUntil("UIReference", "Label: 购买成功。", 10), run.Output);
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 1190", 5), run.Output);
+                lock (run.Server)
+                {
+                    GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
+                    Assert.Equal(2, demo.GoodsBag.Find(g => g.GoodsID == 99003).Num);
+                    Assert.Equal(1190, demo.Cash);
+                }
+            }
+        }
+
+        [Fact]
+        public void APaidDrawShowsItsAwardAndCountsTowardsAPart()
+        {
+            using (PlayerRun run = OpenShop())
+            {
+                // The super draw (2) has no free draws and costs 50 cash.
+                run.Send("click ShopUIBtn DailyDrawBtn 2");
+                Assert.True(run.ShowUntil("MessageBoxUIManager", "GetGoodsLabel: 获得：", 10), run.Output);
+                run.Send("click MessageBoxUIBtn CenterYesBtn");
+                Assert.True(run.ShowUntil("ShopUIManager", "Progress: 1/15", 5), run.Output);
+                lock (run.Server)
+                {
+                    GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
+                    Assert.Equal(1150, demo.Cash);
+                    Assert.Single(demo.GoodsBag);
+                }
+            }
+        }
+    }
+}
