@@ -38,21 +38,18 @@ namespace Game.Tests
         [Fact]
         public void ANameAnotherCarHasFailsOnTheScreenAndKeepsTheCard()
         {
-            using (PlayerRun run = LoginTests.Login("demo123"))
+            using (PlayerRun run = OpenGarage(LoginTests.Login("demo123", server =>
             {
-                lock (run.Server)
-                {
-                    GameServer.Goods card = new GameServer.Goods();
-                    card.GoodsID = 99003;
-                    card.UniqueID = "rename";
-                    card.Num = 1;
-                    Demo(run).GoodsBag.Add(card);
-                    GameServer.Player other = run.Server.Accounts.Create("other@example.com", "other123", "other@example.com", string.Empty);
-                    GameServer.Car car = new GameServer.Car();
-                    car.NickName = "Bolt";
-                    other.Cars.Add(car);
-                }
-                OpenGarage(run);
+                GameServer.Goods card = new GameServer.Goods();
+                card.GoodsID = 99003;
+                card.UniqueID = "rename";
+                card.Num = 1;
+                server.Accounts.Find(Accounts.DemoLoginName).GoodsBag.Add(card);
+                GameServer.Car car = new GameServer.Car();
+                car.NickName = "Bolt";
+                server.Accounts.Create("other@example.com", "other123", "other@example.com", string.Empty).Cars.Add(car);
+            })))
+            {
                 run.Send("click GarageUIBtn ChangeCarNameBtn", "input MessageBoxUIManager.MesInputs[0] Bolt", "click MessageBoxUIBtn YesBtn");
                 // The stand-in refuses with 10074, name taken; the garage shows text 100254.
                 Assert.True(run.ShowUntil("UIReference", "Label: 改名失败。", 10), run.Output);

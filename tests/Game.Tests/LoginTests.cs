@@ -4,9 +4,13 @@ namespace Game.Tests
 {
     public class LoginTests
     {
-        internal static PlayerRun Login(string password)
+        // setUp changes the server's state before the player logs in.
+        internal static PlayerRun Login(string password, System.Action<GameServer.Server> setUp = null)
         {
             PlayerRun run = new PlayerRun();
+            if (setUp != null)
+                lock (run.Server)
+                    setUp(run.Server);
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 20), run.Output);
             run.Send("click OperationPanelBtn BackLastPanelBtn");
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: LoginPanel", 5), run.Output);
