@@ -23,9 +23,19 @@ namespace Player
 
             GameObject platform = Root("SelectCarPlatform", typeof(SelectCarPlatform));
             platform.GetComponent<SelectCarPlatform>().DriverMode.AddComponent<Animator>();
-            GameObject carTarget = platform.GetComponent<SelectCarPlatform>().CurSelectCarTarget.gameObject;
+            SelectCarPlatform select = platform.GetComponent<SelectCarPlatform>();
+            GameObject carTarget = select.CurSelectCarTarget.gameObject;
             carTarget.AddComponent<Animation>();
             carTarget.SetActive(true);
+            // The home's parking spots and its gold bag chest, touched through PlatformCarTouchBtn.
+            select.CarItem = new SelectCarItem[3];
+            for (int i = 0; i < select.CarItem.Length; i++)
+            {
+                select.CarItem[i] = Child(platform, "Park" + i, typeof(SelectCarItem), typeof(PlatformCarTouchBtn)).GetComponent<SelectCarItem>();
+                select.CarItem[i].CarPlatfrom = select;
+            }
+            select.ChestTF.gameObject.AddComponent<SelectChestLogic>().CarPlatform = select;
+            select.ChestTF.gameObject.AddComponent<PlatformCarTouchBtn>();
 
             GameObject camera = Root("UICamera", typeof(Camera));
             GameObject anchor = new GameObject("Anchor");

@@ -531,7 +531,7 @@ namespace GameServer
             r.TakeGoldBagTime = Player.Time(now);
             r.GoldBagLvl = p.GoldBagLvl;
             r.C_GoldBagMax = 1000 * p.GoldBagLvl;
-            r.C_GoldBagUpdNeed = 1000 * p.GoldBagLvl;
+            r.C_GoldBagUpdNeed = Mall.GoldBagPrice(p);
             r.C_NextLevelBagMax = 1000 * (p.GoldBagLvl + 1);
             r.Patch = p.Patch;
             r.Level = p.Level;

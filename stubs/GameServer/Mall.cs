@@ -21,6 +21,8 @@ namespace GameServer
 
         private const int CAR_PRICE_PER_DRIVE_LEVEL = 20000;
         private const int GOLD_BAG_STEP = 1000;
+        private const int GOLD_BAG_PRICE = 500000;
+        private const int GOLD_BAG_PRICE_STEP = 100000;
         private const int MUST_OBTAIN_EQUIP = 15;
 
         private static int s_NextUniqueID = 1;
@@ -756,8 +758,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Parks the cars of showlist on their spots and calls in those of unshowlist; the reply
-        /// gives each car its spot, -1 for one called in.
+        /// Parks the cars of showlist on their free spots and calls in those of unshowlist, no more
+        /// parked than the spots opened; the reply gives each car its spot, -1 for one called in.
         /// </summary>
         private void ShowAndUnShowCar(Link link, Player p, PtIntKeyValueList showlist, PtIntKeyValueList unshowlist)
         {
@@ -766,13 +768,14 @@ namespace GameServer
             foreach (PtIntKeyValueInfo show in showlist)
             {
                 Car car = OwnedCar(p, show.Key);
-                ok &= car != null && show.Value >= 0 && show.Value < p.OpenedCarShowNum && !p.Cars.Exists(c => c.IsShow && c.ParkingID == show.Value);
+                ok &= car != null && !car.IsShow && show.Value >= 0 && !p.Cars.Exists(c => c.IsShow && c.ParkingID == show.Value);
             }
             foreach (PtIntKeyValueInfo unshow in unshowlist)
             {
                 Car car = OwnedCar(p, unshow.Key);
                 ok &= car != null && car.IsShow;
             }
+            ok &= p.Cars.FindAll(c => c.IsShow).Count + showlist.Count - unshowlist.Count <= p.OpenedCarShowNum;
             if (!ok)
             {
                 InStream fail = new InStream();
@@ -788,11 +791,13 @@ namespace GameServer
                 Car car = OwnedCar(p, show.Key);
                 car.IsShow = true;
                 car.ParkingID = (byte)show.Value;
+                SendCar(link, car);
                 changed.Add(show);
             }
             foreach (PtIntKeyValueInfo unshow in unshowlist)
             {
                 OwnedCar(p, unshow.Key).IsShow = false;
+                SendCar(link, OwnedCar(p, unshow.Key));
                 PtIntKeyValueInfo called;
                 called.Key = unshow.Key;
                 called.Value = -1;
@@ -972,9 +977,17 @@ namespace GameServer
             Reply(link, ok);
         }
 
+        /// <summary>
+        /// The gold the next gold bag level costs, as the client reckons it (GameDefine).
+        /// </summary>
+        public static int GoldBagPrice(Player p)
+        {
+            return GOLD_BAG_PRICE + GOLD_BAG_PRICE_STEP * (p.GoldBagLvl - 1);
+        }
+
         private void GoldBagLvlUp(Link link, Player p)
         {
-            int need = GOLD_BAG_STEP * p.GoldBagLvl;
+            int need = GoldBagPrice(p);
             if (p.Gold < need)
             {
                 Fail(link, 3328, "GoldBag", ERR_GOLD, s => { });
@@ -988,7 +1001,7 @@ namespace GameServer
             ok.WriteInt(need);
             ok.WriteByte(p.GoldBagLvl);
             ok.WriteInt(GOLD_BAG_STEP * p.GoldBagLvl);
-            ok.WriteInt(GOLD_BAG_STEP * p.GoldBagLvl);
+            ok.WriteInt(GoldBagPrice(p));
             ok.WriteInt(GOLD_BAG_STEP * (p.GoldBagLvl + 1));
             Reply(link, ok);
         }
