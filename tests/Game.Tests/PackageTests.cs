@@ -1,29 +1,54 @@
 using GameServer;
+using protocol;
 using Xunit;
 
 namespace Game.Tests
 {
     public class PackageTests
     {
+        // Logs in with one goods in the bag and opens the package.
+        static PlayerRun OpenPackage(int goodsid, string uniqueid)
+        {
+            GameServer.Goods goods = new GameServer.Goods();
+            goods.GoodsID = goodsid;
+            goods.UniqueID = uniqueid;
+            goods.Num = 1;
+            PlayerRun run = LoginTests.Login("demo123", server => server.Accounts.Find(Accounts.DemoLoginName).GoodsBag.Add(goods));
+            Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+            run.Send("click MainUIBtn OpenPackagePanelBtn");
+            Assert.True(run.ShowUntil("PackageUIManager", "UIMain: PackagePanel", 5), run.Output);
+            return run;
+        }
+
         [Fact]
         public void FittingAPartMovesItFromTheBagOntoTheCar()
         {
-            GameServer.Goods wheel = new GameServer.Goods();
-            wheel.GoodsID = 3001;
-            wheel.UniqueID = "wheel";
-            wheel.Num = 1;
-            using (PlayerRun run = LoginTests.Login("demo123", server => server.Accounts.Find(Accounts.DemoLoginName).GoodsBag.Add(wheel)))
+            using (PlayerRun run = OpenPackage(3001, "wheel"))
             {
                 GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
-                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
-                run.Send("click MainUIBtn OpenPackagePanelBtn");
-                Assert.True(run.ShowUntil("PackageUIManager", "UIMain: PackagePanel", 5), run.Output);
                 run.Send("click PackageUIBtn CarAssembleEquipBtn wheel");
                 Assert.True(run.ShowUntil("PackageUIManager", "On_LS2C_CarAssembleEquipOK", 10), run.Output);
                 lock (run.Server)
                 {
                     Assert.Empty(demo.GoodsBag);
                     Assert.Equal("wheel", demo.Cars[0].Equips[0].UniqueID);
+                }
+            }
+        }
+
+        [Fact]
+        public void OpeningAChestShowsItsGoldAndPart()
+        {
+            using (PlayerRun run = OpenPackage(91001, "chest"))
+            {
+                run.Send("click PackageUIBtn UseGoodsBtn 91001");
+                Assert.True(run.ShowUntil("MessageBoxUIManager", "GetGoodsLabel: 获得：", 10), run.Output);
+                lock (run.Server)
+                {
+                    GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
+                    // Ten times the chest's sell price of 10.
+                    Assert.Equal(56100, demo.Gold);
+                    Assert.Equal(EnumGoodsClass.EGC_EquipParts, Mall.GoodsInfo(Assert.Single(demo.GoodsBag)).C_GoodsClass);
                 }
             }
         }
