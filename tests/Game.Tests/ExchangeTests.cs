@@ -8,11 +8,8 @@ namespace Game.Tests
         [Fact]
         public void ExchangingTakesTheFragmentsAndGivesTheStarCard()
         {
-            using (PlayerRun run = LoginTests.Login("demo123"))
+            using (PlayerRun run = GarageTests.Open("click MainUIBtn OpenExchangePanelBtn", "ExchangeUIManager", "ExchangPanel"))
             {
-                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
-                run.Send("click MainUIBtn OpenExchangePanelBtn");
-                Assert.True(run.ShowUntil("ExchangeUIManager", "UIMain: ExchangPanel", 5), run.Output);
                 // Star card 10001 for five of the demo's six fragments 7001.
                 run.Send("click ExchangeUIBtn GoodsExchangeBtn 10001");
                 Assert.True(run.ShowUntil("UIReference", "Label: 兑换成功。", 10), run.Output);

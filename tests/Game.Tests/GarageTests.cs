@@ -10,18 +10,25 @@ namespace Game.Tests
             return run.Server.Accounts.Find(Accounts.DemoLoginName);
         }
 
-        static PlayerRun OpenGarage(PlayerRun run)
+        // Logs in (after setUp, if any), then opens a panel from the main screen with the click.
+        internal static PlayerRun Open(string click, string manager, string panel, System.Action<Server> setUp = null)
         {
+            PlayerRun run = LoginTests.Login("demo123", setUp);
             Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
-            run.Send("click PlatformCarTouchBtn Sound_click CarTouch");
-            Assert.True(run.ShowUntil("GarageUIManager", "UIMain: GaragePanel", 5), run.Output);
+            run.Send(click);
+            Assert.True(run.ShowUntil(manager, "UIMain: " + panel, 5), run.Output);
             return run;
+        }
+
+        static PlayerRun OpenGarage(System.Action<Server> setUp = null)
+        {
+            return Open("click PlatformCarTouchBtn Sound_click CarTouch", "GarageUIManager", "GaragePanel", setUp);
         }
 
         [Fact]
         public void BuyingACarPutsItInTheGarageForItsGold()
         {
-            using (PlayerRun run = OpenGarage(LoginTests.Login("demo123")))
+            using (PlayerRun run = OpenGarage())
             {
                 run.Send("click GarageUIBtn ChangNextCarBtn", "click GarageUIBtn BuyCarBtn");
                 // Text 100019, bought; car 1002 costs 20000 gold of the demo's 56000.
@@ -38,7 +45,7 @@ namespace Game.Tests
         [Fact]
         public void ANameAnotherCarHasFailsOnTheScreenAndKeepsTheCard()
         {
-            using (PlayerRun run = OpenGarage(LoginTests.Login("demo123", server =>
+            using (PlayerRun run = OpenGarage(server =>
             {
                 GameServer.Goods card = new GameServer.Goods();
                 card.GoodsID = 99003;
@@ -48,7 +55,7 @@ namespace Game.Tests
                 GameServer.Car car = new GameServer.Car();
                 car.NickName = "Bolt";
                 server.Accounts.Create("other@example.com", "other123", "other@example.com", string.Empty).Cars.Add(car);
-            })))
+            }))
             {
                 run.Send("click GarageUIBtn ChangeCarNameBtn", "input MessageBoxUIManager.MesInputs[0] Bolt", "click MessageBoxUIBtn YesBtn");
                 // The stand-in refuses with 10074, name taken; the garage shows text 100254.

@@ -13,11 +13,8 @@ namespace Game.Tests
             goods.GoodsID = goodsid;
             goods.UniqueID = uniqueid;
             goods.Num = 1;
-            PlayerRun run = LoginTests.Login("demo123", server => server.Accounts.Find(Accounts.DemoLoginName).GoodsBag.Add(goods));
-            Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
-            run.Send("click MainUIBtn OpenPackagePanelBtn");
-            Assert.True(run.ShowUntil("PackageUIManager", "UIMain: PackagePanel", 5), run.Output);
-            return run;
+            return GarageTests.Open("click MainUIBtn OpenPackagePanelBtn", "PackageUIManager", "PackagePanel",
+                server => server.Accounts.Find(Accounts.DemoLoginName).GoodsBag.Add(goods));
         }
 
         [Fact]

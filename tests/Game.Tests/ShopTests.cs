@@ -7,11 +7,7 @@ namespace Game.Tests
     {
         static PlayerRun OpenShop()
         {
-            PlayerRun run = LoginTests.Login("demo123");
-            Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
-            run.Send("click MainUIBtn OpenShopPanelBtn");
-            Assert.True(run.ShowUntil("ShopUIManager", "UIMain: ShopPanel", 5), run.Output);
-            return run;
+            return GarageTests.Open("click MainUIBtn OpenShopPanelBtn", "ShopUIManager", "ShopPanel");
         }
 
         [Fact]
