@@ -615,7 +615,7 @@ namespace GameServer
             e.Num = 1;
             e.ExpireTime = string.Empty;
             e.C_EquipName = string.Empty;
-            e.C_EquipPart = (EnumEquipPart)Tables.Int(Tables.Rows("PtGoodsInfo").Find(r => Tables.Int(r, "GoodsID") == equip.GoodsID), "Data01");
+            e.C_EquipPart = Mall.EquipPart(equip.GoodsID);
             return e;
         }
 

@@ -133,6 +133,15 @@ namespace GameServer
             return row == null ? 0 : Tables.Int(row, "GoodsClass");
         }
 
+        /// <summary>
+        /// The part of the car an equipment part goes on (Data01 of the goods table).
+        /// </summary>
+        public static EnumEquipPart EquipPart(int goodsid)
+        {
+            Dictionary<string, string> row = Row("PtGoodsInfo", "GoodsID", goodsid);
+            return row == null ? EnumEquipPart.EEP_Unknown : (EnumEquipPart)Tables.Int(row, "Data01");
+        }
+
         public static PtCntUserGoodsInfo GoodsInfo(Goods goods)
         {
             PtCntUserGoodsInfo g = new PtCntUserGoodsInfo();
@@ -933,8 +942,7 @@ namespace GameServer
                 });
                 return;
             }
-            EnumEquipPart where = (EnumEquipPart)Tables.Int(Row("PtGoodsInfo", "GoodsID", equipid), "Data01");
-            Goods old = car.Equips.Find(g => (EnumEquipPart)Tables.Int(Row("PtGoodsInfo", "GoodsID", g.GoodsID), "Data01") == where);
+            Goods old = car.Equips.Find(g => EquipPart(g.GoodsID) == EquipPart(equipid));
             if (old != null)
             {
                 car.Equips.Remove(old);
