@@ -119,6 +119,7 @@ namespace GameServer
         public readonly Data Data;
         public readonly Awards Awards;
         public readonly Pvp Pvp;
+        public readonly Mall Mall;
 
         public Gateway(Server server)
         {
@@ -127,6 +128,7 @@ namespace GameServer
             Data = new Data(server, this);
             Awards = new Awards(server, this);
             Pvp = new Pvp(server, this);
+            Mall = new Mall(server, this);
         }
 
         /// <summary>
@@ -235,7 +237,8 @@ namespace GameServer
                         short innerCmd = request.ReadShort();
                         if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request)
                             && !Awards.Handle(link, innerCmd, request)
-                            && !Pvp.Handle(link, innerCmd, request))
+                            && !Pvp.Handle(link, innerCmd, request)
+                            && !Mall.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

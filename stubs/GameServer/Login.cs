@@ -15,6 +15,10 @@ namespace GameServer
         public short Level = 1;
         public int StarLevel = 1;
         public byte ParkingID;
+        public bool IsShow;
+        public string NickName = string.Empty;
+        public int Color;
+        public readonly List<Goods> Equips = new List<Goods>();
     }
 
     public class Goods
@@ -88,6 +92,11 @@ namespace GameServer
         public DateTime ProtectEndTime = DateTime.Now;
         public int GoldBag;
         public int FightFreeTimes = 5;
+        // Garage, package, shop and home state (Mall.cs).
+        public int HatID;
+        public byte GoldBagLvl = 1;
+        public DateTime MemberExpireTime = DateTime.Now.AddDays(-1);
+        public readonly Dictionary<int, int> UndrawedEquip = new Dictionary<int, int>();
 
         public static string Time(DateTime t)
         {
@@ -118,6 +127,8 @@ namespace GameServer
             demo.Gold = 56000;
             demo.Level = 12;
             demo.Exp = 340;
+            demo.Patch = 30;
+            demo.ExchangeGoods[7001] = 6;
             // The demo player has been through the newcomer guide.
             demo.NewGuidePos = 100;
             // It has won a race, logged in three days running (taking today's daily award), had
@@ -187,9 +198,15 @@ namespace GameServer
             Car car = new Car();
             car.UserCarID = m_NextUserCarID++;
             car.RacingCarItemID = role.RacingCarID;
+            car.IsShow = true;
             p.Cars.Add(car);
             p.CurrUserCarID = car.UserCarID;
             Awards.NewRole(p);
+        }
+
+        public int NextUserCarID()
+        {
+            return m_NextUserCarID++;
         }
 
         public IEnumerable<Player> All
@@ -532,15 +549,15 @@ namespace GameServer
             r.ReadyCatchline = string.Empty;
             r.OverTakeCatchline = string.Empty;
             r.C_MyInviteCode = p.UserID.ToString();
-            r.MemberExpireTime = Player.Time(now.AddDays(-1));
+            r.MemberExpireTime = Player.Time(p.MemberExpireTime);
             r.C_IsVip = 0;
             r.Gold = p.Gold;
             r.GoldBag = p.GoldBag;
             r.TakeGoldBagTime = Player.Time(now);
-            r.GoldBagLvl = 1;
-            r.C_GoldBagMax = 1000;
-            r.C_GoldBagUpdNeed = 1000;
-            r.C_NextLevelBagMax = 2000;
+            r.GoldBagLvl = p.GoldBagLvl;
+            r.C_GoldBagMax = 1000 * p.GoldBagLvl;
+            r.C_GoldBagUpdNeed = Mall.GoldBagPrice(p);
+            r.C_NextLevelBagMax = 1000 * (p.GoldBagLvl + 1);
             r.Patch = p.Patch;
             r.Level = p.Level;
             r.Exp = p.Exp;
@@ -559,6 +576,7 @@ namespace GameServer
             r.RacingRoleID = p.RacingRoleID;
             r.RacingRoleUniqueID = string.Empty;
             r.RacingRoleExpireTime = string.Empty;
+            r.HatID = p.HatID;
             r.HatUniqueID = string.Empty;
             r.HatExpireTime = string.Empty;
             r.InGuildName = string.Empty;
@@ -577,13 +595,7 @@ namespace GameServer
             r.GoodsBag = new PtCntUserGoodsList();
             foreach (Goods goods in p.GoodsBag)
             {
-                PtCntUserGoodsInfo g = new PtCntUserGoodsInfo();
-                g.GoodsID = goods.GoodsID;
-                g.UniqueID = goods.UniqueID;
-                g.Num = goods.Num;
-                g.ExpireTime = string.Empty;
-                g.C_GoodsName = string.Empty;
-                r.GoodsBag.Add(g);
+                r.GoodsBag.Add(Mall.GoodsInfo(goods));
             }
             r.ExchangeTypeGoodsBag = new PtCntUserExchangeTypeGoodsList();
             foreach (KeyValuePair<int, int> goods in p.ExchangeGoods)
@@ -605,14 +617,32 @@ namespace GameServer
             c.StarLevel = car.StarLevel;
             c.Level = car.Level;
             c.ExpireTime = string.Empty;
-            c.NickName = string.Empty;
+            c.NickName = car.NickName;
+            c.Color = car.Color;
             c.ColorExpireTime = string.Empty;
-            c.IsShow = 1;
+            c.IsShow = (byte)(car.IsShow ? 1 : 0);
             c.ParkingID = car.ParkingID;
             c.ProduceMoneyExpireTime = string.Empty;
             c.C_CarClass = 3;
             c.CarEquipList = new PtCntUserCarEquipList();
+            foreach (Goods equip in car.Equips)
+            {
+                c.CarEquipList.Add(EquipInfo(car, equip));
+            }
             return c;
+        }
+
+        public static PtCntUserCarEquipInfo EquipInfo(Car car, Goods equip)
+        {
+            PtCntUserCarEquipInfo e = new PtCntUserCarEquipInfo();
+            e.CarID = car.UserCarID;
+            e.EquipmentItemID = equip.GoodsID;
+            e.UniqueID = equip.UniqueID;
+            e.Num = 1;
+            e.ExpireTime = string.Empty;
+            e.C_EquipName = string.Empty;
+            e.C_EquipPart = Mall.EquipPart(equip.GoodsID);
+            return e;
         }
 
         public static PtCntUserSelfInfo SelfInfo(Player p)
