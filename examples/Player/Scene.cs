@@ -23,6 +23,9 @@ namespace Player
 
             GameObject platform = Root("SelectCarPlatform", typeof(SelectCarPlatform));
             platform.GetComponent<SelectCarPlatform>().DriverMode.AddComponent<Animator>();
+            GameObject carTarget = platform.GetComponent<SelectCarPlatform>().CurSelectCarTarget.gameObject;
+            carTarget.AddComponent<Animation>();
+            carTarget.SetActive(true);
 
             GameObject camera = Root("UICamera", typeof(Camera));
             GameObject anchor = new GameObject("Anchor");

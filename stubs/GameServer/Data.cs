@@ -74,7 +74,7 @@ namespace GameServer
             return (count + PAGE_SIZE - 1) / PAGE_SIZE;
         }
 
-        private static string Expired()
+        public static string Expired()
         {
             return Player.Time(DateTime.Now.AddDays(-1));
         }
@@ -309,27 +309,7 @@ namespace GameServer
                 {
                     continue;
                 }
-                PtCntUserFriendInfo f = new PtCntUserFriendInfo();
-                f.FriendUserID = p.UserID;
-                f.AddTime = Player.Time(added);
-                f.AddSource = "Request";
-                f.C_RelationShipName = string.Empty;
-                f.RoleName = p.RoleName;
-                f.MemberExpireTime = Expired();
-                f.HouseNo = p.HouseNo;
-                f.Gender = p.Gender;
-                f.Icon = p.Icon;
-                f.Birthday = p.Birthday;
-                f.C_Age = p.Age;
-                f.Country = string.Empty;
-                f.City = string.Empty;
-                f.Level = p.Level;
-                f.LastLogoutTime = Player.Time(p.LastLogoutTime);
-                f.RacingRoleItemID = p.RacingRoleID;
-                f.CarItemIdSet = string.Empty;
-                f.C_RelationShipToMeName = string.Empty;
-                f.C_IsOnline = (byte)(online.Contains(p) ? 1 : 0);
-                list.Add(f);
+                list.Add(FriendInfo(p, added, online.Contains(p)));
             }
             InStream s = new InStream();
             s.WriteShort(3500);
@@ -338,6 +318,31 @@ namespace GameServer
             METHODS.PtCntUserFriendList_Write(s, list);
             s.WriteInt(FRIEND_LIMIT);
             Reply(link, s);
+        }
+
+        public static PtCntUserFriendInfo FriendInfo(Player p, DateTime added, bool online)
+        {
+            PtCntUserFriendInfo f = new PtCntUserFriendInfo();
+            f.FriendUserID = p.UserID;
+            f.AddTime = Player.Time(added);
+            f.AddSource = "Request";
+            f.C_RelationShipName = string.Empty;
+            f.RoleName = p.RoleName;
+            f.MemberExpireTime = Expired();
+            f.HouseNo = p.HouseNo;
+            f.Gender = p.Gender;
+            f.Icon = p.Icon;
+            f.Birthday = p.Birthday;
+            f.C_Age = p.Age;
+            f.Country = string.Empty;
+            f.City = string.Empty;
+            f.Level = p.Level;
+            f.LastLogoutTime = Player.Time(p.LastLogoutTime);
+            f.RacingRoleItemID = p.RacingRoleID;
+            f.CarItemIdSet = string.Empty;
+            f.C_RelationShipToMeName = string.Empty;
+            f.C_IsOnline = (byte)(online ? 1 : 0);
+            return f;
         }
 
         /// <summary>

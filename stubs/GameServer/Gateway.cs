@@ -117,12 +117,14 @@ namespace GameServer
         private readonly List<Link> m_Links = new List<Link>();
         public readonly Login Login;
         public readonly Data Data;
+        public readonly Social Social;
 
         public Gateway(Server server)
         {
             m_Server = server;
             Login = new Login(server, this);
             Data = new Data(server, this);
+            Social = new Social(server, this);
         }
 
         /// <summary>
@@ -229,7 +231,8 @@ namespace GameServer
                         }
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
-                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request))
+                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request)
+                            && !Social.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }
@@ -340,6 +343,21 @@ namespace GameServer
                 }
             }
             return players;
+        }
+
+        /// <summary>
+        /// The link of the player's session, or null when the player is offline.
+        /// </summary>
+        public Link LinkOf(Player player)
+        {
+            foreach (Session session in m_Sessions.Values)
+            {
+                if (session.Player == player && session.Link != null)
+                {
+                    return session.Link;
+                }
+            }
+            return null;
         }
 
         public void EndSession(Session session)

@@ -74,6 +74,10 @@ namespace GameServer
         public readonly Dictionary<int, int> ExchangeGoods = new Dictionary<int, int>();
         public readonly List<PtCntUserLevelModeScoreInfo> LevelScores = new List<PtCntUserLevelModeScoreInfo>();
         public readonly List<PtCntUserTaskInfo> Tasks = new List<PtCntUserTaskInfo>();
+        // The house this player is visiting (0 at home), and when each house was last liked.
+        public int VisitingUserID;
+        public string UsedInviteCode = string.Empty;
+        public readonly Dictionary<int, DateTime> PraisedHouses = new Dictionary<int, DateTime>();
 
         public static string Time(DateTime t)
         {
@@ -592,7 +596,7 @@ namespace GameServer
         {
             PtCntUserSelfInfo s = new PtCntUserSelfInfo();
             s.UserID = p.UserID;
-            s.UsedInviteCode = string.Empty;
+            s.UsedInviteCode = p.UsedInviteCode;
             s.HasFreshCowryTimeSet = string.Empty;
             s.NewGuidePos = p.NewGuidePos;
             s.StarNum = p.StarNum;

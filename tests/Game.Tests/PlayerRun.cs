@@ -9,14 +9,23 @@ namespace Game.Tests
     // Runs examples/Player as its own process against a server stand-in started in the test.
     public class PlayerRun : IDisposable
     {
-        public GameServer.Server Server = new GameServer.Server(GameServer.Settings.Parse(
-            new[] { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" }));
+        public GameServer.Server Server;
+        bool ownServer;
         Process player;
         StringBuilder output = new StringBuilder();
 
-        public PlayerRun()
+        public PlayerRun() : this(null)
         {
-            Server.Start();
+        }
+
+        // With another run given, this player joins that run's server.
+        public PlayerRun(PlayerRun other)
+        {
+            ownServer = other == null;
+            Server = ownServer ? new GameServer.Server(GameServer.Settings.Parse(
+                new[] { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" })) : other.Server;
+            if (ownServer)
+                Server.Start();
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
@@ -50,12 +59,28 @@ namespace Game.Tests
             return Output.Contains(text);
         }
 
+        // Closes the login notice, then logs in with the account, or as a new device (guest) without one.
+        public void Login(string account, string password)
+        {
+            if (!ShowUntil("LoginUIManager", "UIMain: NoticePanel", 30))
+                throw new Exception(Output);
+            Send("click OperationPanelBtn BackLastPanelBtn");
+            if (account == null)
+                Send("click LoginUIBtn LoginByLocalBtn");
+            else
+                Send("input LoginUIManager.AccountInput " + account, "input LoginUIManager.PasswordInput " + password,
+                    "click LoginUIBtn LoginByAccountBtn");
+            if (!ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 40))
+                throw new Exception(Output);
+        }
+
         public void Dispose()
         {
             Send("quit");
             if (!player.WaitForExit(10000))
                 player.Kill();
-            Server.Stop();
+            if (ownServer)
+                Server.Stop();
         }
     }
 }

@@ -1,0 +1,502 @@
+// Stand-in for the game's social servers: player search, friends and their requests, house visits
+// and likes, chat, broadcasts, mail and the profile, between the players this server keeps. What
+// one player sends reaches the other's state, and the other's link when that player is online.
+using System;
+using System.Collections.Generic;
+using protocol;
+using VirtualWorld;
+
+namespace GameServer
+{
+    public class Social
+    {
+        // Error codes sent in PtKeyValueInfo.Value.
+        public const string ERR_NO_PLAYER = "10041";
+        public const string ERR_FRIEND = "10064";
+
+        private const int BONUS_GOODS_ID = 6001;
+        private const int BONUS_ACTION_FORCE = 10;
+        private const int INVITE_AWARD_GOLD = 1000;
+
+        private readonly Server m_Server;
+        private readonly Gateway m_Gateway;
+
+        public Social(Server server, Gateway gateway)
+        {
+            m_Server = server;
+            m_Gateway = gateway;
+        }
+
+        public bool Handle(Link link, short cmd, OutStream os)
+        {
+            if (link.Session == null)
+            {
+                return false;
+            }
+            Player p = link.Session.Player;
+            switch (cmd)
+            {
+                case 1527:
+                    {
+                        string requestfor = os.ReadString();
+                        PtIntList targets;
+                        METHODS.PtIntList_Read(os, out targets);
+                        RequestSomeUserData(link, requestfor, targets);
+                    }
+                    return true;
+                case 1738:
+                    os.ReadInt();
+                    os.ReadByte();
+                    os.ReadByte();
+                    os.ReadByte();
+                    SearchPlayer(link, p, os.ReadString());
+                    return true;
+                case 2101: GoHome(link, p); return true;
+                case 2104: VisitFriend(link, p, os.ReadInt(), os.ReadByte(), os.ReadShort()); return true;
+                case 3201: SetInviteCode(link, p, os.ReadString()); return true;
+                case 3224: PraiseHouse(link, p, os.ReadInt()); return true;
+                case 3401: ApplyFriend(link, p, os.ReadInt()); return true;
+                case 3402: AuditFriendApply(link, p, os.ReadInt(), os.ReadByte()); return true;
+                case 3403: DelFriend(link, p, os.ReadInt()); return true;
+                case 3404: VisitInvite(p, os.ReadInt(), 3514); return true;
+                case 3405: VisitInvite(p, os.ReadInt(), 3515); return true;
+                case 3406: GetVisitListInHouse(link, os.ReadInt()); return true;
+                case 3407: RoomBonusGoods(link, p, os.ReadInt(), os.ReadInt(), os.ReadString()); return true;
+            }
+            return false;
+        }
+
+        private void Reply(Link link, InStream s)
+        {
+            m_Gateway.Reply(link, s.GetByteStream());
+        }
+
+        /// <summary>
+        /// Sends to the player's link when the player is online.
+        /// </summary>
+        private void Push(Player p, InStream s)
+        {
+            Link link = m_Gateway.LinkOf(p);
+            if (link != null)
+            {
+                m_Gateway.Reply(link, s.GetByteStream());
+            }
+        }
+
+        private Player Find(int userid)
+        {
+            foreach (Player p in m_Server.Accounts.All)
+            {
+                if (p.UserID == userid && p.HasRole)
+                {
+                    return p;
+                }
+            }
+            return null;
+        }
+
+        private void Fail(Link link, short cmd, string code, params object[] echo)
+        {
+            InStream s = new InStream();
+            s.WriteShort(cmd);
+            METHODS.PtKeyValueInfo_Write(s, Gateway.Error("UserID", code));
+            foreach (object o in echo)
+            {
+                if (o is int)
+                {
+                    s.WriteInt((int)o);
+                }
+                else if (o is byte)
+                {
+                    s.WriteByte((byte)o);
+                }
+                else if (o is short)
+                {
+                    s.WriteShort((short)o);
+                }
+                else if (o is long)
+                {
+                    s.WriteLong((long)o);
+                }
+                else
+                {
+                    s.WriteString((string)o);
+                }
+            }
+            Reply(link, s);
+            Server.Log("social: request " + cmd + " refused " + code);
+        }
+
+        /// <summary>
+        /// RS2C_SearchPlayerOK with the player of that user number or role name.
+        /// </summary>
+        private void SearchPlayer(Link link, Player me, string matchsearch)
+        {
+            int userid;
+            Player p = int.TryParse(matchsearch, out userid) ? Find(userid) : m_Server.Accounts.FindByRoleName(matchsearch);
+            if (p == null)
+            {
+                Fail(link, 1743, ERR_NO_PLAYER);
+                return;
+            }
+            PtSearchedUserInfo u = new PtSearchedUserInfo();
+            u.UserID = p.UserID;
+            u.RoleName = p.RoleName;
+            u.HouseNo = p.HouseNo;
+            u.MemberExpireTime = Data.Expired();
+            u.Gender = p.Gender;
+            u.Birthday = p.Birthday;
+            u.C_Age = p.Age;
+            u.Icon = p.Icon;
+            u.Level = p.Level;
+            u.RacingRoleItemID = p.RacingRoleID;
+            u.C_IsOnline = (byte)(m_Gateway.LinkOf(p) != null ? 1 : 0);
+            PtSearchedUserList list = new PtSearchedUserList();
+            list.Add(u);
+            InStream s = new InStream();
+            s.WriteShort(1742);
+            METHODS.PtSearchedUserList_Write(s, list);
+            s.WriteByte(0);
+            s.WriteByte(0);
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// The request becomes a friend-application log of the other player (BS2C_HasAddOneGameLog
+        /// when online), which that player audits.
+        /// </summary>
+        private void ApplyFriend(Link link, Player me, int frienduserid)
+        {
+            Player f = Find(frienduserid);
+            if (f == null || f == me || me.Friends.ContainsKey(frienduserid))
+            {
+                Fail(link, 3502, f == null ? ERR_NO_PLAYER : ERR_FRIEND, frienduserid);
+                return;
+            }
+            f.GameLogs.RemoveAll(l => l.LogType == EnumGameLogType.EGLT_FriendApply && l.RelatedUserID == me.UserID);
+            PtCntUserGameLogInfo log = GameLog(me, EnumGameLogType.EGLT_FriendApply, EnumGameLogContext.EGLC_FriendApply);
+            f.GameLogs.Add(log);
+            InStream s = new InStream();
+            s.WriteShort(3503);
+            s.WriteInt(frienduserid);
+            Reply(link, s);
+
+            InStream n = new InStream();
+            n.WriteShort(3702);
+            METHODS.PtCntUserGameLogInfo_Write(n, log);
+            Push(f, n);
+            Server.Log("social: " + me.RoleName + " asks " + f.RoleName + " to be friends");
+        }
+
+        private static PtCntUserGameLogInfo GameLog(Player related, EnumGameLogType type, EnumGameLogContext context)
+        {
+            PtCntUserGameLogInfo log = new PtCntUserGameLogInfo();
+            log.LogType = type;
+            log.RelatedUserID = related.UserID;
+            log.RelatedMemberExpireTime = Data.Expired();
+            log.RelatedRoleName = related.RoleName;
+            log.RelatedGender = related.Gender;
+            log.RelatedIcon = related.Icon;
+            log.RelatedLevel = related.Level;
+            log.LogTime = Player.Time(DateTime.Now);
+            log.LogContext = context;
+            log.LogParam = string.Empty;
+            log.CommentMsg = string.Empty;
+            return log;
+        }
+
+        /// <summary>
+        /// BS2C_AuditFriendApplyOK; agreeing (1) makes both friends and tells both
+        /// (BS2C_NotifyAddFriend).
+        /// </summary>
+        private void AuditFriendApply(Link link, Player me, int applyuserid, byte auditresult)
+        {
+            Player f = Find(applyuserid);
+            int removed = me.GameLogs.RemoveAll(l => l.LogType == EnumGameLogType.EGLT_FriendApply && l.RelatedUserID == applyuserid);
+            if (f == null || removed == 0)
+            {
+                Fail(link, 3504, f == null ? ERR_NO_PLAYER : ERR_FRIEND, applyuserid, auditresult);
+                return;
+            }
+            InStream s = new InStream();
+            s.WriteShort(3505);
+            s.WriteInt(applyuserid);
+            s.WriteByte(auditresult);
+            Reply(link, s);
+            if (auditresult != 1)
+            {
+                return;
+            }
+            DateTime now = DateTime.Now;
+            me.Friends[f.UserID] = now;
+            f.Friends[me.UserID] = now;
+            InStream mine = new InStream();
+            mine.WriteShort(3506);
+            METHODS.PtCntUserFriendInfo_Write(mine, Data.FriendInfo(f, now, m_Gateway.LinkOf(f) != null));
+            Reply(link, mine);
+            InStream theirs = new InStream();
+            theirs.WriteShort(3506);
+            METHODS.PtCntUserFriendInfo_Write(theirs, Data.FriendInfo(me, now, true));
+            Push(f, theirs);
+            Server.Log("social: " + me.RoleName + " and " + f.RoleName + " are friends");
+        }
+
+        private void DelFriend(Link link, Player me, int frienduserid)
+        {
+            Player f = Find(frienduserid);
+            if (f == null || !me.Friends.Remove(frienduserid))
+            {
+                Fail(link, 3509, ERR_FRIEND, frienduserid);
+                return;
+            }
+            f.Friends.Remove(me.UserID);
+            InStream s = new InStream();
+            s.WriteShort(3510);
+            s.WriteInt(frienduserid);
+            Reply(link, s);
+            InStream n = new InStream();
+            n.WriteShort(3511);
+            n.WriteInt(me.UserID);
+            Push(f, n);
+        }
+
+        /// <summary>
+        /// An invite to visit (LS2C_OneInviteYouToVisit) or its refusal (LS2C_OneRefuseYourVisitInvite)
+        /// goes to the friend; the sender gets no reply.
+        /// </summary>
+        private void VisitInvite(Player me, int frienduserid, short cmd)
+        {
+            Player f = Find(frienduserid);
+            if (f == null || !me.Friends.ContainsKey(frienduserid))
+            {
+                return;
+            }
+            InStream n = new InStream();
+            n.WriteShort(cmd);
+            n.WriteInt(me.UserID);
+            n.WriteString(me.RoleName);
+            Push(f, n);
+        }
+
+        /// <summary>
+        /// LS2C_GetVisitListInHouseOK: the online players visiting that house now.
+        /// </summary>
+        private void GetVisitListInHouse(Link link, int owneruserid)
+        {
+            PtVisitUserList list = new PtVisitUserList();
+            foreach (Player p in m_Gateway.OnlinePlayers())
+            {
+                if (p.VisitingUserID == owneruserid && p.UserID != owneruserid)
+                {
+                    list.Add(VisitUser(p));
+                }
+            }
+            InStream s = new InStream();
+            s.WriteShort(3517);
+            s.WriteInt(owneruserid);
+            METHODS.PtVisitUserList_Write(s, list);
+            s.WriteInt(0);
+            s.WriteByte(1);
+            Reply(link, s);
+        }
+
+        private static PtVisitUserInfo VisitUser(Player p)
+        {
+            PtVisitUserInfo v = new PtVisitUserInfo();
+            v.UserID = p.UserID;
+            v.HouseNo = p.HouseNo;
+            v.MemberExpireTime = Data.Expired();
+            v.RoleName = p.RoleName;
+            v.Gender = p.Gender;
+            v.Icon = p.Icon;
+            v.Level = p.Level;
+            return v;
+        }
+
+        /// <summary>
+        /// Gives one of the owner's bonus goods to a visitor: the visitor gains action force and is
+        /// told (LS2C_RoomOwnerBonusGoods).
+        /// </summary>
+        private void RoomBonusGoods(Link link, Player me, int targetuserid, int goodsid, string uniqueid)
+        {
+            Player f = Find(targetuserid);
+            Goods goods = me.GoodsBag.Find(g => g.GoodsID == goodsid && g.Num > 0);
+            if (f == null || goodsid != BONUS_GOODS_ID || goods == null || f.VisitingUserID != me.UserID)
+            {
+                Fail(link, 3521, f == null ? ERR_NO_PLAYER : ERR_FRIEND, targetuserid, goodsid, uniqueid);
+                return;
+            }
+            if (--goods.Num == 0)
+            {
+                me.GoodsBag.Remove(goods);
+            }
+            f.ActionForce += BONUS_ACTION_FORCE;
+            InStream s = new InStream();
+            s.WriteShort(3522);
+            s.WriteInt(targetuserid);
+            s.WriteInt(BONUS_ACTION_FORCE);
+            Reply(link, s);
+            InStream n = new InStream();
+            n.WriteShort(3523);
+            n.WriteInt(me.UserID);
+            n.WriteInt(goodsid);
+            n.WriteInt(BONUS_ACTION_FORCE);
+            Push(f, n);
+        }
+
+        /// <summary>
+        /// LS2C_VisitFriendOK_Send1, _Send3, _SendOver with the host's role and cars; the host is told
+        /// (LS2C_OneFriendVisitIn).
+        /// </summary>
+        private void VisitFriend(Link link, Player me, int visiteduserid, byte isreturnvisit, short forcommentid)
+        {
+            Player f = Find(visiteduserid);
+            if (f == null || f == me)
+            {
+                Fail(link, 2105, ERR_NO_PLAYER, visiteduserid, isreturnvisit, forcommentid);
+                return;
+            }
+            me.VisitingUserID = f.UserID;
+            SendUserData(link, f, 2106, 2191, 2108, isreturnvisit, forcommentid, null);
+            InStream n = new InStream();
+            n.WriteShort(2328);
+            METHODS.PtVisitUserInfo_Write(n, VisitUser(me));
+            Push(f, n);
+            Server.Log("social: " + me.RoleName + " visits " + f.RoleName);
+        }
+
+        /// <summary>
+        /// The Send1, Send3, SendOver series of a visit (requestfor null) or of a role look-up.
+        /// </summary>
+        private void SendUserData(Link link, Player f, short send1, short send3, short sendOver, byte isreturnvisit, short forcommentid, string requestfor)
+        {
+            PtCntUserRoleInfo role = Login.RoleInfo(f);
+            InStream s1 = new InStream();
+            s1.WriteShort(send1);
+            s1.WriteInt(f.UserID);
+            s1.WriteInt(f.UserID);
+            METHODS.PtCntUserRoleInfo_Write(s1, role);
+            Reply(link, s1);
+            InStream s3 = new InStream();
+            s3.WriteShort(send3);
+            s3.WriteInt(f.UserID);
+            s3.WriteInt(f.UserID);
+            s3.WriteByte(0);
+            METHODS.PtCntUserCarList_Write(s3, role.CarList);
+            Reply(link, s3);
+            InStream over = new InStream();
+            over.WriteShort(sendOver);
+            over.WriteInt(f.UserID);
+            if (requestfor == null)
+            {
+                over.WriteByte(isreturnvisit);
+                over.WriteShort(forcommentid);
+                over.WriteInt(f.UserID);
+            }
+            else
+            {
+                over.WriteInt(f.UserID);
+                over.WriteString(requestfor);
+            }
+            Reply(link, over);
+        }
+
+        /// <summary>
+        /// LS2C_RequestSomeUserDataOK series for each player asked for.
+        /// </summary>
+        private void RequestSomeUserData(Link link, string requestfor, PtIntList targets)
+        {
+            for (int i = 0; i < targets.Count; i++)
+            {
+                Player f = Find((int)targets[i]);
+                if (f == null)
+                {
+                    InStream s = new InStream();
+                    s.WriteShort(1528);
+                    METHODS.PtKeyValueInfo_Write(s, Gateway.Error("UserID", ERR_NO_PLAYER));
+                    s.WriteString(requestfor);
+                    METHODS.PtIntList_Write(s, targets);
+                    Reply(link, s);
+                    return;
+                }
+                SendUserData(link, f, 1529, 2193, 1530, 0, 0, requestfor);
+            }
+        }
+
+        /// <summary>
+        /// LS2C_GoHomeOK; the host is told (LS2C_OneFriendVisitOut).
+        /// </summary>
+        private void GoHome(Link link, Player me)
+        {
+            Player f = Find(me.VisitingUserID);
+            me.VisitingUserID = 0;
+            InStream s = new InStream();
+            s.WriteShort(2103);
+            METHODS.EnumRoleActState_Write(s, EnumRoleActState.ERAS_InHome);
+            s.WriteInt(me.UserID);
+            s.WriteByte(1);
+            Reply(link, s);
+            if (f != null)
+            {
+                InStream n = new InStream();
+                n.WriteShort(2329);
+                n.WriteInt(me.UserID);
+                Push(f, n);
+            }
+        }
+
+        /// <summary>
+        /// LS2C_PraiseHouseOK: once a day per house; the host is told its new count
+        /// (LS2C_MyHousePraisedTimesChanged).
+        /// </summary>
+        private void PraiseHouse(Link link, Player me, int visiteduserid)
+        {
+            Player f = Find(visiteduserid);
+            DateTime last;
+            if (f == null || f == me || (me.PraisedHouses.TryGetValue(visiteduserid, out last) && last.Date == DateTime.Now.Date))
+            {
+                Fail(link, 3318, f == null ? ERR_NO_PLAYER : ERR_FRIEND, visiteduserid);
+                return;
+            }
+            me.PraisedHouses[visiteduserid] = DateTime.Now;
+            f.HousePraisedTimes++;
+            InStream s = new InStream();
+            s.WriteShort(3319);
+            s.WriteInt(visiteduserid);
+            s.WriteInt(f.HousePraisedTimes);
+            s.WriteInt(0);
+            s.WriteInt(0);
+            Reply(link, s);
+            InStream n = new InStream();
+            n.WriteShort(3320);
+            n.WriteInt(f.HousePraisedTimes);
+            Push(f, n);
+            Server.Log("social: " + me.RoleName + " likes the house of " + f.RoleName);
+        }
+
+        /// <summary>
+        /// LS2C_SetInviteCodeOK: the code is another player's (their user number); it is taken once
+        /// and brings gold.
+        /// </summary>
+        private void SetInviteCode(Link link, Player me, string invitecode)
+        {
+            int userid;
+            Player f = int.TryParse(invitecode, out userid) ? Find(userid) : null;
+            if (f == null || f == me || me.UsedInviteCode.Length > 0)
+            {
+                Fail(link, 3302, f == null ? ERR_NO_PLAYER : ERR_FRIEND, invitecode);
+                return;
+            }
+            me.UsedInviteCode = invitecode;
+            me.Gold += INVITE_AWARD_GOLD;
+            InStream s = new InStream();
+            s.WriteShort(3303);
+            s.WriteString(invitecode);
+            s.WriteInt(0);
+            s.WriteInt(INVITE_AWARD_GOLD);
+            s.WriteInt(0);
+            METHODS.PtCntUserGoodsList_Write(s, new PtCntUserGoodsList());
+            Reply(link, s);
+        }
+    }
+}
