@@ -1,0 +1,48 @@
+using Xunit;
+
+namespace Game.Tests
+{
+    public class VisitsTests
+    {
+        [Fact]
+        public void VisitAHouseLikeItGetAGiftViewTheOwnerAndGoHome()
+        {
+            using (PlayerRun demo = new PlayerRun())
+            using (PlayerRun guest = new PlayerRun(demo))
+            {
+                GameServer.Goods gift = new GameServer.Goods();
+                gift.GoodsID = 6001;
+                gift.UniqueID = "6001-1";
+                gift.Num = 1;
+                demo.Server.Accounts.Find("demo@example.com").GoodsBag.Add(gift);
+                demo.Login("demo@example.com", "demo123");
+                guest.Login(null, null);
+
+                // The guest visits the demo player's house from the active players' list.
+                guest.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn VisitFriendBtn 10001");
+                Assert.True(guest.ShowUntil("PlayerInfoUIManager", "PlayerName: Demo", 20), guest.Output);
+                Assert.True(demo.ShowUntil("UIReference", "VisitText: Racer10002来访了。", 20), demo.Output);
+
+                // A house is liked once a day.
+                guest.Send("click MainUIBtn PraiseHouseBtn");
+                Assert.True(guest.ShowUntil("UIReference", "Label: 已点赞。", 20), guest.Output);
+                guest.Send("click MessageBoxUIBtn CenterYesBtn", "click MainUIBtn PraiseHouseBtn");
+                Assert.True(guest.ShowUntil("UIReference", "Label: 已经点过赞。", 20), guest.Output);
+
+                // The owner sees the visitor and gives it energy.
+                demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_4");
+                Assert.True(demo.ShowUntil("FriendsUIManager", "Name: Racer10002", 20), demo.Output);
+                demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn 10002");
+                Assert.True(demo.ShowUntil("UIReference", "Label: 体力已赠送。", 20), demo.Output);
+                Assert.True(guest.ShowUntil("UIReference", "Label: 收到礼物。", 20), guest.Output);
+
+                // The owner's info, then home again.
+                guest.Send("click PlayerInfoUIBtn ShowOtherInfoBtn 10001");
+                Assert.True(guest.ShowUntil("RoleInfoUIManager", "UserName: Demo", 20), guest.Output);
+                guest.Send("click OperationPanelBtn BackLastPanelBtn", "click MainUIBtn BackSelfHomeBtn");
+                Assert.True(guest.ShowUntil("PlayerInfoUIManager", "part SelfInfo open", 20), guest.Output);
+                Assert.DoesNotContain("Exception", guest.Output);
+            }
+        }
+    }
+}
