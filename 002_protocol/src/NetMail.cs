@@ -116,6 +116,7 @@ public class NetMail : IReceiveRequest
 	public void On_BS2C_DelMailFail( PtKeyValueInfo errinfo, Int64 mailid, int sessionID )
     {
         Debuger.Log("On_BS2C_DelMailFail" + errinfo.Value);
+        ModuleManager.GetChatEventHandler().DeleteMailFail(errinfo.Value);
     }
     /// <summary>
     /// 删除邮件成功

@@ -13,7 +13,7 @@ namespace GameServer
 {
     public class Data
     {
-        private const int PAGE_SIZE = 10;
+        public const int PAGE_SIZE = 10;
         private const int FRIEND_LIMIT = 50;
         private const int ONLINE_DRAWS_PER_DAY = 3;
 

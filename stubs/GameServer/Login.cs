@@ -404,6 +404,7 @@ namespace GameServer
             }
             Server.Log("enter game: " + p.RoleName);
             SendPlayerData(link, p, 1840, 1841, 2291, 1842, 1843, 1844, 0);
+            m_Gateway.Social.TellFriends(p, true);
         }
 
         /// <summary>
@@ -466,6 +467,7 @@ namespace GameServer
             {
                 Server.Log("logout " + link.Session.Player.LoginName);
                 link.Session.Player.LastLogoutTime = DateTime.Now;
+                m_Gateway.Social.TellFriends(link.Session.Player, false);
                 m_Gateway.EndSession(link.Session);
             }
         }

@@ -12,11 +12,16 @@ namespace GameServer
     {
         // Error codes sent in PtKeyValueInfo.Value.
         public const string ERR_NO_PLAYER = "10041";
+        public const string ERR_NO_MAIL = "10042";
         public const string ERR_FRIEND = "10064";
 
         private const int BONUS_GOODS_ID = 6001;
         private const int BONUS_ACTION_FORCE = 10;
         private const int INVITE_AWARD_GOLD = 1000;
+        private const int HORN_GOODS_ID = 99001;
+
+        private long m_NextMailID = 1;
+        private readonly Dictionary<long, List<PtCntUserBroadCommentInfo>> m_Comments = new Dictionary<long, List<PtCntUserBroadCommentInfo>>();
 
         private readonly Server m_Server;
         private readonly Gateway m_Gateway;
@@ -55,6 +60,24 @@ namespace GameServer
                 case 2104: VisitFriend(link, p, os.ReadInt(), os.ReadByte(), os.ReadShort()); return true;
                 case 3201: SetInviteCode(link, p, os.ReadString()); return true;
                 case 3224: PraiseHouse(link, p, os.ReadInt()); return true;
+                case 3801: SendUserBroad(link, p, os.ReadString(), os.ReadString()); return true;
+                case 3802: CommentUserBroad(link, p, os.ReadLong(), os.ReadString()); return true;
+                case 3803: GetUserBroadComment(link, os.ReadLong(), os.ReadByte()); return true;
+                case 4000: WorldChat(link, p, os.ReadString(), os.ReadString()); return true;
+                case 4001: PrivateChat(link, p, os.ReadInt(), os.ReadString()); return true;
+                case 4201: GetMyMail(link, p, os.ReadLong()); return true;
+                case 4202: DelMail(link, p, os.ReadLong()); return true;
+                case 4204: ReadMail(p, os.ReadLong()); return true;
+                case 4205:
+                    {
+                        int targetuserid = os.ReadInt();
+                        string title = os.ReadString();
+                        string context = os.ReadString();
+                        PtCntMailAttachSendList attachsendlist;
+                        METHODS.PtCntMailAttachSendList_Read(os, out attachsendlist);
+                        SendMail(link, p, targetuserid, title, context, attachsendlist);
+                    }
+                    return true;
                 case 3401: ApplyFriend(link, p, os.ReadInt()); return true;
                 case 3402: AuditFriendApply(link, p, os.ReadInt(), os.ReadByte()); return true;
                 case 3403: DelFriend(link, p, os.ReadInt()); return true;
@@ -159,6 +182,23 @@ namespace GameServer
             s.WriteByte(0);
             s.WriteByte(0);
             Reply(link, s);
+        }
+
+        /// <summary>
+        /// BS2C_HaveFriendLogin / BS2C_HaveFriendLogout to the player's friends online.
+        /// </summary>
+        public void TellFriends(Player me, bool online)
+        {
+            foreach (Player f in m_Gateway.OnlinePlayers())
+            {
+                if (me.Friends.ContainsKey(f.UserID))
+                {
+                    InStream n = new InStream();
+                    n.WriteShort((short)(online ? 3512 : 3513));
+                    n.WriteInt(me.UserID);
+                    Push(f, n);
+                }
+            }
         }
 
         /// <summary>
@@ -496,6 +536,273 @@ namespace GameServer
             s.WriteInt(INVITE_AWARD_GOLD);
             s.WriteInt(0);
             METHODS.PtCntUserGoodsList_Write(s, new PtCntUserGoodsList());
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// CS2C_SendUserBroadOK: a post on the board costs one horn; every other player online gets it
+        /// (CS2C_HasOneSendUserBroad).
+        /// </summary>
+        private void SendUserBroad(Link link, Player me, string langType, string broadContext)
+        {
+            Goods horn = me.GoodsBag.Find(g => g.GoodsID == HORN_GOODS_ID && g.Num > 0);
+            if (horn == null || broadContext.Length == 0)
+            {
+                Fail(link, 3902, ERR_FRIEND, langType, broadContext);
+                return;
+            }
+            if (--horn.Num == 0)
+            {
+                me.GoodsBag.Remove(horn);
+            }
+            PtCntUserBroadInfo b = new PtCntUserBroadInfo();
+            b.BroadID = m_Server.Broads.Count + 1;
+            b.LangType = langType;
+            b.SendUserID = me.UserID;
+            b.SendRoleName = me.RoleName;
+            b.SendMemberExpireTime = Data.Expired();
+            b.SendGender = me.Gender;
+            b.SendIcon = me.Icon;
+            b.SendLevel = me.Level;
+            b.BroadContext = broadContext;
+            b.SendTime = Player.Time(DateTime.Now);
+            b.State = 1;
+            b.StateChangeTime = b.SendTime;
+            b.SetTopTime = b.SendTime;
+            m_Server.Broads.Add(b);
+            m_Comments[b.BroadID] = new List<PtCntUserBroadCommentInfo>();
+            InStream s = new InStream();
+            s.WriteShort(3903);
+            METHODS.PtCntUserBroadInfo_Write(s, b);
+            Reply(link, s);
+            PushOthers(me, 3904, n => METHODS.PtCntUserBroadInfo_Write(n, b));
+            Server.Log("social: " + me.RoleName + " posts on the board");
+        }
+
+        /// <summary>
+        /// Sends a message to every player online but me.
+        /// </summary>
+        private void PushOthers(Player me, short cmd, Action<InStream> write)
+        {
+            foreach (Player p in m_Gateway.OnlinePlayers())
+            {
+                if (p != me)
+                {
+                    InStream n = new InStream();
+                    n.WriteShort(cmd);
+                    write(n);
+                    Push(p, n);
+                }
+            }
+        }
+
+        /// <summary>
+        /// CS2C_CommentUserBroadOK; the others online see the count grow (CS2C_HasOneCommentUserBroad).
+        /// </summary>
+        private void CommentUserBroad(Link link, Player me, long broadid, string commentContext)
+        {
+            int i = m_Server.Broads.FindIndex(b => b.BroadID == broadid);
+            if (i < 0 || commentContext.Length == 0)
+            {
+                Fail(link, 3910, ERR_NO_PLAYER, broadid, commentContext);
+                return;
+            }
+            PtCntUserBroadInfo broad = m_Server.Broads[i];
+            broad.C_CommentCount++;
+            m_Server.Broads[i] = broad;
+            PtCntUserBroadCommentInfo c = new PtCntUserBroadCommentInfo();
+            c.BroadID = broadid;
+            c.CommentID = broad.C_CommentCount;
+            c.SendUserID = me.UserID;
+            c.SendRoleName = me.RoleName;
+            c.SendMemberExpireTime = Data.Expired();
+            c.SendGender = me.Gender;
+            c.SendIcon = me.Icon;
+            c.SendLevel = me.Level;
+            c.CommentContext = commentContext;
+            c.SendTime = Player.Time(DateTime.Now);
+            c.State = 1;
+            m_Comments[broadid].Add(c);
+            InStream s = new InStream();
+            s.WriteShort(3911);
+            METHODS.PtCntUserBroadCommentInfo_Write(s, c);
+            Reply(link, s);
+            PushOthers(me, 3912, n => METHODS.PtCntUserBroadCommentInfo_Write(n, c));
+        }
+
+        /// <summary>
+        /// CS2C_GetUserBroadCommentOK: one page of a post's comments, oldest first.
+        /// </summary>
+        private void GetUserBroadComment(Link link, long broadid, byte pageno)
+        {
+            List<PtCntUserBroadCommentInfo> comments;
+            if (!m_Comments.TryGetValue(broadid, out comments))
+            {
+                Fail(link, 3917, ERR_NO_PLAYER, broadid, pageno);
+                return;
+            }
+            PtCntUserBroadCommentList list = new PtCntUserBroadCommentList();
+            for (int i = (pageno - 1) * Data.PAGE_SIZE; i >= 0 && i < comments.Count && i < pageno * Data.PAGE_SIZE; i++)
+            {
+                list.Add(comments[i]);
+            }
+            InStream s = new InStream();
+            s.WriteShort(3916);
+            s.WriteLong(broadid);
+            s.WriteByte(pageno);
+            s.WriteByte((byte)Math.Max(1, (comments.Count + Data.PAGE_SIZE - 1) / Data.PAGE_SIZE));
+            METHODS.PtCntUserBroadCommentList_Write(s, list);
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// CS2C_WorldChatOK; every other player online hears it (CS2C_HaveOneWorldChat).
+        /// </summary>
+        private void WorldChat(Link link, Player me, string langType, string chatmsg)
+        {
+            InStream s = new InStream();
+            s.WriteShort(4100);
+            s.WriteString(langType);
+            s.WriteString(chatmsg);
+            Reply(link, s);
+            PushOthers(me, 4102, n =>
+            {
+                n.WriteInt(me.UserID);
+                n.WriteString(me.RoleName);
+                n.WriteString(langType);
+                n.WriteString(chatmsg);
+            });
+        }
+
+        /// <summary>
+        /// CS2C_PrivateChatOK when the other player is online, who gets the message
+        /// (CS2C_HaveOnePrivateChat).
+        /// </summary>
+        private void PrivateChat(Link link, Player me, int targetuserid, string chatmsg)
+        {
+            Player f = Find(targetuserid);
+            if (f == null || m_Gateway.LinkOf(f) == null || chatmsg.Length == 0)
+            {
+                Fail(link, 4104, ERR_NO_PLAYER, targetuserid, chatmsg);
+                return;
+            }
+            InStream s = new InStream();
+            s.WriteShort(4103);
+            s.WriteInt(targetuserid);
+            s.WriteString(f.RoleName);
+            s.WriteString(chatmsg);
+            Reply(link, s);
+            InStream n = new InStream();
+            n.WriteShort(4105);
+            n.WriteInt(me.UserID);
+            n.WriteString(me.RoleName);
+            n.WriteString(chatmsg);
+            Push(f, n);
+        }
+
+        /// <summary>
+        /// BS2C_SendMailOK: the mail goes into the other player's box, with its attachments taken
+        /// from the sender's goods; an online receiver is told (BS2C_HasReceiveOneMail).
+        /// </summary>
+        private void SendMail(Link link, Player me, int targetuserid, string title, string context, PtCntMailAttachSendList attachsendlist)
+        {
+            Player f = Find(targetuserid);
+            bool haveAll = true;
+            foreach (PtCntMailAttachSendInfo a in attachsendlist)
+            {
+                haveAll &= me.GoodsBag.Exists(g => g.GoodsID == a.GoodsID && g.Num >= a.Num && a.Num > 0);
+            }
+            if (f == null || f == me || context.Length == 0 || !haveAll)
+            {
+                InStream fail = new InStream();
+                fail.WriteShort(4309);
+                METHODS.PtKeyValueInfo_Write(fail, Gateway.Error("UserID", ERR_NO_PLAYER));
+                fail.WriteInt(targetuserid);
+                fail.WriteString(title);
+                fail.WriteString(context);
+                METHODS.PtCntMailAttachSendList_Write(fail, attachsendlist);
+                Reply(link, fail);
+                return;
+            }
+            PtCntUserMailInfo m = new PtCntUserMailInfo();
+            m.MailID = m_NextMailID++;
+            m.SendUserID = me.UserID;
+            m.SendMemberExpireTime = Data.Expired();
+            m.SendRoleName = me.RoleName;
+            m.SendGender = me.Gender;
+            m.SendIcon = me.Icon;
+            m.SendLevel = me.Level;
+            m.Title = title;
+            m.Context = context;
+            m.SendTime = Player.Time(DateTime.Now);
+            m.AttachList = new PtCntUserMailAttachList();
+            foreach (PtCntMailAttachSendInfo a in attachsendlist)
+            {
+                Goods goods = me.GoodsBag.Find(g => g.GoodsID == a.GoodsID);
+                goods.Num -= a.Num;
+                if (goods.Num == 0)
+                {
+                    me.GoodsBag.Remove(goods);
+                }
+                PtCntUserMailAttachInfo attach = new PtCntUserMailAttachInfo();
+                attach.AttachID = (byte)(m.AttachList.Count + 1);
+                attach.GoodsID = a.GoodsID;
+                attach.UniqueID = a.UniqueID;
+                attach.Num = a.Num;
+                attach.ExpireTime = string.Empty;
+                m.AttachList.Add(attach);
+            }
+            m.HasAttach = (byte)(m.AttachList.Count > 0 ? 1 : 0);
+            f.Mails.Add(m);
+            InStream s = new InStream();
+            s.WriteShort(4310);
+            s.WriteInt(targetuserid);
+            Reply(link, s);
+            InStream n = new InStream();
+            n.WriteShort(4311);
+            METHODS.PtCntUserMailInfo_Write(n, m);
+            Push(f, n);
+            Server.Log("social: " + me.RoleName + " mails " + f.RoleName);
+        }
+
+        private void GetMyMail(Link link, Player me, long mailid)
+        {
+            int i = me.Mails.FindIndex(m => m.MailID == mailid);
+            if (i < 0)
+            {
+                Fail(link, 4304, ERR_NO_MAIL, mailid);
+                return;
+            }
+            InStream s = new InStream();
+            s.WriteShort(4303);
+            METHODS.PtCntUserMailInfo_Write(s, me.Mails[i]);
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// C2BS_ReadMail has no reply; the mail is kept as read.
+        /// </summary>
+        private void ReadMail(Player me, long mailid)
+        {
+            int i = me.Mails.FindIndex(m => m.MailID == mailid);
+            if (i >= 0)
+            {
+                PtCntUserMailInfo m = me.Mails[i];
+                m.IsReaded = 1;
+                me.Mails[i] = m;
+            }
+        }
+
+        private void DelMail(Link link, Player me, long mailid)
+        {
+            if (me.Mails.RemoveAll(m => m.MailID == mailid) == 0)
+            {
+                Fail(link, 4305, ERR_NO_MAIL, mailid);
+                return;
+            }
+            InStream s = new InStream();
+            s.WriteShort(4306);
+            s.WriteLong(mailid);
             Reply(link, s);
         }
     }

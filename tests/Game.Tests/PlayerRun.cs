@@ -74,6 +74,21 @@ namespace Game.Tests
                 throw new Exception(Output);
         }
 
+        // A second account with a role (user 10002, a new server's next), a friend of the demo player.
+        public GameServer.Player AddDemosFriend()
+        {
+            GameServer.Player demo = Server.Accounts.Find("demo@example.com");
+            GameServer.Player friend = Server.Accounts.Create("racer@example.com", "racer123", "racer@example.com", string.Empty);
+            protocol.PtUserRoleCreateInfo role = new protocol.PtUserRoleCreateInfo();
+            role.RoleName = "Racer";
+            role.RacingCarID = 1001;
+            role.RacingRoleID = 2001;
+            Server.Accounts.CreateRole(friend, role);
+            demo.Friends[friend.UserID] = DateTime.Now;
+            friend.Friends[demo.UserID] = DateTime.Now;
+            return friend;
+        }
+
         public void Dispose()
         {
             Send("quit");
