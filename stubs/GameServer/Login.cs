@@ -77,6 +77,12 @@ namespace GameServer
         // The house this player is visiting (0 at home), and when each house was last liked.
         public int VisitingUserID;
         public string UsedInviteCode = string.Empty;
+        public string City = string.Empty;
+        public string Signature = string.Empty;
+        public string ReadyCatchline = string.Empty;
+        public string OverTakeCatchline = string.Empty;
+        // Uploaded files by the name the server gave them.
+        public readonly Dictionary<string, byte[]> Uploads = new Dictionary<string, byte[]>();
         public readonly Dictionary<int, DateTime> PraisedHouses = new Dictionary<int, DateTime>();
 
         public static string Time(DateTime t)
@@ -508,10 +514,10 @@ namespace GameServer
             r.C_Age = p.Age;
             r.Blood = p.Blood;
             r.Country = string.Empty;
-            r.City = string.Empty;
-            r.Signature = string.Empty;
-            r.ReadyCatchline = string.Empty;
-            r.OverTakeCatchline = string.Empty;
+            r.City = p.City;
+            r.Signature = p.Signature;
+            r.ReadyCatchline = p.ReadyCatchline;
+            r.OverTakeCatchline = p.OverTakeCatchline;
             r.C_MyInviteCode = p.UserID.ToString();
             r.MemberExpireTime = Player.Time(now.AddDays(-1));
             r.C_IsVip = 0;

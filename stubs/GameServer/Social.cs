@@ -19,6 +19,8 @@ namespace GameServer
         private const int BONUS_ACTION_FORCE = 10;
         private const int INVITE_AWARD_GOLD = 1000;
         private const int HORN_GOODS_ID = 99001;
+        private const int RENAME_GOODS_ID = 99004;
+        private const int CATCHLINE_GOLD = 100;
 
         private long m_NextMailID = 1;
         private readonly Dictionary<long, List<PtCntUserBroadCommentInfo>> m_Comments = new Dictionary<long, List<PtCntUserBroadCommentInfo>>();
@@ -58,6 +60,26 @@ namespace GameServer
                     return true;
                 case 2101: GoHome(link, p); return true;
                 case 2104: VisitFriend(link, p, os.ReadInt(), os.ReadByte(), os.ReadShort()); return true;
+                case 1967:
+                    {
+                        byte updownType = os.ReadByte();
+                        string uploadFor = os.ReadString();
+                        string fileName = os.ReadString();
+                        PtByteList fileContext;
+                        METHODS.PtByteList_Read(os, out fileContext);
+                        UploadFile(link, p, updownType, uploadFor, fileName, fileContext);
+                    }
+                    return true;
+                case 3202: SetCatchline(link, p, os.ReadString(), os.ReadString()); return true;
+                case 3203: ChangeRoleName(link, p, os.ReadString()); return true;
+                case 3204:
+                    {
+                        PtUserRoleModifyInfo rolemodify;
+                        METHODS.PtUserRoleModifyInfo_Read(os, out rolemodify);
+                        ModifyRoleInfo(link, p, rolemodify);
+                    }
+                    return true;
+                case 3222: RequestChangeRolePhoto(link, p, os.ReadString()); return true;
                 case 3201: SetInviteCode(link, p, os.ReadString()); return true;
                 case 3224: PraiseHouse(link, p, os.ReadInt()); return true;
                 case 3801: SendUserBroad(link, p, os.ReadString(), os.ReadString()); return true;
@@ -803,6 +825,105 @@ namespace GameServer
             InStream s = new InStream();
             s.WriteShort(4306);
             s.WriteLong(mailid);
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// LS2C_ChangeRoleNameOK: a rename takes one rename card; a name in use fails.
+        /// </summary>
+        private void ChangeRoleName(Link link, Player me, string newrolename)
+        {
+            Goods card = me.GoodsBag.Find(g => g.GoodsID == RENAME_GOODS_ID && g.Num > 0);
+            if (card == null || newrolename.Length == 0 || m_Server.Accounts.FindByRoleName(newrolename) != null)
+            {
+                Fail(link, 3305, card == null ? ERR_FRIEND : Login.ERR_ROLE_NAME_TAKEN, newrolename);
+                return;
+            }
+            if (--card.Num == 0)
+            {
+                me.GoodsBag.Remove(card);
+            }
+            Server.Log("social: " + me.RoleName + " is now " + newrolename);
+            me.RoleName = newrolename;
+            InStream s = new InStream();
+            s.WriteShort(3306);
+            s.WriteString(newrolename);
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// LS2C_ModifyRoleInfoOK with the changed role.
+        /// </summary>
+        private void ModifyRoleInfo(Link link, Player me, PtUserRoleModifyInfo rolemodify)
+        {
+            me.Gender = rolemodify.Gender;
+            me.Age = rolemodify.Age;
+            me.City = rolemodify.City ?? string.Empty;
+            me.Signature = rolemodify.Signature ?? string.Empty;
+            InStream s = new InStream();
+            s.WriteShort(3308);
+            METHODS.PtCntUserRoleInfo_Write(s, Login.RoleInfo(me));
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// LS2C_SetCatchlineOK: each changed line costs gold.
+        /// </summary>
+        private void SetCatchline(Link link, Player me, string ready, string overtake)
+        {
+            int cost = (ready != me.ReadyCatchline ? CATCHLINE_GOLD : 0) + (overtake != me.OverTakeCatchline ? CATCHLINE_GOLD : 0);
+            if (cost > me.Gold)
+            {
+                Fail(link, 3310, ERR_FRIEND, ready, overtake);
+                return;
+            }
+            me.Gold -= cost;
+            me.ReadyCatchline = ready;
+            me.OverTakeCatchline = overtake;
+            InStream s = new InStream();
+            s.WriteShort(3309);
+            s.WriteByte(1);
+            s.WriteInt(cost);
+            s.WriteString(ready);
+            s.WriteString(overtake);
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// UDS2C_UploadFileOK: the file is kept under a name of its own, which the client then asks
+        /// to become its portrait.
+        /// </summary>
+        private void UploadFile(Link link, Player me, byte updownType, string uploadFor, string fileName, PtByteList fileContext)
+        {
+            string name = me.UserID + "_" + (me.Uploads.Count + 1) + ".jpg";
+            byte[] bytes = new byte[fileContext.Count];
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = (byte)fileContext[i];
+            }
+            me.Uploads[name] = bytes;
+            InStream s = new InStream();
+            s.WriteShort(1969);
+            s.WriteByte(updownType);
+            s.WriteString(uploadFor);
+            s.WriteString(name);
+            Reply(link, s);
+        }
+
+        /// <summary>
+        /// LS2C_RequestChangeRolePhotoOK for a file this player uploaded.
+        /// </summary>
+        private void RequestChangeRolePhoto(Link link, Player me, string newicon)
+        {
+            if (!me.Uploads.ContainsKey(newicon))
+            {
+                Fail(link, 3369, ERR_NO_PLAYER, newicon);
+                return;
+            }
+            me.Icon = newicon;
+            InStream s = new InStream();
+            s.WriteShort(3368);
+            s.WriteString(newicon);
             Reply(link, s);
         }
     }
