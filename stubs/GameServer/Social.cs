@@ -236,21 +236,19 @@ namespace GameServer
                 return;
             }
             f.GameLogs.RemoveAll(l => l.LogType == EnumGameLogType.EGLT_FriendApply && l.RelatedUserID == me.UserID);
-            PtCntUserGameLogInfo log = GameLog(me, EnumGameLogType.EGLT_FriendApply, EnumGameLogContext.EGLC_FriendApply);
-            f.GameLogs.Add(log);
             InStream s = new InStream();
             s.WriteShort(3503);
             s.WriteInt(frienduserid);
             Reply(link, s);
-
-            InStream n = new InStream();
-            n.WriteShort(3702);
-            METHODS.PtCntUserGameLogInfo_Write(n, log);
-            Push(f, n);
+            AddGameLog(f, me, EnumGameLogType.EGLT_FriendApply, EnumGameLogContext.EGLC_FriendApply);
             Server.Log("social: " + me.RoleName + " asks " + f.RoleName + " to be friends");
         }
 
-        private static PtCntUserGameLogInfo GameLog(Player related, EnumGameLogType type, EnumGameLogContext context)
+        /// <summary>
+        /// A log of the owner about the related player; an online owner is told
+        /// (BS2C_HasAddOneGameLog).
+        /// </summary>
+        private void AddGameLog(Player owner, Player related, EnumGameLogType type, EnumGameLogContext context)
         {
             PtCntUserGameLogInfo log = new PtCntUserGameLogInfo();
             log.LogType = type;
@@ -264,7 +262,11 @@ namespace GameServer
             log.LogContext = context;
             log.LogParam = string.Empty;
             log.CommentMsg = string.Empty;
-            return log;
+            owner.GameLogs.Add(log);
+            InStream n = new InStream();
+            n.WriteShort(3702);
+            METHODS.PtCntUserGameLogInfo_Write(n, log);
+            Push(owner, n);
         }
 
         /// <summary>
@@ -404,6 +406,7 @@ namespace GameServer
             n.WriteInt(goodsid);
             n.WriteInt(BONUS_ACTION_FORCE);
             Push(f, n);
+            AddGameLog(f, me, EnumGameLogType.EGLT_Event, EnumGameLogContext.EGLC_GiveActionForce);
         }
 
         /// <summary>
@@ -533,6 +536,7 @@ namespace GameServer
             n.WriteShort(3320);
             n.WriteInt(f.HousePraisedTimes);
             Push(f, n);
+            AddGameLog(f, me, EnumGameLogType.EGLT_Event, EnumGameLogContext.EGLC_PraiseHouse);
             Server.Log("social: " + me.RoleName + " likes the house of " + f.RoleName);
         }
 
