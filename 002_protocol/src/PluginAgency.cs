@@ -193,7 +193,7 @@ public class PluginAgency : MonoBehaviour
         product.gameAccount = mAccount;
         product.gameID = mGameID;
         product.gameUserID = mUserID;
-        product.productName = String.Empty;
+        product.productName = info.DiamondNum + LanguageConfig.GetText(GoodsConfig.GetGoodsInfo(1).NameID);
         product.productPrice = info.Price.ToString();
 
         // The waiting dialog is closed in OnRequestOrderHasCompleted.

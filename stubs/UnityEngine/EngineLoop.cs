@@ -34,11 +34,12 @@ namespace UnityEngine
         // Set by Application.Quit; the host decides when to stop calling Frame.
         public static bool QuitRequested { get; internal set; }
 
-        // Runs one frame: Start for new scripts, FixedUpdate steps of Time.fixedDeltaTime,
+        // Runs one frame: messages from the Java side, Start for new scripts, FixedUpdate steps of Time.fixedDeltaTime,
         // Update, coroutines, Invoke, LateUpdate, end-of-frame coroutines, then pending destroys.
         public static void Frame(float deltaTime)
         {
             Time.BeginFrame(deltaTime);
+            AndroidMessages.Deliver();
             RunStarts();
             while (Time.Reached(Time.s_FixedTime + Time.fixedDeltaTime))
             {
