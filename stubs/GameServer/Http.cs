@@ -40,6 +40,11 @@ namespace GameServer
                         ReadFull(stream, body);
                     }
 
+                    // A request through a proxy (http_proxy pointed here) names the whole address.
+                    if (target.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
+                    {
+                        target = new Uri(target).PathAndQuery;
+                    }
                     string path = target;
                     Dictionary<string, string> form = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                     int query = target.IndexOf('?');
@@ -81,6 +86,11 @@ namespace GameServer
                 case "/ractradeweb/googlecallback.aspx":
                     return "{\"Result\":\"0\",\"ErrMsg\":\"Payment is not available on this server.\"}";
                 default:
+                    string page = Plugins.Page(path.ToLowerInvariant());
+                    if (page != null)
+                    {
+                        return page;
+                    }
                     status = 404;
                     return "Not found";
             }
