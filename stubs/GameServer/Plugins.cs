@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: what the Android plug-ins bring to them. Offerwall points become
-// diamonds (C2LS_CntGiveCash 3014 -> LS2C_CntGiveCashOK 3146), a shared photo is noted
+// diamonds (C2LS_CntGiveCash 3014 -> LS2C_CntGiveCashOK 3146), a shared photo is counted
 // (C2LS_SharePhoto 3207), and the HTTP port serves the "more games" catalogue, its version and its
 // help, which the client fetches from gamecenter.example through a proxy setting (http_proxy).
 using protocol;
@@ -35,6 +35,7 @@ namespace GameServer
                     }
                     return true;
                 case 3207:
+                    p.SharedPhotos++;
                     Server.Log("share photo from user " + p.UserID);
                     return true;
             }

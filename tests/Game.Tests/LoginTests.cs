@@ -4,9 +4,9 @@ namespace Game.Tests
 {
     public class LoginTests
     {
-        static PlayerRun Login(string password)
+        internal static PlayerRun Login(string password, params string[] settings)
         {
-            PlayerRun run = new PlayerRun();
+            PlayerRun run = new PlayerRun(settings);
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 20), run.Output);
             run.Send("click OperationPanelBtn BackLastPanelBtn");
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: LoginPanel", 5), run.Output);

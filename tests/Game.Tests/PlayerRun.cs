@@ -14,13 +14,16 @@ namespace Game.Tests
         Process player;
         StringBuilder output = new StringBuilder();
 
-        public PlayerRun()
+        // settings: more "NAME=value" environment settings for the player.
+        public PlayerRun(params string[] settings)
         {
             Server.Start();
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
             start.Environment["UNITY_PLAYERPREFS"] = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
+            foreach (string setting in settings)
+                start.Environment[setting.Substring(0, setting.IndexOf('='))] = setting.Substring(setting.IndexOf('=') + 1);
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
             player = Process.Start(start);

@@ -1,0 +1,63 @@
+using System.Threading;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The Android plug-ins, through the Java side's stand-in.
+    public class PluginTests
+    {
+        const string Android = "UNITY_PLATFORM=Android";
+
+        static PlayerRun EnterGame(params string[] settings)
+        {
+            PlayerRun run = LoginTests.Login("demo123", settings);
+            Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+            return run;
+        }
+
+        static GameServer.Player Demo(PlayerRun run)
+        {
+            return run.Server.Accounts.Find(GameServer.Accounts.DemoLoginName);
+        }
+
+        [Fact]
+        public void BuyingDiamondsIsRefusedAsUnpaid()
+        {
+            using (PlayerRun run = EnterGame(Android))
+            {
+                run.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn BuyCashBtn 60");
+                // The order page refuses; text 100082 floats over the shop and the waiting dialog closes.
+                Assert.True(run.ShowUntil("UIReference", "Label: Payment failed.", 20), run.Output);
+                Assert.Contains("Activity: waiting dialog closed", run.Output);
+                Assert.Equal(1200, Demo(run).Cash);
+            }
+        }
+
+        [Fact]
+        public void OfferwallPointsAreCreditedOnce()
+        {
+            using (PlayerRun run = EnterGame(Android, "ANDROID_OFFERWALL_POINTS=50"))
+            {
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "AdsTapjoy: points credited", 20), run.Output);
+                // The free diamonds button opens the offerwall, which has nothing more to report.
+                run.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn FreeDiamondsBtn");
+                Assert.True(run.ShowUntil("ShopUIManager", "AdsTapjoy: points 0", 20), run.Output);
+                Assert.Equal(1250, Demo(run).Cash);
+            }
+        }
+
+        [Fact]
+        public void ASharedInviteReachesTheGame()
+        {
+            using (PlayerRun run = EnterGame(Android))
+            {
+                run.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn InviteFriendsByWeiboBtn");
+                // Text 130001, then NetBehavior.SharePhoto tells the server.
+                Assert.True(run.ShowUntil("UIReference", "Label: Shared.", 20), run.Output);
+                for (int i = 0; i < 50 && Demo(run).SharedPhotos == 0; i++)
+                    Thread.Sleep(100);
+                Assert.Equal(1, Demo(run).SharedPhotos);
+            }
+        }
+    }
+}
