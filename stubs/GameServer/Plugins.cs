@@ -29,7 +29,7 @@ namespace GameServer
             {
                 case 3014:
                     {
-                        os.ReadInt();
+                        os.ReadInt(); // orderid
                         int cashnum = os.ReadInt();
                         GiveCash(link, p, cashnum, os.ReadString());
                     }
