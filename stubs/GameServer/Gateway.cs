@@ -117,6 +117,7 @@ namespace GameServer
         private readonly List<Link> m_Links = new List<Link>();
         public readonly Login Login;
         public readonly Data Data;
+        public readonly Pvp Pvp;
         public readonly Plugins Plugins;
 
         public Gateway(Server server)
@@ -124,6 +125,7 @@ namespace GameServer
             m_Server = server;
             Login = new Login(server, this);
             Data = new Data(server, this);
+            Pvp = new Pvp(server, this);
             Plugins = new Plugins(this);
         }
 
@@ -231,7 +233,8 @@ namespace GameServer
                         }
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
-                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request) && !Plugins.Handle(link, innerCmd, request))
+                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request)
+                            && !Pvp.Handle(link, innerCmd, request) && !Plugins.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }
