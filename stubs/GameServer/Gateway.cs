@@ -118,6 +118,8 @@ namespace GameServer
         public readonly Login Login;
         public readonly Data Data;
         public readonly Social Social;
+        public readonly Pvp Pvp;
+        public readonly Plugins Plugins;
 
         public Gateway(Server server)
         {
@@ -125,6 +127,8 @@ namespace GameServer
             Login = new Login(server, this);
             Data = new Data(server, this);
             Social = new Social(server, this);
+            Pvp = new Pvp(server, this);
+            Plugins = new Plugins(this);
         }
 
         /// <summary>
@@ -232,7 +236,8 @@ namespace GameServer
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
                         if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request)
-                            && !Social.Handle(link, innerCmd, request))
+                            && !Social.Handle(link, innerCmd, request) && !Pvp.Handle(link, innerCmd, request)
+                            && !Plugins.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

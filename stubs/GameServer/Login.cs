@@ -74,6 +74,12 @@ namespace GameServer
         public readonly Dictionary<int, int> ExchangeGoods = new Dictionary<int, int>();
         public readonly List<PtCntUserLevelModeScoreInfo> LevelScores = new List<PtCntUserLevelModeScoreInfo>();
         public readonly List<PtCntUserTaskInfo> Tasks = new List<PtCntUserTaskInfo>();
+        // Fights (Pvp.cs): the home's raid protection, the gold waiting in the gold bag, free fights left today.
+        public DateTime ProtectEndTime = DateTime.Now;
+        public int GoldBag;
+        public int FightFreeTimes = 5;
+        // Photos the player has shared (C2LS_SharePhoto).
+        public int SharedPhotos;
         // The house this player is visiting (0 at home), and when each house was last liked.
         public int VisitingUserID;
         public string UsedInviteCode = string.Empty;
@@ -522,6 +528,7 @@ namespace GameServer
             r.MemberExpireTime = Player.Time(now.AddDays(-1));
             r.C_IsVip = 0;
             r.Gold = p.Gold;
+            r.GoldBag = p.GoldBag;
             r.TakeGoldBagTime = Player.Time(now);
             r.GoldBagLvl = 1;
             r.C_GoldBagMax = 1000;
@@ -531,7 +538,7 @@ namespace GameServer
             r.Level = p.Level;
             r.Exp = p.Exp;
             r.C_UpgradeExp = p.Level * 100;
-            r.ProtectEndTime = Player.Time(now);
+            r.ProtectEndTime = Player.Time(p.ProtectEndTime);
             r.HousePraisedTimes = p.HousePraisedTimes;
             r.PremierCup = p.PremierCup;
             r.C_LastHousePraisedByMeTime = string.Empty;
@@ -616,7 +623,7 @@ namespace GameServer
             s.C_BuyActionForceTimesLimit = 5;
             s.LastDailyRacingTime = string.Empty;
             s.C_DailyChampionshipsLeftFreeTimes = 3;
-            s.C_FightWithOtherLeftFreeTimes = 5;
+            s.C_FightWithOtherLeftFreeTimes = p.FightFreeTimes;
             return s;
         }
     }

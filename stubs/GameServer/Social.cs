@@ -925,6 +925,7 @@ namespace GameServer
                 return;
             }
             me.Icon = newicon;
+            Server.Log("social: " + me.RoleName + " has the portrait " + newicon);
             InStream s = new InStream();
             s.WriteShort(3368);
             s.WriteString(newicon);

@@ -10,7 +10,7 @@ namespace Game.Tests
             using (PlayerRun demo = new PlayerRun())
             using (PlayerRun racer = new PlayerRun(demo))
             {
-                racer.AddDemosFriend();
+                GameServer.Player friend = racer.AddDemosFriend();
                 GameServer.Goods horn = new GameServer.Goods();
                 horn.GoodsID = 99001;
                 horn.UniqueID = "99001-1";
@@ -20,7 +20,7 @@ namespace Game.Tests
                 racer.Login("racer@example.com", "racer123");
 
                 // An empty message is not sent; a message reaches the friend's contacts.
-                demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn PrivateChatWithFriendBtn 10002",
+                demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn PrivateChatWithFriendBtn " + friend.UserID,
                     "wait 1", "click ChatUIBtn SendPrivateChatBtn");
                 Assert.True(demo.ShowUntil("UIReference", "Label: 内容为空。", 20), demo.Output);
                 demo.Send("input ChatUIManager.PrivateChatInput 你好Racer", "click ChatUIBtn SendPrivateChatBtn");

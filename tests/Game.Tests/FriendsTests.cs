@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -12,8 +13,10 @@ namespace Game.Tests
             {
                 demo.Login("demo@example.com", "demo123");
                 guest.Login(null, null);
+                GameServer.Player racer = demo.Server.Accounts.All.Last();
+                string id = racer.UserID.ToString();
 
-                // The guest (user 10002) looks for an unknown player, then for the demo player.
+                // The guest looks for an unknown player, then for the demo player.
                 guest.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangeToSearchPartBtn",
                     "input FriendsUIManager.FriendApplyID 99999", "click FriendsUIBtn SearchPlayerInfoBtn");
                 Assert.True(guest.ShowUntil("UIReference", "Label: 未找到玩家。", 20), guest.Output);
@@ -24,9 +27,9 @@ namespace Game.Tests
 
                 // The request reaches the demo player's request list; accepting makes both friends.
                 demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_3");
-                Assert.True(demo.ShowUntil("FriendsUIManager", "Name: Racer10002", 20), demo.Output);
-                demo.Send("click FriendsUIBtn AgreeFriendApplyBtn 10002");
-                Assert.True(demo.ShowUntil("UIReference", "Label: Racer10002成为你的好友。", 20), demo.Output);
+                Assert.True(demo.ShowUntil("FriendsUIManager", "Name: " + racer.RoleName, 20), demo.Output);
+                demo.Send("click FriendsUIBtn AgreeFriendApplyBtn " + id);
+                Assert.True(demo.ShowUntil("UIReference", "Label: " + racer.RoleName + "成为你的好友。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("UIReference", "Label: Demo成为你的好友。", 20), guest.Output);
                 demo.Send("click FriendsUIBtn ChangPanelPartBtn Part_1");
                 Assert.True(demo.ShowUntil("FriendsUIManager", "Part_1CurNum: 好友：1/", 20), demo.Output);
@@ -36,7 +39,7 @@ namespace Game.Tests
                 Assert.True(guest.ShowUntil("UIReference", "Label: 已经是好友。", 20), guest.Output);
 
                 // Deleting asks first; the other player loses the friend too.
-                demo.Send("click FriendsUIBtn DeleteOneFriendBtn 10002", "wait 1", "click MessageBoxUIBtn YesBtn");
+                demo.Send("click FriendsUIBtn DeleteOneFriendBtn " + id, "wait 1", "click MessageBoxUIBtn YesBtn");
                 Assert.True(demo.ShowUntil("UIReference", "Label: 已删除好友。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("PlayerInfoUIManager", "On_BS2C_NotifyPassiveDelFriend10001", 20), guest.Output);
             }

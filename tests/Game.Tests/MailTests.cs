@@ -15,11 +15,11 @@ namespace Game.Tests
                 racer.Login("racer@example.com", "racer123");
 
                 // From the friend list; an empty mail is not sent.
-                demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn SendMailToFriendBtn 10002",
+                demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn SendMailToFriendBtn " + friend.UserID,
                     "wait 1", "click ChatUIBtn SendMailBtn");
                 Assert.True(demo.ShowUntil("UIReference", "Label: 内容为空。", 20), demo.Output);
                 demo.Send("input ChatUIManager.MailInput 明天见", "click ChatUIBtn SendMailBtn");
-                Assert.True(demo.ShowUntil("ChatUIManager", "On_BS2C_SendMailOK10002", 20), demo.Output);
+                Assert.True(demo.ShowUntil("ChatUIManager", "On_BS2C_SendMailOK" + friend.UserID, 20), demo.Output);
 
                 racer.Send("click MainUIBtn OpenChatPaneBtn", "wait 2", "click ChatUIBtn ChangPanelPartBtn Part_4");
                 Assert.True(racer.ShowUntil("ChatUIManager", "Text: 明天见", 20), racer.Output);

@@ -14,12 +14,13 @@ namespace Game.Tests
         Process player;
         StringBuilder output = new StringBuilder();
 
-        public PlayerRun() : this(null)
+        // settings: more "NAME=value" environment settings for the player.
+        public PlayerRun(params string[] settings) : this(null, settings)
         {
         }
 
         // With another run given, this player joins that run's server.
-        public PlayerRun(PlayerRun other)
+        public PlayerRun(PlayerRun other, params string[] settings)
         {
             ownServer = other == null;
             Server = ownServer ? new GameServer.Server(GameServer.Settings.Parse(
@@ -30,6 +31,8 @@ namespace Game.Tests
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
             start.Environment["UNITY_PLAYERPREFS"] = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
+            foreach (string setting in settings)
+                start.Environment[setting.Substring(0, setting.IndexOf('='))] = setting.Substring(setting.IndexOf('=') + 1);
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
             player = Process.Start(start);
@@ -74,7 +77,7 @@ namespace Game.Tests
                 throw new Exception(Output);
         }
 
-        // A second account with a role (user 10002, a new server's next), a friend of the demo player.
+        // A second account with a role, a friend of the demo player.
         public GameServer.Player AddDemosFriend()
         {
             GameServer.Player demo = Server.Accounts.Find("demo@example.com");

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace Game.Tests
@@ -38,6 +39,25 @@ namespace Game.Tests
                 Assert.Equal("再见了", player.OverTakeCatchline);
                 Assert.Equal(56000 - 200, player.Gold);
                 Assert.DoesNotContain("Exception", demo.Output);
+            }
+        }
+
+        [Fact]
+        public void APhotoFromTheAlbumBecomesThePortrait()
+        {
+            // The album is the Java side's (Android platform); it hands over this file.
+            string photo = Path.Combine(Directory.CreateTempSubdirectory().FullName, "photo.jpg");
+            File.WriteAllBytes(photo, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            using (PlayerRun demo = new PlayerRun("UNITY_PLATFORM=Android", "ANDROID_PHOTO=" + photo))
+            {
+                GameServer.Player player = demo.Server.Accounts.Find("demo@example.com");
+                demo.Login("demo@example.com", "demo123");
+                demo.Send("click PlayerInfoUIBtn ShowRoleInfoBtn", "wait 2", "click RoleInfoUIBtn ChangPanelPartBtn Part_2",
+                    "click RoleInfoUIBtn ShowChangPortraitBtn", "click RoleInfoUIBtn ChooseFileBtn", "wait 2", "click RoleInfoUIBtn ChangRoleInfoBtn");
+                Assert.True(demo.ShowUntil("RoleInfoUIManager", "part PanelPart_1 open", 20), demo.Output);
+                for (int i = 0; i < 20 && player.Icon.Length == 0; i++)
+                    System.Threading.Thread.Sleep(500);
+                Assert.Equal(player.UserID + "_1.jpg", player.Icon);
             }
         }
     }

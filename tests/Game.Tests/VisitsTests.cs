@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -17,11 +18,12 @@ namespace Game.Tests
                 demo.Server.Accounts.Find("demo@example.com").GoodsBag.Add(gift);
                 demo.Login("demo@example.com", "demo123");
                 guest.Login(null, null);
+                GameServer.Player racer = demo.Server.Accounts.All.Last();
 
                 // The guest visits the demo player's house from the active players' list.
                 guest.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn VisitFriendBtn 10001");
                 Assert.True(guest.ShowUntil("PlayerInfoUIManager", "PlayerName: Demo", 20), guest.Output);
-                Assert.True(demo.ShowUntil("UIReference", "VisitText: Racer10002来访了。", 20), demo.Output);
+                Assert.True(demo.ShowUntil("UIReference", "VisitText: " + racer.RoleName + "来访了。", 20), demo.Output);
 
                 // A house is liked once a day.
                 guest.Send("click MainUIBtn PraiseHouseBtn");
@@ -31,8 +33,8 @@ namespace Game.Tests
 
                 // The owner sees the visitor and gives it energy.
                 demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_4");
-                Assert.True(demo.ShowUntil("FriendsUIManager", "Name: Racer10002", 20), demo.Output);
-                demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn 10002");
+                Assert.True(demo.ShowUntil("FriendsUIManager", "Name: " + racer.RoleName, 20), demo.Output);
+                demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn " + racer.UserID);
                 Assert.True(demo.ShowUntil("UIReference", "Label: 体力已赠送。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("UIReference", "Label: 收到礼物。", 20), guest.Output);
 
