@@ -31,8 +31,12 @@ namespace Game.Tests
                 guest.Send("click MessageBoxUIBtn CenterYesBtn", "click MainUIBtn PraiseHouseBtn");
                 Assert.True(guest.ShowUntil("UIReference", "Label: 已经点过赞。", 20), guest.Output);
 
+                // The like is an event of the owner.
+                demo.Send("click MainUIBtn OpenEventPanelBtn");
+                Assert.True(demo.ShowUntil("EventUIManager", "Content: 赞了你的家。", 20), demo.Output);
+
                 // The owner sees the visitor and gives it energy.
-                demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_4");
+                demo.Send("click OperationPanelBtn BackLastPanelBtn", "click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_4");
                 Assert.True(demo.ShowUntil("FriendsUIManager", "Name: " + racer.RoleName, 20), demo.Output);
                 demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn " + racer.UserID);
                 Assert.True(demo.ShowUntil("UIReference", "Label: 体力已赠送。", 20), demo.Output);
