@@ -128,6 +128,17 @@ namespace GameServer
             }
         }
 
+        /// <summary>
+        /// Sends the player a message of one int, when the player is online.
+        /// </summary>
+        private void Tell(Player p, short cmd, int value)
+        {
+            InStream n = new InStream();
+            n.WriteShort(cmd);
+            n.WriteInt(value);
+            Push(p, n);
+        }
+
         private Player Find(int userid)
         {
             foreach (Player p in m_Server.Accounts.All)
@@ -215,10 +226,7 @@ namespace GameServer
             {
                 if (me.Friends.ContainsKey(f.UserID))
                 {
-                    InStream n = new InStream();
-                    n.WriteShort((short)(online ? 3512 : 3513));
-                    n.WriteInt(me.UserID);
-                    Push(f, n);
+                    Tell(f, (short)(online ? 3512 : 3513), me.UserID);
                 }
             }
         }
@@ -318,10 +326,7 @@ namespace GameServer
             s.WriteShort(3510);
             s.WriteInt(frienduserid);
             Reply(link, s);
-            InStream n = new InStream();
-            n.WriteShort(3511);
-            n.WriteInt(me.UserID);
-            Push(f, n);
+            Tell(f, 3511, me.UserID);
         }
 
         /// <summary>
@@ -503,10 +508,7 @@ namespace GameServer
             Reply(link, s);
             if (f != null)
             {
-                InStream n = new InStream();
-                n.WriteShort(2329);
-                n.WriteInt(me.UserID);
-                Push(f, n);
+                Tell(f, 2329, me.UserID);
             }
         }
 
@@ -532,10 +534,7 @@ namespace GameServer
             s.WriteInt(0);
             s.WriteInt(0);
             Reply(link, s);
-            InStream n = new InStream();
-            n.WriteShort(3320);
-            n.WriteInt(f.HousePraisedTimes);
-            Push(f, n);
+            Tell(f, 3320, f.HousePraisedTimes);
             AddGameLog(f, me, EnumGameLogType.EGLT_Event, EnumGameLogContext.EGLC_PraiseHouse);
             Server.Log("social: " + me.RoleName + " likes the house of " + f.RoleName);
         }
