@@ -21,7 +21,7 @@ namespace Game.Tests
                     "input FriendsUIManager.FriendApplyID 99999", "click FriendsUIBtn SearchPlayerInfoBtn");
                 Assert.True(guest.ShowUntil("UIReference", "Label: 未找到玩家。", 20), guest.Output);
                 guest.Send("input FriendsUIManager.FriendApplyID 10001", "click FriendsUIBtn SearchPlayerInfoBtn");
-                Assert.True(guest.ShowUntil("FriendsUIManager", "Name: Demo", 20), guest.Output);
+                Assert.True(guest.ShowUntil("FriendsUIManager", "查找玩家成功:1", 20), guest.Output);
                 guest.Send("click FriendsUIBtn ApplyFriendBtn 10001");
                 Assert.True(guest.ShowUntil("UIReference", "Label: 请求已发送。", 20), guest.Output);
 
