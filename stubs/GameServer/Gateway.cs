@@ -118,8 +118,10 @@ namespace GameServer
         public readonly Login Login;
         public readonly Data Data;
         public readonly Awards Awards;
+        public readonly Social Social;
         public readonly Pvp Pvp;
         public readonly Mall Mall;
+        public readonly Plugins Plugins;
 
         public Gateway(Server server)
         {
@@ -127,8 +129,10 @@ namespace GameServer
             Login = new Login(server, this);
             Data = new Data(server, this);
             Awards = new Awards(server, this);
+            Social = new Social(server, this);
             Pvp = new Pvp(server, this);
             Mall = new Mall(server, this);
+            Plugins = new Plugins(this);
         }
 
         /// <summary>
@@ -237,8 +241,10 @@ namespace GameServer
                         short innerCmd = request.ReadShort();
                         if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request)
                             && !Awards.Handle(link, innerCmd, request)
+                            && !Social.Handle(link, innerCmd, request)
                             && !Pvp.Handle(link, innerCmd, request)
-                            && !Mall.Handle(link, innerCmd, request))
+                            && !Mall.Handle(link, innerCmd, request)
+                            && !Plugins.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }
@@ -349,6 +355,21 @@ namespace GameServer
                 }
             }
             return players;
+        }
+
+        /// <summary>
+        /// The link of the player's session, or null when the player is offline.
+        /// </summary>
+        public Link LinkOf(Player player)
+        {
+            foreach (Session session in m_Sessions.Values)
+            {
+                if (session.Player == player && session.Link != null)
+                {
+                    return session.Link;
+                }
+            }
+            return null;
         }
 
         public void EndSession(Session session)

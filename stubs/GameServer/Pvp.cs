@@ -1,7 +1,6 @@
-// Stand-in for the game's fight servers: a visit to another player's home (where a raid starts)
-// and the Rob family, the home raid and the friendly duel: the opponent's role and cars from the
-// account store, then the fight's end settled between the two players' states. It keeps the other
-// account that a raid targets (rival@example.com / rival123).
+// Stand-in for the game's fight servers: the Rob family, the home raid and the friendly duel: the
+// opponent's role and cars from the account store, then the fight's end settled between the two
+// players' states. It keeps the other account that a raid targets (rival@example.com / rival123).
 using System;
 using System.Collections.Generic;
 using protocol;
@@ -61,7 +60,6 @@ namespace GameServer
             Player p = link.Session.Player;
             switch (cmd)
             {
-                case 2104: VisitFriend(link, os.ReadInt(), os.ReadByte(), os.ReadShort()); return true;
                 case 2212: AskFight(link, p, os.ReadInt(), true); return true;
                 case 2297: AskFight(link, p, os.ReadInt(), false); return true;
                 case 2219: RobOver(link, p, os.ReadLong(), os.ReadByte(), os.ReadByte()); return true;
@@ -79,49 +77,6 @@ namespace GameServer
                 }
             }
             return null;
-        }
-
-        /// <summary>
-        /// LS2C_VisitFriendOK_Send1 (the role), Send3 (the cars), SendOver; an unknown player
-        /// gets LS2C_VisitFriendFail.
-        /// </summary>
-        private void VisitFriend(Link link, int userid, byte isreturnvisit, short forcommentid)
-        {
-            Player target = Target(userid);
-            InStream s = new InStream();
-            if (target == null)
-            {
-                s.WriteShort(2105);
-                METHODS.PtKeyValueInfo_Write(s, Gateway.Error("VisitedUserID", ERR_NO_PLAYER));
-                s.WriteInt(userid);
-                s.WriteByte(isreturnvisit);
-                s.WriteShort(forcommentid);
-                m_Gateway.Reply(link, s.GetByteStream());
-                return;
-            }
-            PtCntUserRoleInfo role = Login.RoleInfo(target);
-            s.WriteShort(2106);
-            s.WriteInt(userid);
-            s.WriteInt(0);
-            METHODS.PtCntUserRoleInfo_Write(s, role);
-            m_Gateway.Reply(link, s.GetByteStream());
-
-            InStream cars = new InStream();
-            cars.WriteShort(2191);
-            cars.WriteInt(userid);
-            cars.WriteInt(0);
-            cars.WriteByte(0);
-            METHODS.PtCntUserCarList_Write(cars, role.CarList);
-            m_Gateway.Reply(link, cars.GetByteStream());
-
-            InStream over = new InStream();
-            over.WriteShort(2108);
-            over.WriteInt(userid);
-            over.WriteByte(isreturnvisit);
-            over.WriteShort(forcommentid);
-            over.WriteInt(0);
-            m_Gateway.Reply(link, over.GetByteStream());
-            Server.Log("visit: " + link.Session.Player.RoleName + " visits " + target.RoleName);
         }
 
         /// <summary>

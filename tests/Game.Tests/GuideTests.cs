@@ -18,7 +18,7 @@ namespace Game.Tests
                 Assert.True(first.ShowUntil("NewbieGuideManager", "On_LS2C_RecNewGuidePosOK", 10), first.Output);
                 Assert.Equal(1, first.Server.Accounts.All.Last().NewGuidePos);
 
-                using (PlayerRun second = DailyAwardTests.GuestLogin(new PlayerRun(first.Server)))
+                using (PlayerRun second = DailyAwardTests.GuestLogin(new PlayerRun(first)))
                 {
                     // Step 2 (text 470002), not step 1 again.
                     Assert.True(second.ShowUntil("NewbieGuideManager", "DesContent: 点这里查看任务。", 30), second.Output);

@@ -4,10 +4,10 @@ namespace Game.Tests
 {
     public class LoginTests
     {
-        // setUp changes the server's state before the player logs in.
-        internal static PlayerRun Login(string password, System.Action<GameServer.Server> setUp = null)
+        // setUp changes the server's state before the player logs in; settings go to the player.
+        internal static PlayerRun Login(string password, System.Action<GameServer.Server> setUp = null, params string[] settings)
         {
-            PlayerRun run = new PlayerRun();
+            PlayerRun run = new PlayerRun(settings);
             if (setUp != null)
                 lock (run.Server)
                     setUp(run.Server);

@@ -9,33 +9,32 @@ namespace Game.Tests
     // Runs examples/Player as its own process against a server stand-in started in the test.
     public class PlayerRun : IDisposable
     {
-        public GameServer.Server Server = new GameServer.Server(GameServer.Settings.Parse(
-            new[] { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" }));
+        public GameServer.Server Server;
+        bool ownServer;
         Process player;
         StringBuilder output = new StringBuilder();
         public string PrefsFile;
 
-        bool ownServer = true;
-
-        public PlayerRun() : this(null)
+        // settings: more "NAME=value" environment settings for the player.
+        public PlayerRun(params string[] settings) : this(null, settings)
         {
         }
 
-        // Given a running server, the player is another start against it; that server stays up.
-        public PlayerRun(GameServer.Server server)
+        // With another run given, this player joins that run's server.
+        public PlayerRun(PlayerRun other, params string[] settings)
         {
-            if (server == null)
+            ownServer = other == null;
+            Server = ownServer ? new GameServer.Server(GameServer.Settings.Parse(
+                new[] { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" })) : other.Server;
+            if (ownServer)
                 Server.Start();
-            else
-            {
-                Server = server;
-                ownServer = false;
-            }
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
             PrefsFile = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
             start.Environment["UNITY_PLAYERPREFS"] = PrefsFile;
+            foreach (string setting in settings)
+                start.Environment[setting.Substring(0, setting.IndexOf('='))] = setting.Substring(setting.IndexOf('=') + 1);
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
             player = Process.Start(start);
@@ -63,6 +62,48 @@ namespace Game.Tests
                 Thread.Sleep(1000);
             }
             return Output.Contains(text);
+        }
+
+        // Closes the login notice, then logs in with the account, or as a new device (guest) without one.
+        public void Login(string account, string password)
+        {
+            if (!ShowUntil("LoginUIManager", "UIMain: NoticePanel", 30))
+                throw new Exception(Output);
+            Send("click OperationPanelBtn BackLastPanelBtn");
+            if (account == null)
+                Send("click LoginUIBtn LoginByLocalBtn");
+            else
+                Send("input LoginUIManager.AccountInput " + account, "input LoginUIManager.PasswordInput " + password,
+                    "click LoginUIBtn LoginByAccountBtn");
+            // A new role's first day opens the daily award before the main screen; it is taken.
+            bool taken = false;
+            for (int i = 0; i < 40 && !Output.Contains("UIMain: MainPanel"); i++)
+            {
+                if (!taken && Output.Contains("UIMain: DailyAwardPanel"))
+                {
+                    Send("click DailyAwardBtn TakeDailyAward");
+                    taken = true;
+                }
+                Send("show PlayerInfoUIManager");
+                Thread.Sleep(1000);
+            }
+            if (!Output.Contains("UIMain: MainPanel"))
+                throw new Exception(Output);
+        }
+
+        // A second account with a role, a friend of the demo player.
+        public GameServer.Player AddDemosFriend()
+        {
+            GameServer.Player demo = Server.Accounts.Find("demo@example.com");
+            GameServer.Player friend = Server.Accounts.Create("racer@example.com", "racer123", "racer@example.com", string.Empty);
+            protocol.PtUserRoleCreateInfo role = new protocol.PtUserRoleCreateInfo();
+            role.RoleName = "Racer";
+            role.RacingCarID = 1001;
+            role.RacingRoleID = 2001;
+            Server.Accounts.CreateRole(friend, role);
+            demo.Friends[friend.UserID] = DateTime.Now;
+            friend.Friends[demo.UserID] = DateTime.Now;
+            return friend;
         }
 
         public void Dispose()
