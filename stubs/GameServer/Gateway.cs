@@ -119,6 +119,7 @@ namespace GameServer
         public readonly Data Data;
         public readonly Pvp Pvp;
         public readonly Plugins Plugins;
+        public readonly Social Social;
 
         public Gateway(Server server)
         {
@@ -127,6 +128,7 @@ namespace GameServer
             Data = new Data(server, this);
             Pvp = new Pvp(server, this);
             Plugins = new Plugins(this);
+            Social = new Social(server, this);
         }
 
         /// <summary>
@@ -234,7 +236,8 @@ namespace GameServer
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
                         if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request)
-                            && !Pvp.Handle(link, innerCmd, request) && !Plugins.Handle(link, innerCmd, request))
+                            && !Pvp.Handle(link, innerCmd, request) && !Plugins.Handle(link, innerCmd, request)
+                            && !Social.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }
@@ -345,6 +348,21 @@ namespace GameServer
                 }
             }
             return players;
+        }
+
+        /// <summary>
+        /// The link of the player's session, or null when the player is offline.
+        /// </summary>
+        public Link LinkOf(Player player)
+        {
+            foreach (Session session in m_Sessions.Values)
+            {
+                if (session.Player == player && session.Link != null)
+                {
+                    return session.Link;
+                }
+            }
+            return null;
         }
 
         public void EndSession(Session session)

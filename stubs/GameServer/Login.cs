@@ -80,6 +80,16 @@ namespace GameServer
         public int FightFreeTimes = 5;
         // Photos the player has shared (C2LS_SharePhoto).
         public int SharedPhotos;
+        // The house this player is visiting (0 at home), and when each house was last liked.
+        public int VisitingUserID;
+        public string UsedInviteCode = string.Empty;
+        public string City = string.Empty;
+        public string Signature = string.Empty;
+        public string ReadyCatchline = string.Empty;
+        public string OverTakeCatchline = string.Empty;
+        // Uploaded files by the name the server gave them.
+        public readonly Dictionary<string, byte[]> Uploads = new Dictionary<string, byte[]>();
+        public readonly Dictionary<int, DateTime> PraisedHouses = new Dictionary<int, DateTime>();
 
         public static string Time(DateTime t)
         {
@@ -406,6 +416,7 @@ namespace GameServer
             }
             Server.Log("enter game: " + p.RoleName);
             SendPlayerData(link, p, 1840, 1841, 2291, 1842, 1843, 1844, 0);
+            m_Gateway.Social.TellFriends(p, true);
         }
 
         /// <summary>
@@ -468,6 +479,7 @@ namespace GameServer
             {
                 Server.Log("logout " + link.Session.Player.LoginName);
                 link.Session.Player.LastLogoutTime = DateTime.Now;
+                m_Gateway.Social.TellFriends(link.Session.Player, false);
                 m_Gateway.EndSession(link.Session);
             }
         }
@@ -508,10 +520,10 @@ namespace GameServer
             r.C_Age = p.Age;
             r.Blood = p.Blood;
             r.Country = string.Empty;
-            r.City = string.Empty;
-            r.Signature = string.Empty;
-            r.ReadyCatchline = string.Empty;
-            r.OverTakeCatchline = string.Empty;
+            r.City = p.City;
+            r.Signature = p.Signature;
+            r.ReadyCatchline = p.ReadyCatchline;
+            r.OverTakeCatchline = p.OverTakeCatchline;
             r.C_MyInviteCode = p.UserID.ToString();
             r.MemberExpireTime = Player.Time(now.AddDays(-1));
             r.C_IsVip = 0;
@@ -599,7 +611,7 @@ namespace GameServer
         {
             PtCntUserSelfInfo s = new PtCntUserSelfInfo();
             s.UserID = p.UserID;
-            s.UsedInviteCode = string.Empty;
+            s.UsedInviteCode = p.UsedInviteCode;
             s.HasFreshCowryTimeSet = string.Empty;
             s.NewGuidePos = p.NewGuidePos;
             s.StarNum = p.StarNum;
