@@ -4,9 +4,9 @@ namespace Game.Tests
 {
     public class LoginTests
     {
-        internal static PlayerRun Login(string password, params string[] settings)
+        static PlayerRun Login(string password)
         {
-            PlayerRun run = new PlayerRun(settings);
+            PlayerRun run = new PlayerRun();
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 20), run.Output);
             run.Send("click OperationPanelBtn BackLastPanelBtn");
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: LoginPanel", 5), run.Output);

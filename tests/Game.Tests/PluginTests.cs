@@ -10,8 +10,8 @@ namespace Game.Tests
 
         static PlayerRun EnterGame(params string[] settings)
         {
-            PlayerRun run = LoginTests.Login("demo123", settings);
-            Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+            PlayerRun run = new PlayerRun(settings);
+            run.Login(GameServer.Accounts.DemoLoginName, GameServer.Accounts.DemoPassword);
             return run;
         }
 
