@@ -412,12 +412,15 @@ namespace GameServer
     {
         private static readonly Dictionary<string, List<Dictionary<string, string>>> s_Loaded = new Dictionary<string, List<Dictionary<string, string>>>();
 
-        public static List<Dictionary<string, string>> Rows(string table)
+        /// <summary>
+        /// The rows under the table's root, or with element, every element of that name.
+        /// </summary>
+        public static List<Dictionary<string, string>> Rows(string table, string element = null)
         {
             lock (s_Loaded)
             {
                 List<Dictionary<string, string>> rows;
-                if (s_Loaded.TryGetValue(table, out rows))
+                if (s_Loaded.TryGetValue(table + "/" + element, out rows))
                 {
                     return rows;
                 }
@@ -432,7 +435,7 @@ namespace GameServer
                 {
                     XmlDocument doc = new XmlDocument();
                     doc.Load(path);
-                    foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+                    foreach (XmlNode node in element == null ? doc.DocumentElement.ChildNodes : doc.GetElementsByTagName(element))
                     {
                         if (node.NodeType != XmlNodeType.Element)
                         {
@@ -450,7 +453,7 @@ namespace GameServer
                 {
                     Server.Log("table " + path + " not found; it counts as empty");
                 }
-                s_Loaded[table] = rows;
+                s_Loaded[table + "/" + element] = rows;
                 return rows;
             }
         }

@@ -117,12 +117,14 @@ namespace GameServer
         private readonly List<Link> m_Links = new List<Link>();
         public readonly Login Login;
         public readonly Data Data;
+        public readonly Race Race;
 
         public Gateway(Server server)
         {
             m_Server = server;
             Login = new Login(server, this);
             Data = new Data(server, this);
+            Race = new Race(this);
         }
 
         /// <summary>
@@ -229,7 +231,7 @@ namespace GameServer
                         }
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
-                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request))
+                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request) && !Race.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

@@ -74,6 +74,8 @@ namespace GameServer
         public readonly Dictionary<int, int> ExchangeGoods = new Dictionary<int, int>();
         public readonly List<PtCntUserLevelModeScoreInfo> LevelScores = new List<PtCntUserLevelModeScoreInfo>();
         public readonly List<PtCntUserTaskInfo> Tasks = new List<PtCntUserTaskInfo>();
+        // The career level being raced ("base|little|difficulty"), from its start to its commit.
+        public string RacingLevel;
 
         public static string Time(DateTime t)
         {
@@ -166,6 +168,7 @@ namespace GameServer
             car.RacingCarItemID = role.RacingCarID;
             p.Cars.Add(car);
             p.CurrUserCarID = car.UserCarID;
+            Race.OpenFirstLevel(p);
         }
 
         public IEnumerable<Player> All
