@@ -46,7 +46,7 @@ public class AutoShield : MonoBehaviour
     }
     private bool CheckisShield(float dis)
     {
-        Ray r = new Ray(SObjectTF.position + Vector3.up * 1f - MCamera.position, MCamera.position);
+        Ray r = new Ray(MCamera.position, SObjectTF.position + Vector3.up * 1f - MCamera.position);
         return Physics.Raycast(r, dis, MaskLayer);
     }
     public void ShieldOver()

@@ -373,9 +373,7 @@ public class BaseControllCar : MonoBehaviour
                     CurInfo = Helper.ValueClone(PropsConfig.PropsInfoDic[type]);
                 }
 
-                // This calls the iterator method without StartCoroutine, so its body does not
-                // execute here.
-                NotifyNetReleaseProp(CurInfo);
+                StartCoroutine(NotifyNetReleaseProp(CurInfo));
             }
         }
     }

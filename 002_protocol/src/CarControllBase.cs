@@ -1082,7 +1082,7 @@ public class CarControllBase : MonoBehaviour
                     for (int i = 0; i < count; i++)
                     {
                         WayPoint temp = NextWayPoints[i];
-                        float cpdis = (DC.position - pot.CenterPos).sqrMagnitude;
+                        float cpdis = (DC.position - temp.CenterPos).sqrMagnitude;
                         if (pdis > cpdis)
                         {
                             pdis = cpdis;
@@ -1810,9 +1810,9 @@ public class CarControllBase : MonoBehaviour
                     mCurSpeed.y += perForce2 * (RDownCLength1 - fr) *
                                    mDeltaTimeChuMass;
                 }
-                if (fl < RDownCLength2)
+                if (fr < RDownCLength2)
                 {
-                    mCurSpeed.y += perForce3 * (RDownCLength2 - fl) *
+                    mCurSpeed.y += perForce3 * (RDownCLength2 - fr) *
                                    this.mDeltaTimeChuMass;
                     mCurSpeed.y *= 0.95f;
                 }
@@ -1855,9 +1855,9 @@ public class CarControllBase : MonoBehaviour
                     mCurSpeed.y += perForce2 * (RDownCLength1 - bl) *
                                    mDeltaTimeChuMass;
                 }
-                if (fl < RDownCLength2)
+                if (bl < RDownCLength2)
                 {
-                    mCurSpeed.y += perForce3 * (RDownCLength2 - fl) * this.mDeltaTimeChuMass;
+                    mCurSpeed.y += perForce3 * (RDownCLength2 - bl) * this.mDeltaTimeChuMass;
                 }
                 if (bl < RDownCLength3)
                 {
@@ -1897,9 +1897,9 @@ public class CarControllBase : MonoBehaviour
                     mCurSpeed.y += perForce2 * (RDownCLength1 - br) *
                                    mDeltaTimeChuMass;
                 }
-                if (fl < RDownCLength2)
+                if (br < RDownCLength2)
                 {
-                    mCurSpeed.y += perForce3 * (RDownCLength2 - fl) * this.mDeltaTimeChuMass;
+                    mCurSpeed.y += perForce3 * (RDownCLength2 - br) * this.mDeltaTimeChuMass;
                 }
                 if (br < RDownCLength3)
                 {

@@ -614,11 +614,11 @@ public static class Helper
 			StarMode = (DataStyle.RaceStarType)Info.StarMode,
 			NeedCarType = DataStyle.CarType.None,
 			DropsIDList = new List<int>(),
-			ExpAward = new List<float>
+			GoldAward = new List<float>
 			{
 				(float)Info.GoldAward
 			},
-			PatchAward = new List<float>
+			ExpAward = new List<float>
 			{
 				(float)Info.ExpAward
 			},

@@ -54,7 +54,7 @@ public class BossFightConfig
                 info.LockDistance = float.Parse(node.Attributes.GetNamedItem("LockDistance").Value);
                 info.LockTime = float.Parse(node.Attributes.GetNamedItem("LockTime").Value);
                 info.MinSpeed = float.Parse(node.Attributes.GetNamedItem("MinSpeed").Value);
-                info.AtkDistance = float.Parse(node.Attributes.GetNamedItem("MinSpeed").Value);
+                info.AtkDistance = float.Parse(node.Attributes.GetNamedItem("AtkDistance").Value);
                 info.Attack1 = BoosAttackConfig.AttackDict[int.Parse(node.Attributes.GetNamedItem("Attack1").Value)];
                 info.Attack2 = BoosAttackConfig.AttackDict[int.Parse(node.Attributes.GetNamedItem("Attack2").Value)];
                 info.Attack3 = BoosAttackConfig.AttackDict[int.Parse(node.Attributes.GetNamedItem("Attack3").Value)];

@@ -15,6 +15,10 @@ namespace Player
             foreach (Type type in gameTypes.Where(IsGameManager))
                 center.AddComponent(type);
             Child(center, "Cars", typeof(CarSelect));
+            Child(center, "CarSkidMarks", typeof(SkidMarkControll));
+            GameObject carInfo = center.GetComponent<RaceMain>().RaceCarInfoPanel;
+            carInfo.AddComponent<RaceCarInfoLogic>();
+            carInfo.SetActive(false);
 
             GameObject follow = Root("CameraFollow", typeof(SmoonthCamera), typeof(CameraParticles));
             GameObject mainCamera = Child(follow, "Main Camera", typeof(Camera), typeof(GrayCarmeraEffect));

@@ -35,7 +35,8 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
 
         // Runs one frame: Start for new scripts, FixedUpdate steps of Time.fixedDeltaTime,
-        // Update, coroutines, Invoke, LateUpdate, end-of-frame coroutines, then pending destroys.
+        // Update, coroutines, Invoke, LateUpdate, Start for scripts added since, end-of-frame
+        // coroutines, then pending destroys.
         public static void Frame(float deltaTime)
         {
             Time.BeginFrame(deltaTime);
@@ -59,6 +60,9 @@ namespace UnityEngine
             Coroutine.ResumeAll(Coroutine.Phase.Update);
             RunInvokes();
             CallAll("LateUpdate");
+            // Scripts added during the frame have started by its end, as the game's
+            // WaitForEndOfFrame waits expect.
+            RunStarts();
             Coroutine.ResumeAll(Coroutine.Phase.EndOfFrame);
             RunDestroys();
         }

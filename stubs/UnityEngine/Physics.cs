@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: colliders and Physics ray casts.
-// Colliders are world-space axis-aligned boxes or spheres; rays are cast against the colliders
+// Colliders are boxes turned with their objects, or spheres; rays are cast against the colliders
 // that exist. No bodies are simulated.
 using System;
 using System.Collections.Generic;
@@ -9,6 +9,13 @@ namespace UnityEngine
     public class Collider : Component
     {
         [SerializeField] internal bool m_Enabled = true;
+        // Every collider made, for the ray casts; destroyed ones are dropped as they are met.
+        internal static readonly List<Collider> s_All = new List<Collider>();
+
+        public Collider()
+        {
+            s_All.Add(this);
+        }
 
         public bool enabled
         {
@@ -16,7 +23,8 @@ namespace UnityEngine
             set { m_Enabled = value; }
         }
 
-        // World-space shape; false when the collider has none.
+        // The box in the collider's own space (rays are cast against it turned with the object);
+        // false when the collider has none.
         internal virtual bool Box(out Bounds bounds)
         {
             bounds = new Bounds();
@@ -29,20 +37,6 @@ namespace UnityEngine
             radius = 0f;
             return false;
         }
-
-        // Axis-aligned box around the local box (center, size) placed by the transform.
-        internal Bounds WorldBox(Vector3 center, Vector3 size)
-        {
-            Matrix4x4 m = transform.localToWorldMatrix;
-            Vector3 e = size * 0.5f;
-            Bounds b = new Bounds(m.MultiplyPoint3x4(center), Vector3.zero);
-            for (int i = 0; i < 8; i++)
-            {
-                Vector3 corner = center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z);
-                b.Encapsulate(m.MultiplyPoint3x4(corner));
-            }
-            return b;
-        }
     }
 
     public class BoxCollider : Collider
@@ -52,7 +46,7 @@ namespace UnityEngine
 
         internal override bool Box(out Bounds bounds)
         {
-            bounds = WorldBox(center, size);
+            bounds = new Bounds(center, size);
             return true;
         }
     }
@@ -81,8 +75,7 @@ namespace UnityEngine
         {
             bounds = new Bounds();
             if (sharedMesh == null || sharedMesh.vertices.Length == 0) return false;
-            Bounds local = sharedMesh.bounds;
-            bounds = WorldBox(local.center, local.size);
+            bounds = sharedMesh.bounds;
             return true;
         }
     }
@@ -168,16 +161,13 @@ namespace UnityEngine
         static List<RaycastHit> Cast(Ray ray, float radius, float maxDistance, int layerMask)
         {
             List<RaycastHit> hits = new List<RaycastHit>();
-            foreach (GameObject go in EngineLoop.s_Objects)
+            Collider.s_All.RemoveAll(c => c.m_Destroyed);
+            foreach (Collider col in Collider.s_All)
             {
-                if (go.m_Destroyed || ((1 << go.layer) & layerMask) == 0 || !go.activeInHierarchy) continue;
-                foreach (Component c in go.m_Components)
-                {
-                    Collider col = c as Collider;
-                    if (ReferenceEquals(col, null) || col.m_Destroyed || !col.m_Enabled) continue;
-                    RaycastHit hit;
-                    if (Hit(col, ray, radius, out hit) && hit.distance <= maxDistance) hits.Add(hit);
-                }
+                GameObject go = col.gameObject;
+                if (go.m_Destroyed || ((1 << go.layer) & layerMask) == 0 || !col.m_Enabled || !go.activeInHierarchy) continue;
+                RaycastHit hit;
+                if (Hit(col, ray, radius, out hit) && hit.distance <= maxDistance) hits.Add(hit);
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits;
@@ -193,12 +183,14 @@ namespace UnityEngine
             if (col.Box(out box))
             {
                 box.extents += new Vector3(radius, radius, radius);
-                if (Inside(box, ray.origin)) return false;
+                Matrix4x4 toLocal = col.transform.worldToLocalMatrix;
+                Ray local = new Ray(toLocal.MultiplyPoint3x4(ray.origin), toLocal.MultiplyPoint3x4(ray.origin + ray.direction) - toLocal.MultiplyPoint3x4(ray.origin));
+                if (Inside(box, local.origin)) return false;
                 float t;
-                if (!box.IntersectRay(ray, out t)) return false;
-                hit.distance = t;
-                hit.point = ray.GetPoint(t);
-                hit.normal = BoxNormal(box, hit.point);
+                if (!box.IntersectRay(local, out t)) return false;
+                hit.point = col.transform.TransformPoint(local.GetPoint(t));
+                hit.distance = (hit.point - ray.origin).magnitude;
+                hit.normal = col.transform.TransformDirection(BoxNormal(box, local.GetPoint(t)));
                 return true;
             }
             if (col.Sphere(out center, out r))
@@ -222,7 +214,7 @@ namespace UnityEngine
         static bool Inside(Bounds box, Vector3 p)
         {
             Vector3 lo = box.min, hi = box.max;
-            return p.x > lo.x && p.x < hi.x && p.y > lo.y && p.y < hi.y && p.z > lo.z && p.z < hi.z;
+            return p.x >= lo.x && p.x <= hi.x && p.y >= lo.y && p.y <= hi.y && p.z >= lo.z && p.z <= hi.z;
         }
 
         // The normal of the box face the point lies on.

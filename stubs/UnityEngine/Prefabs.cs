@@ -3,11 +3,15 @@
 // holds and the Inspector values the code needs:
 //   object <path>       make current the object at <path> below the root ('.' = the root),
 //                       creating missing objects on the way
-//   component <Type>    add a component of that type (full type name) to the current object
+//   component <Type>    add a component of that type (full type name) to the current object;
+//                       Transform takes the object's own transform
 //   set <field> <value> set a field or property of the last component added: enum member name,
-//                       number, true/false, @<path> for a reference to the object at <path> (or
-//                       its component of the field's type), else the rest of the line as a string
+//                       number, true/false, x,y,z for a vector, @<path> for a reference to the
+//                       object at <path> (or its component of the field's type), else the rest of
+//                       the line as a string
 //   active false        the current object starts inactive
+//   layer <name>        the current object's layer
+//   tag <name>          the current object's tag
 // Lines starting with # are comments.
 using System;
 using System.Collections.Generic;
@@ -52,7 +56,7 @@ namespace UnityEngine
                             last = null;
                             break;
                         }
-                        last = current.AddComponentInternal(type, false);
+                        last = type == typeof(Transform) ? current.transform : current.AddComponentInternal(type, false);
                         if (!(last is Transform)) created.Add(last);
                         break;
                     case "set":
@@ -67,6 +71,12 @@ namespace UnityEngine
                         break;
                     case "active":
                         current.m_ActiveSelf = rest != "false";
+                        break;
+                    case "layer":
+                        current.layer = LayerMask.NameToLayer(rest);
+                        break;
+                    case "tag":
+                        current.tag = rest;
                         break;
                     default:
                         Debug.LogError(where + "unknown instruction " + keyword);
@@ -231,6 +241,11 @@ namespace UnityEngine
             if (type == typeof(bool)) return bool.Parse(value);
             if (type == typeof(char)) return value[0];
             if (type.IsPrimitive) return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+            if (type == typeof(Vector3))
+            {
+                string[] xyz = value.Split(',');
+                return new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+            }
             throw new NotSupportedException("values of type " + type.Name + " are not supported");
         }
     }

@@ -17,7 +17,7 @@ namespace UnityEngine
         {
             s_FrameCount++;
             s_Realtime += deltaTime;
-            s_DeltaTime = deltaTime * s_TimeScale;
+            s_DeltaTime = Mathf.Min(deltaTime, MaximumDeltaTime) * s_TimeScale;
             s_Time += s_DeltaTime;
         }
 
@@ -55,6 +55,10 @@ namespace UnityEngine
         }
 
         public static int frameCount { get { return s_FrameCount; } }
+
+        // A longer frame counts as this long, as in Unity, so that a slow frame does not bring
+        // ever more fixed steps.
+        const float MaximumDeltaTime = 0.3333333f;
 
         // Unscaled time since start-up, summed from the frames' delta times.
         public static float realtimeSinceStartup { get { return (float)s_Realtime; } }
