@@ -112,6 +112,15 @@ namespace GameServer
                     break;
             }
             m_Gateway.Reply(link, s.GetByteStream());
+            if (err == null && cmd != 1688)
+            {
+                // LS2C_UpdateUserRole2C: the action force spent, or the awards added.
+                InStream role = new InStream();
+                role.WriteShort(1790);
+                METHODS.PtCntUserRoleInfo_Write(role, Login.RoleInfo(p));
+                METHODS.PtCntUserSelfInfo_Write(role, Login.SelfInfo(p));
+                m_Gateway.Reply(link, role.GetByteStream());
+            }
             Server.Log("race: " + p.LoginName + " " + cmd + " level " + baseID + "|" + littleID + "|" + difficulty
                 + (err == null ? " ok" : " refused " + err) + ", action force " + p.ActionForce);
             return true;

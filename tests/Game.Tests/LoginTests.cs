@@ -4,7 +4,7 @@ namespace Game.Tests
 {
     public class LoginTests
     {
-        static PlayerRun Login(string password)
+        internal static PlayerRun Login(string password)
         {
             PlayerRun run = new PlayerRun();
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 20), run.Output);
