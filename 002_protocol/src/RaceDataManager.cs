@@ -461,6 +461,10 @@ public class RaceDataManager : BaseGameManager<RaceDataManager>, IRaceDataEventH
 
     public void StartLevelModeRacingOK(int BaseLevelID, int LittleLevelID, int Difficulty)
     {
+        if (CurLittleLevelInfo.DailyPlayTimes != -1)
+        {
+            mGameData.GetCntLittleLevelInfo(BaseLevelID, Difficulty, LittleLevelID).TodayLeftPlayTimes--;
+        }
         RacingGranted();
     }
 
@@ -469,8 +473,18 @@ public class RaceDataManager : BaseGameManager<RaceDataManager>, IRaceDataEventH
         RacingRefused(err);
     }
 
+    /// <summary>
+    /// The level keeps its best stars, which the race centre shows and counts.
+    /// </summary>
     public void UserCommitLevelModeScoreOK(int BaseLevelID, int LittleLevelID, int Difficulty, byte IsComplete, short MaxStarNum, int Gold, int Exp, int Cash, int Patch, PtCntUserGoodsList GoodsList)
     {
+        CntUserLevelModeScoreInfo level = mGameData.GetCntLittleLevelInfo(BaseLevelID, Difficulty, LittleLevelID);
+        if (level.IsOpen && MaxStarNum > level.CurrStarNum)
+        {
+            mGameData.UserBaseLevelInfoDic[BaseLevelID].Progress[Difficulty] += MaxStarNum - level.CurrStarNum;
+            level.CurrStarNum = MaxStarNum;
+        }
+        level.IsComplete |= IsComplete != 0;
         OpenSettlement(IsComplete, MaxStarNum, Gold, Exp, Cash, Patch, GoodsList);
     }
 
@@ -495,8 +509,19 @@ public class RaceDataManager : BaseGameManager<RaceDataManager>, IRaceDataEventH
         mUIMain.OnOperateFail(err);
     }
 
+    /// <summary>
+    /// The level opens with its daily races; a new base level is noted in CurUnLockBaseLevel,
+    /// which the race centre reads.
+    /// </summary>
     public void UnlockLittleLevel(int BaseLevelID, int LittleLevelID, int Difficulty)
     {
+        CntUserLevelModeScoreInfo info = new CntUserLevelModeScoreInfo();
+        info.BaseID = BaseLevelID;
+        info.LittleID = LittleLevelID;
+        info.Difficult = Difficulty;
+        info.IsOpen = true;
+        info.TodayLeftPlayTimes = TuituConfig.GetLittleLevelInfo(BaseLevelID, Difficulty, LittleLevelID).DailyPlayTimes;
+        mGameData.AddOneLevelInfoToDic(info);
         UIModuleManager.GetRaceCenterUIManager().UnlockLittleLevel(BaseLevelID, LittleLevelID, Difficulty);
     }
 
