@@ -120,6 +120,7 @@ namespace GameServer
         public readonly Pvp Pvp;
         public readonly Plugins Plugins;
         public readonly Social Social;
+        public readonly Race Race;
 
         public Gateway(Server server)
         {
@@ -129,6 +130,7 @@ namespace GameServer
             Pvp = new Pvp(server, this);
             Plugins = new Plugins(this);
             Social = new Social(server, this);
+            Race = new Race(this);
         }
 
         /// <summary>
@@ -237,7 +239,8 @@ namespace GameServer
                         short innerCmd = request.ReadShort();
                         if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request)
                             && !Pvp.Handle(link, innerCmd, request) && !Plugins.Handle(link, innerCmd, request)
-                            && !Social.Handle(link, innerCmd, request))
+                            && !Social.Handle(link, innerCmd, request)
+                            && !Race.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

@@ -90,6 +90,8 @@ namespace GameServer
         // Uploaded files by the name the server gave them.
         public readonly Dictionary<string, byte[]> Uploads = new Dictionary<string, byte[]>();
         public readonly Dictionary<int, DateTime> PraisedHouses = new Dictionary<int, DateTime>();
+        // The career level being raced ("base|little|difficulty"), from its start to its commit.
+        public string RacingLevel;
 
         public static string Time(DateTime t)
         {
@@ -182,6 +184,7 @@ namespace GameServer
             car.RacingCarItemID = role.RacingCarID;
             p.Cars.Add(car);
             p.CurrUserCarID = car.UserCarID;
+            Race.OpenFirstLevel(p);
         }
 
         public IEnumerable<Player> All
