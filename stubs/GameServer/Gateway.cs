@@ -122,6 +122,7 @@ namespace GameServer
         public readonly Pvp Pvp;
         public readonly Mall Mall;
         public readonly Plugins Plugins;
+        public readonly Race Race;
 
         public Gateway(Server server)
         {
@@ -133,6 +134,7 @@ namespace GameServer
             Pvp = new Pvp(server, this);
             Mall = new Mall(server, this);
             Plugins = new Plugins(this);
+            Race = new Race(this);
         }
 
         /// <summary>
@@ -244,7 +246,8 @@ namespace GameServer
                             && !Social.Handle(link, innerCmd, request)
                             && !Pvp.Handle(link, innerCmd, request)
                             && !Mall.Handle(link, innerCmd, request)
-                            && !Plugins.Handle(link, innerCmd, request))
+                            && !Plugins.Handle(link, innerCmd, request)
+                            && !Race.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

@@ -109,6 +109,8 @@ namespace GameServer
         // Uploaded files by the name the server gave them.
         public readonly Dictionary<string, byte[]> Uploads = new Dictionary<string, byte[]>();
         public readonly Dictionary<int, DateTime> PraisedHouses = new Dictionary<int, DateTime>();
+        // The career level being raced ("base|little|difficulty"), from its start to its commit.
+        public string RacingLevel;
 
         public static string Time(DateTime t)
         {
@@ -214,6 +216,7 @@ namespace GameServer
             p.Cars.Add(car);
             p.CurrUserCarID = car.UserCarID;
             Awards.NewRole(p);
+            Race.OpenFirstLevel(p);
         }
 
         public int NextUserCarID()

@@ -34,8 +34,9 @@ namespace UnityEngine
         // Set by Application.Quit; the host decides when to stop calling Frame.
         public static bool QuitRequested { get; internal set; }
 
-        // Runs one frame: messages from the Java side, Start for new scripts, FixedUpdate steps of Time.fixedDeltaTime,
-        // Update, coroutines, Invoke, LateUpdate, end-of-frame coroutines, then pending destroys.
+        // Runs one frame: Start for new scripts, FixedUpdate steps of Time.fixedDeltaTime,
+        // Update, coroutines, Invoke, LateUpdate, Start for scripts added since, end-of-frame
+        // coroutines, then pending destroys.
         public static void Frame(float deltaTime)
         {
             Time.BeginFrame(deltaTime);
@@ -60,6 +61,9 @@ namespace UnityEngine
             Coroutine.ResumeAll(Coroutine.Phase.Update);
             RunInvokes();
             CallAll("LateUpdate");
+            // Scripts added during the frame have started by its end, as the game's
+            // WaitForEndOfFrame waits expect.
+            RunStarts();
             Coroutine.ResumeAll(Coroutine.Phase.EndOfFrame);
             RunDestroys();
         }
