@@ -93,7 +93,7 @@ public class P2PMessageManager : Singleton<P2PMessageManager> {
     {
         for(int i = 0; i < 3; ++i)
         {
-            IPEndPoint ep = new IPEndPoint(IPAddress.Broadcast, P2PManager.DefaultPort + i);
+            IPEndPoint ep = new IPEndPoint(UnityEngine.HostSetting.Broadcast(IPAddress.Broadcast), P2PManager.DefaultPort + i);
             SendMessage(stream, ep);
         }
     }

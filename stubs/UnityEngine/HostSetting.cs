@@ -2,13 +2,21 @@
 // GAME_HOSTS, read at each use, holds ';'-separated rules "from=to" ("from" is host, host:port
 // or *; "to" is host or host:port); the most specific rule wins (host:port, then host, then *).
 // With no rule for a host (or the variable unset or empty) it maps to 127.0.0.1 with its port
-// unchanged.
+// unchanged. GAME_BROADCAST, read at each use, is where a broadcast goes (e.g. 127.0.0.1); unset
+// or empty, it goes to the address the code names.
 using System;
+using System.Net;
 
 namespace UnityEngine
 {
     public static class HostSetting
     {
+        public static IPAddress Broadcast(IPAddress address)
+        {
+            string to = Environment.GetEnvironmentVariable("GAME_BROADCAST");
+            return string.IsNullOrEmpty(to) ? address : IPAddress.Parse(to);
+        }
+
         public static void Map(string host, int port, out string mappedHost, out int mappedPort)
         {
             mappedHost = "127.0.0.1";

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
+    [Collection("Engine")]
     public class StartTests
     {
         [Fact]

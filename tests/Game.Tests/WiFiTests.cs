@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Engine")]
+    public class WiFiTests
+    {
+        UdpClient peer;
+
+        static P2PPlayerInfo Info(P2PPlayerInfo info, string name, int port)
+        {
+            info.Ep = new IPEndPoint(IPAddress.Parse(Network.player.ipAddress), port);
+            info.Name = name;
+            info.PhotoName = info.Des = info.ReadyCatchline = info.OverTakeCatchline = "";
+            info.VipAndMemberTime = "0|2000-01-01";
+            return info;
+        }
+
+        // Runs the game's frames for the simulated seconds, then returns what reached the peer.
+        List<byte[]> Frames(float seconds)
+        {
+            for (float t = 0; t < seconds; t += 0.02f)
+            {
+                EngineLoop.Frame(0.02f);
+                Thread.Sleep(5);
+            }
+            Thread.Sleep(200);
+            List<byte[]> got = new List<byte[]>();
+            IPEndPoint from = null;
+            while (peer.Available > 0)
+                got.Add(peer.Receive(ref from));
+            return got;
+        }
+
+        // The messages of that protocol, each read past its protocol number.
+        static List<P2PReadStream> Of(List<byte[]> got, int protocal)
+        {
+            List<P2PReadStream> of = new List<P2PReadStream>();
+            foreach (byte[] data in got)
+            {
+                P2PReadStream stream = new P2PReadStream(data);
+                if (stream.ReadProtocal() == protocal)
+                    of.Add(stream);
+            }
+            return of;
+        }
+
+        [Fact]
+        public void APeerFindsTheRoomJoinsGetsThePlayersAndPositionsAndAnUnackedJoinOkComesAgain()
+        {
+            Environment.SetEnvironmentVariable("GAME_BROADCAST", "127.0.0.1");
+            EngineLoop.Reset();
+            NetWiFiLogic host = MonoSingleton<NetWiFiLogic>.Instance;
+            host.CreateInit(null);
+            int port = Singleton<P2PManager>.Instance.Port;
+            host.CurRaceInfo = new P2PRaceInfo("Host", 5, "", "", DataStyle.CarRaceType.Speed, 10, 2, DataStyle.CarType.None, 1,
+                Network.player.ipAddress, port);
+            Singleton<PlayerManager>.Instance.AddPlayer(Info(Singleton<PlayerManager>.Instance.SelfPlayerInfo, "Host", port));
+            host.ChangeState(NetWiFiLogic.EState.CreatedWaiting);
+            peer = new UdpClient(port + 1);
+            try
+            {
+                P2PRaceInfo room = Of(Frames(0.2f), P2PProtocal.BroadAllDeviceToJoin)[0].ReadData<P2PRaceInfo>();
+                Assert.Equal("Host", room.HostName);
+                Assert.Equal(2, room.LapCount);
+
+                P2PWriteStream join = new P2PWriteStream();
+                join.WriteProtocal(P2PProtocal.JoinGame);
+                join.WriteData(Info(new P2PPlayerInfo(), "Guest", port + 1));
+                peer.Send(join.GetBytes(), join.GetBytes().Length, new IPEndPoint(IPAddress.Parse(room.Ip), room.Port));
+                List<byte[]> got = Frames(0.2f);
+                Assert.Equal(join.GetImportantMessageId(), Of(got, P2PProtocal.RecvImportantMessage)[0].ReadInt());
+                Assert.Equal(new[] { "Guest", "Host" }, host.GetPlayers().Select(p => p.Name));
+                List<P2PPlayerInfo> players = Of(got, P2PProtocal.BroadcastPlayers).Last().ReadDataList<P2PPlayerInfo>();
+                Assert.Equal(new[] { "Guest", "Host" }, players.Select(p => p.Name).OrderBy(n => n));
+                List<P2PReadStream> ok = Of(got, P2PProtocal.JoinGameOk);
+                Assert.Single(ok);
+                int okId = ok[0].ReadInt();
+                Assert.Equal(2, ok[0].ReadData<P2PRaceInfo>().LapCount);
+
+                ok = Of(Frames(1.2f), P2PProtocal.JoinGameOk);
+                Assert.Single(ok);
+                Assert.Equal(okId, ok[0].ReadInt());
+                P2PWriteStream ack = new P2PWriteStream();
+                ack.WriteProtocal(P2PProtocal.RecvImportantMessage);
+                ack.WriteInt(okId);
+                peer.Send(ack.GetBytes(), ack.GetBytes().Length, new IPEndPoint(IPAddress.Parse(room.Ip), room.Port));
+                Assert.Empty(Of(Frames(1.5f), P2PProtocal.JoinGameOk));
+
+                host.ChangeState(NetWiFiLogic.EState.Run);
+                Singleton<GameProtocal>.Instance.BroadcastPosition(1, 0, Vector3.zero, new Vector3(1, 2, 3), Vector3.zero, 0, 5, false, 4);
+                P2PReadStream position = Of(Frames(0.1f), P2PProtocal.BroadcastPosition)[0];
+                Assert.Equal(1, position.ReadInt());
+                position.ReadInt();
+                position.ReadVector3();
+                Assert.Equal(new Vector3(1, 2, 3), position.ReadVector3());
+            }
+            finally
+            {
+                host.Stop();
+                peer.Close();
+            }
+        }
+    }
+}
