@@ -106,6 +106,12 @@ namespace GameServer
             demo.Exp = 340;
             // The demo player has been through the newcomer guide.
             demo.NewGuidePos = 100;
+            // A second player of that level, for races between two processes (the Wi-Fi race).
+            Player second = Create("demo2@example.com", DemoPassword, "demo2@example.com", string.Empty);
+            role.RoleName = "Demo2";
+            CreateRole(second, role);
+            second.Level = demo.Level;
+            second.NewGuidePos = demo.NewGuidePos;
         }
 
         public Player Find(string loginName)
