@@ -9,17 +9,23 @@ namespace Game.Tests
     // Runs examples/Player as its own process against a server stand-in started in the test.
     public class PlayerRun : IDisposable
     {
-        public GameServer.Server Server = new GameServer.Server(GameServer.Settings.Parse(
-            new[] { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" }));
+        public GameServer.Server Server;
         Process player;
         StringBuilder output = new StringBuilder();
+        bool ownServer;
 
-        public PlayerRun()
+        // A second player shares the first one's server.
+        public PlayerRun(PlayerRun first = null)
         {
-            Server.Start();
+            ownServer = first == null;
+            Server = ownServer ? new GameServer.Server(GameServer.Settings.Parse(
+                new[] { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" })) : first.Server;
+            if (ownServer)
+                Server.Start();
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
+            start.Environment["GAME_BROADCAST"] = "127.0.0.1";
             start.Environment["UNITY_PLAYERPREFS"] = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
@@ -55,7 +61,8 @@ namespace Game.Tests
             Send("quit");
             if (!player.WaitForExit(10000))
                 player.Kill();
-            Server.Stop();
+            if (ownServer)
+                Server.Stop();
         }
     }
 }

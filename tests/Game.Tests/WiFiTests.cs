@@ -108,5 +108,53 @@ namespace Game.Tests
                 peer.Close();
             }
         }
+
+        static void ToWiFiScreen(PlayerRun run, string account)
+        {
+            Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 30), run.Output);
+            run.Send("click OperationPanelBtn BackLastPanelBtn", "wait 1", "input LoginUIManager.AccountInput " + account,
+                "input LoginUIManager.PasswordInput demo123", "click LoginUIBtn LoginByAccountBtn");
+            Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+            run.Send("click MainUIBtn OpenRaceCenterBtn", "wait 2", "click RaceCenterUIBtn OpenWiFiRacingBtn");
+            Assert.True(run.ShowUntil("WiFiUIManager", "part JoinPanel open", 10), run.Output);
+        }
+
+        // The last shown Wi-Fi screen holds a waiting row (with its car level) for each player.
+        static bool BothListed(PlayerRun run)
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                run.Send("show WiFiUIManager");
+                Thread.Sleep(1000);
+                string output = run.Output;
+                string last = output.Substring(output.LastIndexOf("UIMain:"));
+                if (last.Split("CarLevel:").Length == 3)
+                    return true;
+            }
+            return false;
+        }
+
+        [Fact]
+        public void TwoPlayersOpenAndJoinARoomSeeBothListedAndStart()
+        {
+            using (PlayerRun host = new PlayerRun())
+            using (PlayerRun guest = new PlayerRun(host))
+            {
+                ToWiFiScreen(host, "demo@example.com");
+                ToWiFiScreen(guest, "demo2@example.com");
+                host.Send("click WiFiUIBtn CreateBth", "wait 1", "click WiFiUIBtn NextBtn");
+                Assert.True(host.ShowUntil("WiFiUIManager", "WHostPlayerNameLable: Demo", 10), host.Output);
+                Assert.True(guest.ShowUntil("WiFiUIManager", "PlayerCountLable: x1", 10), guest.Output);
+                guest.Send("click WiFiUIBtn JoinBtn 0");
+                Assert.True(guest.ShowUntil("WiFiUIManager", "WHostPlayerNameLable: Demo", 10), guest.Output);
+                Assert.True(BothListed(guest), guest.Output);
+                Assert.True(BothListed(host), host.Output);
+                Assert.Contains("PlayerNameLable: Demo2", host.Output);
+
+                host.Send("click WiFiUIBtn NextBtn");
+                Assert.True(guest.ShowUntil("PlayerInfoUIManager", "OnStartWiFiGame", 10), guest.Output);
+                Assert.Contains("StartWiFiGame", host.Output);
+            }
+        }
     }
 }
