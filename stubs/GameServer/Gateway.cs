@@ -117,6 +117,7 @@ namespace GameServer
         private readonly List<Link> m_Links = new List<Link>();
         public readonly Login Login;
         public readonly Data Data;
+        public readonly WiFi WiFi = new WiFi();
 
         public Gateway(Server server)
         {
@@ -229,7 +230,7 @@ namespace GameServer
                         }
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
-                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request))
+                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request) && !WiFi.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

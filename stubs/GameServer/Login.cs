@@ -74,6 +74,8 @@ namespace GameServer
         public readonly Dictionary<int, int> ExchangeGoods = new Dictionary<int, int>();
         public readonly List<PtCntUserLevelModeScoreInfo> LevelScores = new List<PtCntUserLevelModeScoreInfo>();
         public readonly List<PtCntUserTaskInfo> Tasks = new List<PtCntUserTaskInfo>();
+        // Wi-Fi races played (NetBehavior.WifiPlayed).
+        public int WifiPlayed;
 
         public static string Time(DateTime t)
         {
