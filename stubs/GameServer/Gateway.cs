@@ -117,6 +117,7 @@ namespace GameServer
         private readonly List<Link> m_Links = new List<Link>();
         public readonly Login Login;
         public readonly Data Data;
+        public readonly Race Race;
         public readonly WiFi WiFi = new WiFi();
 
         public Gateway(Server server)
@@ -124,6 +125,7 @@ namespace GameServer
             m_Server = server;
             Login = new Login(server, this);
             Data = new Data(server, this);
+            Race = new Race(this);
         }
 
         /// <summary>
@@ -230,7 +232,7 @@ namespace GameServer
                         }
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
-                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request) && !WiFi.Handle(link, innerCmd, request))
+                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request) && !Race.Handle(link, innerCmd, request) && !WiFi.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }
