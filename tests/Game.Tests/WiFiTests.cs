@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -135,7 +136,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TwoPlayersOpenAndJoinARoomSeeBothListedAndStart()
+        public void TwoPlayersOpenAndJoinARoomAreBothListedRaceAndExchangeTheirScores()
         {
             using (PlayerRun host = new PlayerRun())
             using (PlayerRun guest = new PlayerRun(host))
@@ -152,8 +153,22 @@ namespace Game.Tests
                 Assert.Contains("PlayerNameLable: Demo2", host.Output);
 
                 host.Send("click WiFiUIBtn NextBtn");
-                Assert.True(guest.ShowUntil("PlayerInfoUIManager", "OnStartWiFiGame", 10), guest.Output);
+                Assert.True(guest.ShowUntil("InGameUIManager", "OnStartWiFiGame", 10), guest.Output);
                 Assert.Contains("StartWiFiGame", host.Output);
+
+                // Both drive on auto; each sees the other's car finish its lap, and the scores cross.
+                host.Send("wait 6", "click InGameUIBtn AutoDrive");
+                guest.Send("wait 6", "click InGameUIBtn AutoDrive");
+                GameServer.Player demo = host.Server.Accounts.Find("demo@example.com");
+                GameServer.Player demo2 = host.Server.Accounts.Find("demo2@example.com");
+                Stopwatch clock = Stopwatch.StartNew();
+                while (!(demo.WifiPlayed == 1 && demo2.WifiPlayed == 1) && clock.Elapsed.TotalSeconds < 90)
+                    Thread.Sleep(500);
+                Assert.True(demo.WifiPlayed == 1 && demo2.WifiPlayed == 1, host.Output + guest.Output);
+                Assert.True(guest.ShowUntil("InGameUIManager", "OnCommitScore: Demo: 0", 10), guest.Output);
+                Assert.True(host.ShowUntil("InGameUIManager", "OnCommitScore: Demo2: 1", 10), host.Output);
+                Assert.Contains(":Demo 上一圈耗时", guest.Output);
+                Assert.Contains(":Demo2 上一圈耗时", host.Output);
             }
         }
     }
