@@ -82,10 +82,9 @@ public class PropsRandomConfig
 
     public static Props.PropsType GetRankProps(int Rank, int MaxRank)
     {
-        // Maps the rank onto the table count, e.g. rank 2 of 8 with 4 tables gives 1. Rank equal
-        // to MaxRank gives PropsMaxRank, so that key must exist or the lookup throws; MaxRank 0
-        // gives a bad index.
-        int ndxDic = (int)(1.0f * Rank / MaxRank * PropsMaxRank);
+        // Maps the 1-based rank onto the table count, e.g. rank 3 of 8 with 4 tables gives 1 and
+        // the last rank the last table; MaxRank 0 gives a bad index.
+        int ndxDic = (int)(1.0f * (Rank - 1) / MaxRank * PropsMaxRank);
         int length = PropsRandomDict[ndxDic].RandLength;
         // Random.Range with ints excludes the upper bound, so the index is always inside the
         // array; an empty table throws.
@@ -96,7 +95,7 @@ public class PropsRandomConfig
     public static Props.PropsType GetLiveRankProps(int Rank, int MaxRank)
     {
         // Uses the "Rank" count, so the live table needs the same keys.
-        int ndxLive = (int)(1.0f * Rank / MaxRank * PropsMaxRank);
+        int ndxLive = (int)(1.0f * (Rank - 1) / MaxRank * PropsMaxRank);
         Debuger.Log(ndxLive);
         int length = LivePropsRandomDict[ndxLive].RandLength;
         int ndxRandom = UnityEngine.Random.Range(0, length);

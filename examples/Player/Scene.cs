@@ -42,6 +42,7 @@ namespace Player
             GameObject[] roots = {
                 center, follow, camera, music, platform,
                 Root("ParticleSelect", typeof(ParticleSelect)),
+                Root("PropsSelect", typeof(PropsSelect)),
                 Root("NewbieGuide", typeof(NewbieGuideManager)),
                 Root("Panel1", typeof(UIManagerInit)),
             };
