@@ -62,6 +62,7 @@ namespace Player
             GameObject[] roots = {
                 center, follow, camera, music, platform,
                 Root("ParticleSelect", typeof(ParticleSelect)),
+                Root("PropsSelect", typeof(PropsSelect)),
                 guide,
                 Root("Panel1", typeof(UIManagerInit)),
             };

@@ -123,6 +123,7 @@ namespace GameServer
         public readonly Mall Mall;
         public readonly Plugins Plugins;
         public readonly Race Race;
+        public readonly WiFi WiFi = new WiFi();
 
         public Gateway(Server server)
         {
@@ -247,7 +248,8 @@ namespace GameServer
                             && !Pvp.Handle(link, innerCmd, request)
                             && !Mall.Handle(link, innerCmd, request)
                             && !Plugins.Handle(link, innerCmd, request)
-                            && !Race.Handle(link, innerCmd, request))
+                            && !Race.Handle(link, innerCmd, request)
+                            && !WiFi.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

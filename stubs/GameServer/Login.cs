@@ -111,6 +111,8 @@ namespace GameServer
         public readonly Dictionary<int, DateTime> PraisedHouses = new Dictionary<int, DateTime>();
         // The career level being raced ("base|little|difficulty"), from its start to its commit.
         public string RacingLevel;
+        // Wi-Fi races played (NetBehavior.WifiPlayed).
+        public int WifiPlayed;
 
         public static string Time(DateTime t)
         {

@@ -31,6 +31,7 @@ namespace Game.Tests
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             start.WorkingDirectory = Directory.CreateTempSubdirectory().FullName;
             start.Environment["GAME_HOSTS"] = Server.HostSettingRules();
+            start.Environment["GAME_BROADCAST"] = "127.0.0.1";
             PrefsFile = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
             start.Environment["UNITY_PLAYERPREFS"] = PrefsFile;
             foreach (string setting in settings)
