@@ -44,7 +44,7 @@ namespace GameServer
                     return true;
                 case 1746: GetOnlineNonfriendsList(link, p, os.ReadInt(), os.ReadByte()); return true;
                 case 1752: GetTaskList(link, p, os.ReadByte()); return true;
-                case 1984: RequestChampionshipsState(link); return true;
+                case 1984: RequestChampionshipsState(link, p); return true;
                 case 3000: OpenCarMall(link); return true;
                 case 3002: OpenGoodsMall(link, os.ReadInt(), os.ReadString()); return true;
                 case 3010: GetActivityList(link, os.ReadByte()); return true;
@@ -180,13 +180,13 @@ namespace GameServer
         }
 
         /// <summary>
-        /// FS2C_NotifyChampionshipsStart with the tournaments running: this server schedules none.
+        /// FS2C_NotifyChampionshipsStart with the tournaments running (Tournament.States).
         /// </summary>
-        private void RequestChampionshipsState(Link link)
+        private void RequestChampionshipsState(Link link, Player p)
         {
             InStream s = new InStream();
             s.WriteShort(4719);
-            METHODS.PtUserChampionshipsStateList_Write(s, new PtUserChampionshipsStateList());
+            METHODS.PtUserChampionshipsStateList_Write(s, Tournament.States(p));
             Reply(link, s);
         }
 

@@ -118,6 +118,7 @@ namespace GameServer
         public readonly Login Login;
         public readonly Data Data;
         public readonly Race Race;
+        public readonly Tournament Tournament;
 
         public Gateway(Server server)
         {
@@ -125,6 +126,7 @@ namespace GameServer
             Login = new Login(server, this);
             Data = new Data(server, this);
             Race = new Race(this);
+            Tournament = new Tournament(server, this);
         }
 
         /// <summary>
@@ -231,7 +233,8 @@ namespace GameServer
                         }
                         OutStream request = new OutStream(inner);
                         short innerCmd = request.ReadShort();
-                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request) && !Race.Handle(link, innerCmd, request))
+                        if (!Login.Handle(link, innerCmd, request) && !Data.Handle(link, innerCmd, request) && !Race.Handle(link, innerCmd, request)
+                            && !Tournament.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);
                         }

@@ -76,6 +76,15 @@ namespace GameServer
         public readonly List<PtCntUserTaskInfo> Tasks = new List<PtCntUserTaskInfo>();
         // The career level being raced ("base|little|difficulty"), from its start to its commit.
         public string RacingLevel;
+        // Tournaments and daily races: plays and best times by ID, the entry being raced.
+        public readonly Dictionary<int, int> ChampionshipsRacedTimes = new Dictionary<int, int>();
+        public readonly Dictionary<int, int> ChampionshipsBest = new Dictionary<int, int>();
+        public readonly Dictionary<int, int> DailyChampionshipsBest = new Dictionary<int, int>();
+        public int DailyChampionshipsLeftFreeTimes = Tournament.DAILY_CHAMPIONSHIPS_FREE_TIMES;
+        public int DailyRacingContinueTimes;
+        public bool PassDailyRacingToday;
+        public int BuyActionForceTimesToday;
+        public string RacingEntry;
 
         public static string Time(DateTime t)
         {
@@ -604,9 +613,8 @@ namespace GameServer
             s.ActionForceLimit = p.ActionForceLimit;
             s.ActionForceResumeTime = Player.Time(DateTime.Now);
             s.ActionForceResumeInterval = 6;
-            s.C_BuyActionForceTimesLimit = 5;
             s.LastDailyRacingTime = string.Empty;
-            s.C_DailyChampionshipsLeftFreeTimes = 3;
+            Tournament.SelfInfo(p, ref s);
             s.C_FightWithOtherLeftFreeTimes = 5;
             return s;
         }

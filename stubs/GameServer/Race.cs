@@ -114,16 +114,23 @@ namespace GameServer
             m_Gateway.Reply(link, s.GetByteStream());
             if (err == null && cmd != 1688)
             {
-                // LS2C_UpdateUserRole2C: the action force spent, or the awards added.
-                InStream role = new InStream();
-                role.WriteShort(1790);
-                METHODS.PtCntUserRoleInfo_Write(role, Login.RoleInfo(p));
-                METHODS.PtCntUserSelfInfo_Write(role, Login.SelfInfo(p));
-                m_Gateway.Reply(link, role.GetByteStream());
+                SendRole(m_Gateway, link, p);
             }
             Server.Log("race: " + p.LoginName + " " + cmd + " level " + baseID + "|" + littleID + "|" + difficulty
                 + (err == null ? " ok" : " refused " + err) + ", action force " + p.ActionForce);
             return true;
+        }
+
+        /// <summary>
+        /// LS2C_UpdateUserRole2C: the action force spent, or the awards added.
+        /// </summary>
+        public static void SendRole(Gateway gateway, Link link, Player p)
+        {
+            InStream role = new InStream();
+            role.WriteShort(1790);
+            METHODS.PtCntUserRoleInfo_Write(role, Login.RoleInfo(p));
+            METHODS.PtCntUserSelfInfo_Write(role, Login.SelfInfo(p));
+            gateway.Reply(link, role.GetByteStream());
         }
 
         private static void Start(Player p, Dictionary<string, string> level, int score, string racing)
@@ -141,9 +148,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Stars are the goals of GetStarNeed the result meets (StarMode: 1 time, 2 rank, 3 average
-        /// speed, 4 time left, 5 life left); the gold and experience awards are the ones for that many
-        /// stars. A completed level opens the levels that need it.
+        /// The gold and experience awards are the ones for the stars won. A completed level opens
+        /// the levels that need it.
         /// </summary>
         private void Commit(Link link, Player p, Dictionary<string, string> level, int score, byte isComplete, OutStream os, InStream s)
         {
@@ -154,23 +160,7 @@ namespace GameServer
             int leftBloodRate = os.ReadInt();
             p.RacingLevel = null;
 
-            short stars = 0;
-            if (isComplete != 0)
-            {
-                foreach (string need in Tables.Text(level, "GetStarNeed").Split('|'))
-                {
-                    float n;
-                    float.TryParse(need, out n);
-                    switch (Tables.Int(level, "StarMode"))
-                    {
-                        case 1: if (usedTime <= n * 1000) stars++; break;
-                        case 2: if (rank <= n) stars++; break;
-                        case 3: if (avgSpeed >= n) stars++; break;
-                        case 4: if (leftTime >= n * 1000) stars++; break;
-                        case 5: if (leftBloodRate >= n) stars++; break;
-                    }
-                }
-            }
+            short stars = Stars(level, isComplete, avgSpeed, usedTime, rank, leftTime, leftBloodRate);
             int gold = Award(level, "GoldAward", stars);
             int exp = Award(level, "ExpAward", stars);
             int cash = Award(level, "CashAward", stars);
@@ -227,7 +217,33 @@ namespace GameServer
             }
         }
 
-        private static int Award(Dictionary<string, string> level, string name, int stars)
+        /// <summary>
+        /// Stars are the goals of GetStarNeed the result meets (StarMode: 1 time, 2 rank, 3 average
+        /// speed, 4 time left, 5 life left).
+        /// </summary>
+        public static short Stars(Dictionary<string, string> level, byte isComplete, int avgSpeed, int usedTime, int rank, int leftTime, int leftBloodRate)
+        {
+            short stars = 0;
+            if (isComplete != 0)
+            {
+                foreach (string need in Tables.Text(level, "GetStarNeed").Split('|'))
+                {
+                    float n;
+                    float.TryParse(need, out n);
+                    switch (Tables.Int(level, "StarMode"))
+                    {
+                        case 1: if (usedTime <= n * 1000) stars++; break;
+                        case 2: if (rank <= n) stars++; break;
+                        case 3: if (avgSpeed >= n) stars++; break;
+                        case 4: if (leftTime >= n * 1000) stars++; break;
+                        case 5: if (leftBloodRate >= n) stars++; break;
+                    }
+                }
+            }
+            return stars;
+        }
+
+        public static int Award(Dictionary<string, string> level, string name, int stars)
         {
             string[] awards = Tables.Text(level, name).Split('|');
             int award;
