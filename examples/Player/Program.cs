@@ -10,6 +10,8 @@ namespace Player
 {
     // Runs the game's frames at 60 per second and takes one typed line per touch:
     //   click <ButtonClass> <BtnType> [objectName] | input <Manager>.<field> <text>
+    //   press|release <ButtonClass> <BtnType> (a held touch: OnPress true, then false)
+    //   tilt <x> (the device's tilt, Input.acceleration.x)
     //   show <Manager> | wait <seconds> | quit
     // A list field's element is named <field>[i], e.g. MessageBoxUIManager.MesInputs[0].
     public static class Program
@@ -73,6 +75,13 @@ namespace Player
                 case "click":
                     Click(words[1], words[2].Split(' ')[0], words[2].Contains(' ') ? words[2].Split(' ')[1] : null);
                     break;
+                case "tilt":
+                    UnityEngine.Input.acceleration = new Vector3(float.Parse(words[1]), 0, 0);
+                    break;
+                case "press":
+                case "release":
+                    Click(words[1], words[2], null, "OnPress", words[0] == "press");
+                    break;
                 case "input":
                     string[] target = words[1].Split('.');
                     Input(target[0], target[1], words.Length > 2 ? words[2] : "");
@@ -88,7 +97,7 @@ namespace Player
 
         // A button of that class whose Inspector enum has that value; made under the current panel
         // when the placeholder prefabs hold none.
-        public static void Click(string buttonClass, string btnType, string objectName)
+        public static void Click(string buttonClass, string btnType, string objectName, string message = "OnClick", object value = null)
         {
             Type type = GameType(buttonClass);
             FieldInfo field = null;
@@ -104,7 +113,7 @@ namespace Player
                 field.SetValue(button, Enum.Parse(field.FieldType, btnType));
                 Frame();
             }
-            button.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            button.gameObject.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
         }
 
         public static void Input(string manager, string fieldName, string text)

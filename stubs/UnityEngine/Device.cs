@@ -29,7 +29,8 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return false; }
         public static float GetAxis(string axisName) { return 0f; }
         public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static Vector3 acceleration { get { return Vector3.zero; } }
+        // The device's tilt; the player loop sets it (no sensor here).
+        public static Vector3 acceleration { get; set; }
         public static int touchCount { get { return 0; } }
 
         public static Touch GetTouch(int index)
