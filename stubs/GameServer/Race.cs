@@ -241,7 +241,7 @@ namespace GameServer
             s.WriteInt(difficulty);
         }
 
-        private static void Open(Player p, int baseID, int littleID, int difficulty)
+        public static void Open(Player p, int baseID, int littleID, int difficulty)
         {
             PtCntUserLevelModeScoreInfo info = new PtCntUserLevelModeScoreInfo();
             info.BaseLevelID = baseID;

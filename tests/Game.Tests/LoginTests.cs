@@ -6,7 +6,11 @@ namespace Game.Tests
     {
         internal static PlayerRun Login(string password)
         {
-            PlayerRun run = new PlayerRun();
+            return Login(new PlayerRun(), password);
+        }
+
+        internal static PlayerRun Login(PlayerRun run, string password)
+        {
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 20), run.Output);
             run.Send("click OperationPanelBtn BackLastPanelBtn");
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: LoginPanel", 5), run.Output);

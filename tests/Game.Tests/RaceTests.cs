@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -18,9 +20,7 @@ namespace Game.Tests
                 run.Send("click RaceCenterUIBtn OpenCarLittleLevelBtn 1000|0", "click RaceCenterUIBtn RequestRacingBtn");
 
                 GameServer.Player demo = run.Server.Accounts.Find("demo@example.com");
-                Stopwatch clock = Stopwatch.StartNew();
-                while (!(demo.LevelScores[0].TotalPlayTimes == 1 && demo.RacingLevel == null) && clock.Elapsed.TotalSeconds < 150)
-                    Thread.Sleep(500);
+                WaitCommitted(demo, 0);
                 Assert.True(demo.RacingLevel == null && demo.LevelScores[0].IsComplete == 1, run.Output);
                 Assert.Equal(98, demo.ActionForce);
                 // The auto-driven player finishes in the first three: at least one star and its gold.
@@ -31,6 +31,43 @@ namespace Game.Tests
                 Assert.True(run.ShowUntil("InGameUIManager", "Num: " + 100 * stars, 20), run.Output);
                 Assert.Contains("Num: " + 10 * stars, run.Output);
             }
+        }
+
+        [Fact]
+        public void ItemsHitOtherCarsAndARaceOutOfTimeIsLost()
+        {
+            PlayerRun run = new PlayerRun();
+            GameServer.Player demo = run.Server.Accounts.Find("demo@example.com");
+            // Level 1000|1 (TuituInfo), opened as a won first level opens it: item boxes on the
+            // loop, and the stars only for 2 laps within 20 s, which the karts here cannot do.
+            lock (run.Server)
+                GameServer.Race.Open(demo, 1000, 1, 1);
+            using (LoginTests.Login(run, "demo123"))
+            {
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                run.Send("click MainUIBtn OpenRaceCenterBtn");
+                Assert.True(run.ShowUntil("RaceCenterUIManager", "UIMain: RaceCenterPanel", 10), run.Output);
+                run.Send("click RaceCenterUIBtn OpenCarLittleLevelBtn 1000|1", "click RaceCenterUIBtn RequestRacingBtn");
+                WaitCommitted(demo, 1);
+
+                // A box was picked up, and an attack item one car fired hit another car.
+                Assert.Contains("被获得", run.Output);
+                var fired = Regex.Matches(run.Output, @"^(\w+)释放了:(\w+)", RegexOptions.Multiline).Cast<Match>();
+                var hits = Regex.Matches(run.Output, @"^(\w+)受到了(\w+)攻击", RegexOptions.Multiline).Cast<Match>();
+                Assert.Contains(hits, hit => hit.Groups[2].Value != "Shield" && hit.Groups[2].Value != "Nitro"
+                    && fired.Any(f => f.Groups[2].Value == hit.Groups[2].Value && f.Groups[1].Value != hit.Groups[1].Value));
+                // Lost: committed as not complete, no stars, no awards.
+                Assert.True(demo.RacingLevel == null && demo.LevelScores[1].IsComplete == 0, run.Output);
+                Assert.Equal(0, demo.LevelScores[1].CurrStarNum);
+                Assert.Equal(56000, demo.Gold);
+            }
+        }
+
+        static void WaitCommitted(GameServer.Player p, int level)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!(p.LevelScores[level].TotalPlayTimes == 1 && p.RacingLevel == null) && clock.Elapsed.TotalSeconds < 150)
+                Thread.Sleep(500);
         }
     }
 }
