@@ -27,7 +27,7 @@ namespace Game.Tests
                 int stars = demo.LevelScores[0].CurrStarNum;
                 Assert.InRange(stars, 1, 3);
                 Assert.Equal(56000 + 100 * stars, demo.Gold);
-                Assert.Equal(2, demo.LevelScores.Count);
+                Assert.Contains(demo.LevelScores, level => level.LittleLevelID == 1);
                 Assert.True(run.ShowUntil("InGameUIManager", "Num: " + 100 * stars, 20), run.Output);
                 Assert.Contains("Num: " + 10 * stars, run.Output);
             }
