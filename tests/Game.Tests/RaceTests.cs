@@ -63,6 +63,28 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void BombRaceKnocksOutTheLastCars()
+        {
+            PlayerRun run = new PlayerRun();
+            GameServer.Player demo = run.Server.Accounts.Find("demo@example.com");
+            // Level 1000|4 (TuituInfo): a bomb race; every 6 s the last car's bomb goes off.
+            lock (run.Server)
+                GameServer.Race.Open(demo, 1000, 4, 1);
+            using (LoginTests.Login(run, "demo123"))
+            {
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                run.Send("click MainUIBtn OpenRaceCenterBtn");
+                Assert.True(run.ShowUntil("RaceCenterUIManager", "UIMain: RaceCenterPanel", 10), run.Output);
+                run.Send("click RaceCenterUIBtn OpenCarLittleLevelBtn 1000|4", "click RaceCenterUIBtn RequestRacingBtn");
+                WaitCommitted(demo, 1);
+
+                // A knocked-out AI car, and the race still committed.
+                Assert.Matches(@"AICar_\d+ 被淘汰", run.Output);
+                Assert.True(demo.RacingLevel == null && demo.LevelScores[1].TotalPlayTimes == 1, run.Output);
+            }
+        }
+
         static void WaitCommitted(GameServer.Player p, int level)
         {
             Stopwatch clock = Stopwatch.StartNew();
