@@ -2008,9 +2008,9 @@ public class RaceMain : MonoBehaviour, IRaceMainLogicHandler
                 }
                 break;
             case DataStyle.RaceStarType.LastTime:
-                // Left time is cut to whole seconds before the compare, so 9.9 s fails a 10 s
+                // The time left is cut to whole seconds before the compare, so 9.9 s fails a 10 s
                 // goal.
-                if ((int)(car.LeftTime) < LastTimeLimit)
+                if ((int)(car.LeftTime - CurRunTime) < LastTimeLimit)
                 {
                     return false;
                 }
