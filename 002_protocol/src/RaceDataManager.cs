@@ -537,6 +537,8 @@ public class RaceDataManager : BaseGameManager<RaceDataManager>, IRaceDataEventH
 
     public void ResetLevelDailyPlayTimesOK()
     {
+        // NetMall passes no count: the level asked for has its daily plays back.
+        mGameData.GetCntLittleLevelInfo(CurLittleLevelInfo.BaseID, CurLittleLevelInfo.Difficulty, CurLittleLevelInfo.ID).TodayLeftPlayTimes = CurLittleLevelInfo.DailyPlayTimes;
         mUIMain.OnOperateOK();
     }
 
