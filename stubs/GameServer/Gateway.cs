@@ -124,6 +124,7 @@ namespace GameServer
         public readonly Plugins Plugins;
         public readonly Race Race;
         public readonly WiFi WiFi = new WiFi();
+        public readonly Tournament Tournament;
 
         public Gateway(Server server)
         {
@@ -136,6 +137,7 @@ namespace GameServer
             Mall = new Mall(server, this);
             Plugins = new Plugins(this);
             Race = new Race(this);
+            Tournament = new Tournament(server, this);
         }
 
         /// <summary>
@@ -249,6 +251,7 @@ namespace GameServer
                             && !Mall.Handle(link, innerCmd, request)
                             && !Plugins.Handle(link, innerCmd, request)
                             && !Race.Handle(link, innerCmd, request)
+                            && !Tournament.Handle(link, innerCmd, request)
                             && !WiFi.Handle(link, innerCmd, request))
                         {
                             Server.Log("gateway: unanswered request " + innerCmd);

@@ -11,6 +11,11 @@ namespace Game.Tests
             if (setUp != null)
                 lock (run.Server)
                     setUp(run.Server);
+            return Login(run, password);
+        }
+
+        internal static PlayerRun Login(PlayerRun run, string password)
+        {
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 20), run.Output);
             run.Send("click OperationPanelBtn BackLastPanelBtn");
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: LoginPanel", 5), run.Output);
