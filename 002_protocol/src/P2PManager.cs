@@ -61,14 +61,18 @@ public class P2PManager : Singleton<P2PManager>
 
     void OnRecv(IAsyncResult ar) {
         IPEndPoint ip = new IPEndPoint(IPAddress.Any, 0);
-        if (mUdp != null) {
+        UdpClient udp = mUdp;
+        if (udp != null) {
             try {
-                byte[] data = mUdp.EndReceive(ar, ref ip);
+                byte[] data = udp.EndReceive(ar, ref ip);
                 Singleton<P2PMessageManager>.Instance.RecieveMessage(data, ip);
+                udp.BeginReceive(OnRecv, null);
             } catch (SocketException ex) {
                 Debuger.Log(ex.Message);
+                udp.BeginReceive(OnRecv, null);
+            } catch (ObjectDisposedException) {
+                // StopListen closed the socket on the main thread.
             }
-            mUdp.BeginReceive(OnRecv, null);
         }
     }
 
