@@ -1,0 +1,28 @@
+using Xunit;
+
+namespace Game.Tests
+{
+    public class EndlessTests
+    {
+        [Fact]
+        public void EndlessRaceCountsItsGoldAndEndsWhenItsTimeIsOut()
+        {
+            PlayerRun run = new PlayerRun();
+            GameServer.Player demo = run.Server.Accounts.Find("demo@example.com");
+            // The endless race opens at level 99 (GameDefine.ENDLESSRACE_UNLOCK).
+            lock (run.Server)
+                demo.Level = 99;
+            using (LoginTests.Login(run, "demo123"))
+            {
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                run.Send("click MainUIBtn OpenRaceCenterBtn", "wait 1", "click RaceCenterUIBtn OpenEndlessRacingBtn");
+                // The auto-driven kart runs over a row of gold on the generated track (10 gold a piece).
+                Assert.True(run.ShowUntil("InGameUIManager", "GoldsCount: 10", 60), run.Output);
+                // Driven by hand with no steering, it loses the road on the bends and its time runs out.
+                run.Send("click InGameUIBtn AutoDrive");
+                Assert.True(run.ShowUntil("InGameUIManager", "被淘汰", 90), run.Output);
+                Assert.True(run.ShowUntil("InGameUIManager", "PlayerName: Demo", 15), run.Output);
+            }
+        }
+    }
+}
