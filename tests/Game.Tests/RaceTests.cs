@@ -71,7 +71,7 @@ namespace Game.Tests
 
         // Logs in with level 1000|little open (as a won first level opens it), races it from the
         // race centre and waits until the result is committed.
-        static PlayerRun Race(int little, out GameServer.Player demo)
+        internal static PlayerRun Race(int little, out GameServer.Player demo)
         {
             PlayerRun run = new PlayerRun();
             demo = run.Server.Accounts.Find("demo@example.com");
