@@ -8,7 +8,7 @@ namespace Game.Tests
         public void TheLockedBossIsHitAndItsDestructionWinsTheRace()
         {
             GameServer.Player demo;
-            // Level 1000|8: the player alone against boss 1 (life 30, lightning and bombs back);
+            // Level 1000|8: the player alone against boss 1 (life 20, lightning and bombs back);
             // the auto-driven kart fires its missiles once the lock-on completes.
             using (PlayerRun run = RaceTests.Race(8, out demo))
             {
