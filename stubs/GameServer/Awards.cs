@@ -105,7 +105,8 @@ namespace GameServer
             Player p = link.Session.Player;
             switch (cmd)
             {
-                case 1759: TakeTaskAward(link, p, os.ReadInt()); return true;
+                case 1756: TakeTaskAward(link, p, os.ReadInt(), true); return true;
+                case 1759: TakeTaskAward(link, p, os.ReadInt(), false); return true;
                 case 1762: RecNewGuidePos(link, p, os.ReadShort()); return true;
                 case 1997: AcceptChampionshipsAward(link, p, os.ReadInt()); return true;
                 case 2269:
@@ -192,18 +193,24 @@ namespace GameServer
 
         /// <summary>
         /// LS2C_TakeTaskAward: a finished task gives the rewards of the task award table and is
-        /// gone; any other task fails.
+        /// gone; any other task fails. LS2C_DirectFinishTask (direct) finishes a held task first,
+        /// as the guide's practice races do at their end, and sends the task as finished.
         /// </summary>
-        private void TakeTaskAward(Link link, Player p, int taskid)
+        private void TakeTaskAward(Link link, Player p, int taskid, bool direct)
         {
+            if (direct)
+            {
+                FinishTask(p, taskid);
+            }
             int i = p.Tasks.FindIndex(t => t.TaskID == taskid);
             if (i < 0 || p.Tasks[i].State != TASK_FINISHED)
             {
-                InStream fail = Fail(1760, "TaskID", ERR_NOT_FINISHED);
+                InStream fail = Fail((short)(direct ? 1757 : 1760), "TaskID", ERR_NOT_FINISHED);
                 fail.WriteInt(taskid);
                 Reply(link, fail);
                 return;
             }
+            PtCntUserTaskInfo task = p.Tasks[i];
             p.Tasks.RemoveAt(i);
             int[] money = new int[10];
             PtCntUserGoodsList goods = new PtCntUserGoodsList();
@@ -223,8 +230,12 @@ namespace GameServer
                 goods.AddRange(GoodsList(goodsid, num));
             }
             InStream s = new InStream();
-            s.WriteShort(1761);
+            s.WriteShort((short)(direct ? 1758 : 1761));
             s.WriteInt(taskid);
+            if (direct)
+            {
+                METHODS.PtCntUserTaskInfo_Write(s, task);
+            }
             s.WriteInt(money[1]);
             s.WriteInt(money[2]);
             s.WriteInt(money[3]);
