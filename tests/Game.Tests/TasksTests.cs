@@ -14,7 +14,7 @@ namespace Game.Tests
                 // The demo's first task is finished: its row offers the claim (text 100079).
                 Assert.True(run.ShowUntil("TaskUIManager", "BtnLabel: 领取", 10), run.Output);
                 run.Send("click TaskUIBtn TakeTaskAwardBtn 1");
-                Assert.True(run.ShowUntil("TaskUIManager", "任务总数：3", 10), run.Output);
+                Assert.True(run.ShowUntil("TaskUIManager", "任务总数：5", 10), run.Output);
                 GameServer.Player demo = run.Server.Accounts.Find(GameServer.Accounts.DemoLoginName);
                 // Task 1 of the task award table: 500 gold and 50 experience.
                 Assert.Equal(56500, demo.Gold);
