@@ -182,6 +182,11 @@ namespace GameServer
             return m_Players.Find(p => p.HasRole && p.RoleName == roleName);
         }
 
+        public Player FindByUserID(int userID)
+        {
+            return m_Players.Find(p => p.HasRole && p.UserID == userID);
+        }
+
         public string PasswordOf(string loginName)
         {
             lock (this)

@@ -13,7 +13,6 @@ namespace GameServer
         public const string RivalLoginName = "rival@example.com";
         public const string RivalPassword = "rival123";
         // Error codes sent in PtKeyValueInfo.Value.
-        public const string ERR_NO_PLAYER = "10041";
         public const string ERR_PROTECTED = "10061";
         public const string ERR_NO_CHANCES = "10062";
         public const string ERR_NO_FIGHT = "10063";
@@ -67,18 +66,6 @@ namespace GameServer
             return false;
         }
 
-        private Player Target(int userid)
-        {
-            foreach (Player p in m_Server.Accounts.All)
-            {
-                if (p.UserID == userid && p.HasRole)
-                {
-                    return p;
-                }
-            }
-            return null;
-        }
-
         /// <summary>
         /// C2LS_AskRob / C2LS_AskPremier. A raid on a protected home fails; a fight takes one of
         /// the day's free fights, else action force, else it fails. The reply carries the
@@ -87,11 +74,11 @@ namespace GameServer
         /// </summary>
         private void AskFight(Link link, Player me, int userid, bool isRob)
         {
-            Player target = Target(userid);
+            Player target = m_Server.Accounts.FindByUserID(userid);
             string err = null;
             if (target == null || target == me)
             {
-                err = ERR_NO_PLAYER;
+                err = Social.ERR_NO_PLAYER;
             }
             else if (isRob && target.ProtectEndTime > DateTime.Now)
             {

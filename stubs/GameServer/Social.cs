@@ -139,18 +139,6 @@ namespace GameServer
             Push(p, n);
         }
 
-        private Player Find(int userid)
-        {
-            foreach (Player p in m_Server.Accounts.All)
-            {
-                if (p.UserID == userid && p.HasRole)
-                {
-                    return p;
-                }
-            }
-            return null;
-        }
-
         private void Fail(Link link, short cmd, string code, params object[] echo)
         {
             InStream s = new InStream();
@@ -189,7 +177,7 @@ namespace GameServer
         private void SearchPlayer(Link link, Player me, string matchsearch)
         {
             int userid;
-            Player p = int.TryParse(matchsearch, out userid) ? Find(userid) : m_Server.Accounts.FindByRoleName(matchsearch);
+            Player p = int.TryParse(matchsearch, out userid) ? m_Server.Accounts.FindByUserID(userid) : m_Server.Accounts.FindByRoleName(matchsearch);
             if (p == null)
             {
                 Fail(link, 1743, ERR_NO_PLAYER);
@@ -237,7 +225,7 @@ namespace GameServer
         /// </summary>
         private void ApplyFriend(Link link, Player me, int frienduserid)
         {
-            Player f = Find(frienduserid);
+            Player f = m_Server.Accounts.FindByUserID(frienduserid);
             if (f == null || f == me || me.Friends.ContainsKey(frienduserid))
             {
                 Fail(link, 3502, f == null ? ERR_NO_PLAYER : ERR_FRIEND, frienduserid);
@@ -283,7 +271,7 @@ namespace GameServer
         /// </summary>
         private void AuditFriendApply(Link link, Player me, int applyuserid, byte auditresult)
         {
-            Player f = Find(applyuserid);
+            Player f = m_Server.Accounts.FindByUserID(applyuserid);
             int removed = me.GameLogs.RemoveAll(l => l.LogType == EnumGameLogType.EGLT_FriendApply && l.RelatedUserID == applyuserid);
             if (f == null || removed == 0)
             {
@@ -315,7 +303,7 @@ namespace GameServer
 
         private void DelFriend(Link link, Player me, int frienduserid)
         {
-            Player f = Find(frienduserid);
+            Player f = m_Server.Accounts.FindByUserID(frienduserid);
             if (f == null || !me.Friends.Remove(frienduserid))
             {
                 Fail(link, 3509, ERR_FRIEND, frienduserid);
@@ -335,7 +323,7 @@ namespace GameServer
         /// </summary>
         private void VisitInvite(Player me, int frienduserid, short cmd)
         {
-            Player f = Find(frienduserid);
+            Player f = m_Server.Accounts.FindByUserID(frienduserid);
             if (f == null || !me.Friends.ContainsKey(frienduserid))
             {
                 return;
@@ -388,7 +376,7 @@ namespace GameServer
         /// </summary>
         private void RoomBonusGoods(Link link, Player me, int targetuserid, int goodsid, string uniqueid)
         {
-            Player f = Find(targetuserid);
+            Player f = m_Server.Accounts.FindByUserID(targetuserid);
             Goods goods = me.GoodsBag.Find(g => g.GoodsID == goodsid && g.Num > 0);
             if (f == null || goodsid != BONUS_GOODS_ID || goods == null || f.VisitingUserID != me.UserID)
             {
@@ -420,7 +408,7 @@ namespace GameServer
         /// </summary>
         private void VisitFriend(Link link, Player me, int visiteduserid, byte isreturnvisit, short forcommentid)
         {
-            Player f = Find(visiteduserid);
+            Player f = m_Server.Accounts.FindByUserID(visiteduserid);
             if (f == null || f == me)
             {
                 Fail(link, 2105, ERR_NO_PLAYER, visiteduserid, isreturnvisit, forcommentid);
@@ -478,7 +466,7 @@ namespace GameServer
         {
             for (int i = 0; i < targets.Count; i++)
             {
-                Player f = Find((int)targets[i]);
+                Player f = m_Server.Accounts.FindByUserID((int)targets[i]);
                 if (f == null)
                 {
                     InStream s = new InStream();
@@ -498,7 +486,7 @@ namespace GameServer
         /// </summary>
         private void GoHome(Link link, Player me)
         {
-            Player f = Find(me.VisitingUserID);
+            Player f = m_Server.Accounts.FindByUserID(me.VisitingUserID);
             me.VisitingUserID = 0;
             InStream s = new InStream();
             s.WriteShort(2103);
@@ -518,7 +506,7 @@ namespace GameServer
         /// </summary>
         private void PraiseHouse(Link link, Player me, int visiteduserid)
         {
-            Player f = Find(visiteduserid);
+            Player f = m_Server.Accounts.FindByUserID(visiteduserid);
             DateTime last;
             if (f == null || f == me || (me.PraisedHouses.TryGetValue(visiteduserid, out last) && last.Date == DateTime.Now.Date))
             {
@@ -546,7 +534,7 @@ namespace GameServer
         private void SetInviteCode(Link link, Player me, string invitecode)
         {
             int userid;
-            Player f = int.TryParse(invitecode, out userid) ? Find(userid) : null;
+            Player f = int.TryParse(invitecode, out userid) ? m_Server.Accounts.FindByUserID(userid) : null;
             if (f == null || f == me || me.UsedInviteCode.Length > 0)
             {
                 Fail(link, 3302, f == null ? ERR_NO_PLAYER : ERR_FRIEND, invitecode);
@@ -705,7 +693,7 @@ namespace GameServer
         /// </summary>
         private void PrivateChat(Link link, Player me, int targetuserid, string chatmsg)
         {
-            Player f = Find(targetuserid);
+            Player f = m_Server.Accounts.FindByUserID(targetuserid);
             if (f == null || m_Gateway.LinkOf(f) == null || chatmsg.Length == 0)
             {
                 Fail(link, 4104, ERR_NO_PLAYER, targetuserid, chatmsg);
@@ -731,7 +719,7 @@ namespace GameServer
         /// </summary>
         private void SendMail(Link link, Player me, int targetuserid, string title, string context, PtCntMailAttachSendList attachsendlist)
         {
-            Player f = Find(targetuserid);
+            Player f = m_Server.Accounts.FindByUserID(targetuserid);
             bool haveAll = true;
             foreach (PtCntMailAttachSendInfo a in attachsendlist)
             {
