@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace Game.Tests
@@ -16,8 +18,14 @@ namespace Game.Tests
             {
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
                 run.Send("click MainUIBtn OpenRaceCenterBtn", "wait 1", "click RaceCenterUIBtn OpenEndlessRacingBtn");
-                // The auto-driven kart runs over a row of gold on the generated track (10 gold a piece).
-                Assert.True(run.ShowUntil("InGameUIManager", "GoldsCount: 10", 60), run.Output);
+                // The auto-driven kart runs over a row of gold on the generated track (10 gold a piece);
+                // a row of five can pass between two looks, so any count above 0 will do.
+                for (int i = 0; i < 60 && !Regex.IsMatch(run.Output, @"GoldsCount: [1-9]"); i++)
+                {
+                    run.Send("show InGameUIManager");
+                    Thread.Sleep(1000);
+                }
+                Assert.Matches(@"GoldsCount: [1-9]", run.Output);
                 // Driven by hand with no steering, it loses the road on the bends and its time runs out.
                 run.Send("click InGameUIBtn AutoDrive");
                 Assert.True(run.ShowUntil("InGameUIManager", "被淘汰", 90), run.Output);
