@@ -95,9 +95,9 @@ namespace Player
             }
         }
 
-        // A button of that class whose Inspector enum has that value; made under the current panel
-        // when the placeholder prefabs hold none. A class with no enum (the guide's scene button)
-        // is found by its object name alone.
+        // A button on the screen (active in the hierarchy) of that class whose Inspector enum has that
+        // value; when there is none, nothing is touched. A class with no enum (the guide's scene
+        // button) is found by its object name alone.
         public static void Click(string buttonClass, string btnType, string objectName, string message = "OnClick", object value = null)
         {
             Type type = GameType(buttonClass);
@@ -108,11 +108,8 @@ namespace Player
                 .FirstOrDefault(c => (field == null || field.GetValue(c).ToString() == btnType) && (objectName == null || c.name == objectName));
             if (button == null)
             {
-                GameObject go = new GameObject(objectName ?? btnType);
-                go.transform.parent = UIMain.instance.UIManagerDic[UIMain.instance.CurPanelState].transform;
-                button = go.AddComponent(type);
-                field.SetValue(button, Enum.Parse(field.FieldType, btnType));
-                Frame();
+                Console.WriteLine("> no button " + buttonClass + " " + btnType + (objectName == null ? "" : " " + objectName) + " on the screen");
+                return;
             }
             button.gameObject.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
         }
