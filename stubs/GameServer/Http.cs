@@ -1,5 +1,6 @@
 // Stand-in for the game's web pages: the server list, the login notice, the password fetch and the
-// payment order pages (which always refuse). Plain HTTP/1.1, one request per connection.
+// payment order pages (an order is made and kept unpaid; the pay callback always refuses). Plain
+// HTTP/1.1, one request per connection.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -81,8 +82,11 @@ namespace GameServer
                 case "/gameuserabout/gamepassfetch.aspx":
                     return PassFetch(Field(form, "account"));
                 case "/ractradeweb/alipaytrade.aspx":
+                    return Order(form, "ProductId_Ali");
                 case "/ractradeweb/googletrade.aspx":
+                    return Order(form, "ProductId_GooglePlay");
                 case "/ractradeweb/aibeitrade.aspx":
+                    return Order(form, "ProductId_AiBei");
                 case "/ractradeweb/googlecallback.aspx":
                     return "{\"Result\":\"0\",\"ErrMsg\":\"Payment is not available on this server.\"}";
                 default:
@@ -107,6 +111,27 @@ namespace GameServer
                 return "0";
             }
             return "1=" + m_Server.Settings.ServerName + "," + m_Server.Settings.Host + "," + Settings.NamedAgentPort + ";";
+        }
+
+        /// <summary>
+        /// A new unpaid order for the account, product and price the form sends, answered with its
+        /// OrderID; a product that is not in the pay channel's column of DiamondsInfo is refused.
+        /// </summary>
+        private string Order(Dictionary<string, string> form, string productColumn)
+        {
+            string product = Field(form, "GoodsID");
+            if (!Tables.Rows("DiamondsInfo").Exists(row => Tables.Text(row, productColumn) == product))
+            {
+                return "{\"Result\":\"0\",\"ErrMsg\":\"Unknown product " + product + ".\"}";
+            }
+            int orderID;
+            lock (m_Server.Orders)
+            {
+                m_Server.Orders.Add(new Order { Account = Field(form, "GameAccount"), Product = product, Price = Field(form, "TotalFee") });
+                orderID = m_Server.Orders.Count;
+            }
+            Server.Log("order " + orderID + " for " + Field(form, "GameAccount") + ": " + product + " at " + Field(form, "TotalFee") + ", unpaid");
+            return "{\"Result\":\"1\",\"OrderID\":\"" + orderID + "\"}";
         }
 
         /// <summary>
@@ -282,5 +307,12 @@ namespace GameServer
             stream.Write(headBytes, 0, headBytes.Length);
             stream.Write(body, 0, body.Length);
         }
+    }
+
+    public class Order
+    {
+        public string Account;
+        public string Product;
+        public string Price;
     }
 }

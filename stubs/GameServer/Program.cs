@@ -66,6 +66,8 @@ namespace GameServer
         public readonly Accounts Accounts = new Accounts();
         // Posts on the public board (the Broad family), oldest first.
         public readonly List<protocol.PtCntUserBroadInfo> Broads = new List<protocol.PtCntUserBroadInfo>();
+        // Diamond orders made on the trade pages; the order id is the position plus one. None is paid.
+        public readonly List<Order> Orders = new List<Order>();
         public readonly Gateway Gateway;
         private readonly List<TcpListener> m_Listeners = new List<TcpListener>();
         private readonly HttpPages m_Http;

@@ -25,10 +25,13 @@ namespace Game.Tests
         {
             using (PlayerRun run = EnterGame(Android))
             {
-                run.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn BuyCashBtn 60");
-                // The order page refuses; text 100082 floats over the shop and the waiting dialog closes.
+                run.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn ChangPanelPartBtn Part_3", "wait 1",
+                    "click ShopUIBtn BuyCashBtn 60");
+                // The order is made, the pay plug-in answers unpaid and text 100082 floats over the shop.
                 Assert.True(run.ShowUntil("UIReference", "Label: Payment failed.", 20), run.Output);
-                Assert.Contains("Activity: waiting dialog closed", run.Output);
+                Assert.Contains("IAPGooglePay: pay for {", run.Output);
+                Assert.Contains("productID=d60, productPrice=0.99, orderID=1}: unpaid", run.Output);
+                Assert.Equal("d60", run.Server.Orders[0].Product);
                 Assert.Equal(1200, Demo(run).Cash);
             }
         }
