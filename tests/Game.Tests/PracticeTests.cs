@@ -31,7 +31,7 @@ namespace Game.Tests
                 while (demo.Tasks.Any(t => t.TaskID == 1093) && clock.Elapsed.TotalSeconds < 150)
                     Thread.Sleep(500);
                 Assert.DoesNotContain(demo.Tasks, t => t.TaskID == 1093);
-                Assert.True(run.ShowUntil("InGameUIManager", "OverLabel: 再试一次。", 60), run.Output);
+                Assert.True(run.ShowUntil("InGameUIManager", "OverLabel: 练习完成！", 60), run.Output);
             }
         }
     }
