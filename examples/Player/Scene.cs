@@ -46,6 +46,8 @@ namespace Player
             anchor.transform.parent = camera.transform;
             anchor.AddComponent<UIMain>();
             anchor.AddComponent<UIReference>();
+            // The broadcast board's collider, switched on while a broadcast shows (UIMain.HaveOneBoard).
+            anchor.GetComponent<UIReference>().BoardPlayTween.gameObject.AddComponent<BoxCollider>();
 
             GameObject music = Root("MusicManager", typeof(AudioSource), typeof(MusicManager));
             GameObject eventSound = new GameObject("EventSound");
