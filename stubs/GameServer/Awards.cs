@@ -150,29 +150,20 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Adds goods to the player: the special goods ids are money, experience and patches, the
-        /// others go into the bag.
+        /// Adds goods to the player and tells the client as the mall does: the special goods ids are
+        /// money, experience and patches, the others go into the bag.
         /// </summary>
-        private static void Give(Player p, int goodsid, int num)
+        private void Give(Link link, Player p, int goodsid, int num)
         {
             switch (goodsid)
             {
-                case 1: p.Cash += num; break;
+                case 1: p.Cash += num; m_Gateway.Mall.SendCash(link, p); return;
                 case 2: p.Gold += num; break;
                 case 3: p.Patch += num; break;
                 case 9: p.Exp += num; break;
-                default:
-                    Goods goods = p.GoodsBag.Find(g => g.GoodsID == goodsid);
-                    if (goods == null)
-                    {
-                        goods = new Goods();
-                        goods.GoodsID = goodsid;
-                        goods.UniqueID = Guid.NewGuid().ToString("N");
-                        p.GoodsBag.Add(goods);
-                    }
-                    goods.Num += num;
-                    break;
+                default: m_Gateway.Mall.GiveGoods(link, p, goodsid, num); return;
             }
+            m_Gateway.Mall.SendRole(link, p);
         }
 
         private static PtCntUserGoodsList GoodsList(int goodsid, int num)
@@ -222,7 +213,7 @@ namespace GameServer
                 }
                 int goodsid = Tables.Int(row, "GoodsID");
                 int num = Tables.Int(row, "Num");
-                Give(p, goodsid, num);
+                Give(link, p, goodsid, num);
                 if (goodsid <= 9)
                 {
                     money[goodsid] += num;
@@ -332,7 +323,7 @@ namespace GameServer
                 Reply(link, fail);
                 return;
             }
-            Give(p, GOLD, 500);
+            Give(link, p, GOLD, 500);
             InStream s = new InStream();
             s.WriteShort(3138);
             s.WriteByte(type);
@@ -354,7 +345,7 @@ namespace GameServer
                 return;
             }
             p.SignInTimes = Math.Min(p.SignInTimes + 1, SIGN_IN_TIMES);
-            Give(p, GOLD, 100);
+            Give(link, p, GOLD, 100);
             InStream s = new InStream();
             s.WriteShort(3143);
             s.WriteByte((byte)p.SignInTimes);
@@ -378,7 +369,7 @@ namespace GameServer
                 Reply(link, fail);
                 return;
             }
-            Give(p, 1, CHARGE_PRESENT_CASH);
+            Give(link, p, 1, CHARGE_PRESENT_CASH);
             InStream s = new InStream();
             s.WriteShort(3140);
             s.WriteInt(id);
@@ -407,7 +398,7 @@ namespace GameServer
                 Reply(link, fail);
                 return;
             }
-            Give(p, GOLD, gold);
+            Give(link, p, GOLD, gold);
             InStream s = new InStream();
             s.WriteShort(3123);
             s.WriteString(code);
@@ -472,7 +463,7 @@ namespace GameServer
                 Reply(link, fail);
                 return;
             }
-            Give(p, GOLD, 500);
+            Give(link, p, GOLD, 500);
             InStream s = new InStream();
             s.WriteShort(3335);
             s.WriteInt(p.UserID);
@@ -494,7 +485,7 @@ namespace GameServer
                 Reply(link, fail);
                 return;
             }
-            Give(p, GOLD, 100 * days);
+            Give(link, p, GOLD, 100 * days);
             InStream s = new InStream();
             s.WriteShort(3340);
             s.WriteInt(p.UserID);
@@ -515,7 +506,7 @@ namespace GameServer
                 return;
             }
             p.OnlineDrawsToday++;
-            Give(p, GOLD, ONLINE_DRAW_GOLD);
+            Give(link, p, GOLD, ONLINE_DRAW_GOLD);
             InStream s = new InStream();
             s.WriteShort(3354);
             s.WriteInt(Data.ONLINE_DRAWS_PER_DAY - p.OnlineDrawsToday);
@@ -540,7 +531,7 @@ namespace GameServer
                 return;
             }
             int gold = 100 * Math.Min(p.ContinuousLoginDays, DAILY_LOGIN_DAYS);
-            Give(p, GOLD, gold);
+            Give(link, p, GOLD, gold);
             InStream s = new InStream();
             s.WriteShort(3357);
             s.WriteInt(0);
@@ -638,7 +629,7 @@ namespace GameServer
             int[] money = new int[10];
             foreach (PtIntKeyValueInfo kv in award.AwardList)
             {
-                Give(p, kv.Key, kv.Value);
+                Give(link, p, kv.Key, kv.Value);
                 if (kv.Key <= 9)
                 {
                     money[kv.Key] += kv.Value;

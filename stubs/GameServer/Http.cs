@@ -57,6 +57,13 @@ namespace GameServer
                     headers.TryGetValue("content-type", out contentType);
                     ParseBody(body, contentType, form);
 
+                    byte[] photo = Photo(path);
+                    if (photo != null)
+                    {
+                        Server.Log("http " + method + " " + path + " -> 200 (" + photo.Length + " bytes)");
+                        WriteAnswer(stream, 200, photo, "image/jpeg");
+                        return;
+                    }
                     int status;
                     string answer = Answer(path, form, out status);
                     Server.Log("http " + method + " " + path + " -> " + status + " " + answer);
@@ -94,6 +101,27 @@ namespace GameServer
                     status = 404;
                     return "Not found";
             }
+        }
+
+        /// <summary>
+        /// A portrait a player uploaded, as GameDefine.PORTRAIT_SERVER_URL names it, or null.
+        /// </summary>
+        private byte[] Photo(string path)
+        {
+            const string prefix = "/photo/1/";
+            if (!path.StartsWith(prefix, StringComparison.Ordinal))
+            {
+                return null;
+            }
+            foreach (Player p in m_Server.Accounts.All)
+            {
+                byte[] bytes;
+                if (p.Uploads.TryGetValue(path.Substring(prefix.Length), out bytes))
+                {
+                    return bytes;
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -273,9 +301,13 @@ namespace GameServer
 
         private static void WriteAnswer(Stream stream, int status, string answer)
         {
-            byte[] body = Encoding.UTF8.GetBytes(answer);
+            WriteAnswer(stream, status, Encoding.UTF8.GetBytes(answer), "text/plain; charset=utf-8");
+        }
+
+        private static void WriteAnswer(Stream stream, int status, byte[] body, string contentType)
+        {
             string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\n"
-                + "Content-Type: text/plain; charset=utf-8\r\n"
+                + "Content-Type: " + contentType + "\r\n"
                 + "Content-Length: " + body.Length + "\r\n"
                 + "Connection: close\r\n\r\n";
             byte[] headBytes = Encoding.ASCII.GetBytes(head);

@@ -155,7 +155,7 @@ namespace GameServer
         }
 
         // Role and self info (money, worn items, gold bag, member and protection times).
-        private void SendRole(Link link, Player p)
+        public void SendRole(Link link, Player p)
         {
             InStream s = new InStream();
             s.WriteShort(1790);
@@ -164,7 +164,7 @@ namespace GameServer
             Reply(link, s);
         }
 
-        private void SendCash(Link link, Player p)
+        public void SendCash(Link link, Player p)
         {
             InStream s = new InStream();
             s.WriteShort(1789);
@@ -207,7 +207,7 @@ namespace GameServer
         /// Adds goods to the bag and tells the client: exchange goods by their count, each equipment
         /// part as a piece of its own, other goods merged under one unique id.
         /// </summary>
-        private void GiveGoods(Link link, Player p, int goodsid, int num)
+        public void GiveGoods(Link link, Player p, int goodsid, int num)
         {
             if (GoodsClass(goodsid) == (int)EnumGoodsClass.EGC_ExchangeGoods)
             {
@@ -260,7 +260,7 @@ namespace GameServer
             return p.GoodsBag.Find(g => g.GoodsID == goodsid && g.Num > 0 && (string.IsNullOrEmpty(uniqueid) || g.UniqueID == uniqueid));
         }
 
-        private void TakeGoods(Link link, Player p, Goods goods, int num)
+        public void TakeGoods(Link link, Player p, Goods goods, int num)
         {
             goods.Num -= num;
             if (goods.Num <= 0)

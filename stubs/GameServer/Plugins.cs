@@ -48,6 +48,7 @@ namespace GameServer
         private void GiveCash(Link link, Player p, int cashnum, string givefor)
         {
             p.Cash += cashnum;
+            m_Gateway.Mall.SendCash(link, p);
             Server.Log("give cash " + cashnum + " for " + givefor + " to user " + p.UserID + ", now " + p.Cash);
             InStream s = new InStream();
             s.WriteShort(3146);

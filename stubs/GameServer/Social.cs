@@ -528,8 +528,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// LS2C_SetInviteCodeOK: the code is another player's (their user number); it is taken once
-        /// and brings gold.
+        /// LS2C_SetInviteCodeOK: the code is another player's (their user number); it is taken once,
+        /// brings gold and counts for its owner's invite award.
         /// </summary>
         private void SetInviteCode(Link link, Player me, string invitecode)
         {
@@ -541,7 +541,10 @@ namespace GameServer
                 return;
             }
             me.UsedInviteCode = invitecode;
+            f.InviteCodeUsedNum++;
             me.Gold += INVITE_AWARD_GOLD;
+            m_Gateway.Mall.SendRole(link, me);
+            Server.Log("social: " + me.RoleName + " uses the invite code of " + f.RoleName + ", used " + f.InviteCodeUsedNum + " times");
             InStream s = new InStream();
             s.WriteShort(3303);
             s.WriteString(invitecode);
@@ -561,13 +564,10 @@ namespace GameServer
             Goods horn = me.GoodsBag.Find(g => g.GoodsID == HORN_GOODS_ID && g.Num > 0);
             if (horn == null || broadContext.Length == 0)
             {
-                Fail(link, 3902, ERR_FRIEND, langType, broadContext);
+                Fail(link, 3902, Mall.ERR_NOT_OWNED, langType, broadContext);
                 return;
             }
-            if (--horn.Num == 0)
-            {
-                me.GoodsBag.Remove(horn);
-            }
+            m_Gateway.Mall.TakeGoods(link, me, horn, 1);
             PtCntUserBroadInfo b = new PtCntUserBroadInfo();
             b.BroadID = m_Server.Broads.Count + 1;
             b.LangType = langType;
@@ -827,13 +827,10 @@ namespace GameServer
             Goods card = me.GoodsBag.Find(g => g.GoodsID == RENAME_GOODS_ID && g.Num > 0);
             if (card == null || newrolename.Length == 0 || m_Server.Accounts.FindByRoleName(newrolename) != null)
             {
-                Fail(link, 3305, card == null ? ERR_FRIEND : Login.ERR_ROLE_NAME_TAKEN, newrolename);
+                Fail(link, 3305, card == null ? Mall.ERR_NOT_OWNED : Login.ERR_ROLE_NAME_TAKEN, newrolename);
                 return;
             }
-            if (--card.Num == 0)
-            {
-                me.GoodsBag.Remove(card);
-            }
+            m_Gateway.Mall.TakeGoods(link, me, card, 1);
             Server.Log("social: " + me.RoleName + " is now " + newrolename);
             me.RoleName = newrolename;
             InStream s = new InStream();
@@ -865,12 +862,13 @@ namespace GameServer
             int cost = (ready != me.ReadyCatchline ? CATCHLINE_GOLD : 0) + (overtake != me.OverTakeCatchline ? CATCHLINE_GOLD : 0);
             if (cost > me.Gold)
             {
-                Fail(link, 3310, ERR_FRIEND, ready, overtake);
+                Fail(link, 3310, Mall.ERR_GOLD, ready, overtake);
                 return;
             }
             me.Gold -= cost;
             me.ReadyCatchline = ready;
             me.OverTakeCatchline = overtake;
+            m_Gateway.Mall.SendRole(link, me);
             InStream s = new InStream();
             s.WriteShort(3309);
             s.WriteByte(1);

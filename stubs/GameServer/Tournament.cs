@@ -617,7 +617,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Sends the reply and, where the player's state changed, the updated role.
+        /// Sends the reply and, where the player's state changed, the updated role and cash.
         /// </summary>
         private void Reply(Link link, Player p, InStream s, bool changed, string log)
         {
@@ -625,6 +625,7 @@ namespace GameServer
             if (changed)
             {
                 Race.SendRole(m_Gateway, link, p);
+                m_Gateway.Mall.SendCash(link, p);
             }
             if (log != null)
             {

@@ -29,6 +29,8 @@ namespace Game.Tests
                 Assert.Equal(57500, demo.Gold);
                 // The charge present's 10 diamonds.
                 Assert.Equal(1210, demo.Cash);
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 57500", 10), run.Output);
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 1210", 10), run.Output);
             }
         }
     }

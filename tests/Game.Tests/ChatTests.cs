@@ -33,6 +33,9 @@ namespace Game.Tests
                 Assert.True(demo.ShowUntil("ChatUIManager", "Text: 大家好", 20), demo.Output);
                 racer.Send("click ChatUIBtn ChangPanelPartBtn Part_1");
                 Assert.True(racer.ShowUntil("ChatUIManager", "Text: 大家好", 20), racer.Output);
+                // The demo player's client knows its only horn is used up.
+                demo.Send("input ChatUIManager.BroadInput 再来", "click ChatUIBtn SendUserBroadBtn");
+                Assert.True(demo.ShowUntil("UIReference", "Label: 需要喇叭。", 20), demo.Output);
 
                 // Without a horn nothing is posted.
                 racer.Send("input ChatUIManager.BroadInput 我也来", "click ChatUIBtn SendUserBroadBtn");

@@ -27,6 +27,7 @@ namespace Game.Tests
                 Assert.Contains("UIMain: MainPanel; MessageBoxUIManager open", run.Output);
                 GameServer.Player guest = run.Server.Accounts.All.Last();
                 Assert.Equal(2100, guest.Gold);
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 2100", 10), run.Output);
             }
         }
     }

@@ -19,6 +19,7 @@ namespace Game.Tests
                 // First place: the tournament table's first gold and experience awards.
                 Assert.Equal(56100, demo.Gold);
                 Assert.Equal(350, demo.Exp);
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 56100", 10), run.Output);
                 // Accepted already: the server refuses a second claim.
                 run.Send("click MessageBoxUIBtn CenterYesBtn", "click RewardCenterUIBtn AcceptChampionshipsAwardBtn 1000");
                 Assert.True(run.ShowUntil("UIReference", "Label: 10082: 奖励已领取", 10), run.Output);

@@ -20,6 +20,7 @@ namespace Game.Tests
                 Assert.True(run.ShowUntil("UIReference", "Label: 兑换成功。", 10), run.Output);
                 GameServer.Player demo = run.Server.Accounts.Find(GameServer.Accounts.DemoLoginName);
                 Assert.Equal(57000, demo.Gold);
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 57000", 10), run.Output);
 
                 run.Send("click MessageBoxUIBtn CenterYesBtn", "click SettingUIBtn ChangPanelPartBtn Part_2",
                     "click SettingUIBtn ChangeOperateModeBtn PlayerTouch", "click SettingUIBtn SetMusicBtn", "click SettingUIBtn SetSoundBtn");

@@ -18,6 +18,7 @@ namespace Game.Tests
                 GameServer.Player demo = run.Server.Accounts.Find(GameServer.Accounts.DemoLoginName);
                 // Task 1 of the task award table: 500 gold and 50 experience.
                 Assert.Equal(56500, demo.Gold);
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 56500", 10), run.Output);
                 Assert.Equal(390, demo.Exp);
                 Assert.DoesNotContain(demo.Tasks, t => t.TaskID == 1);
             }

@@ -22,6 +22,8 @@ namespace Game.Tests
                 // Each refusal opens its message box; yes buys, then the next request goes on.
                 run.Send("click RaceCenterUIBtn RequestRacingBtn", "wait 1", "click MessageBoxUIBtn CenterYesBtn", "wait 2");
                 run.Send("click RaceCenterUIBtn RequestRacingBtn", "wait 1", "click MessageBoxUIBtn CenterYesBtn", "wait 2");
+                // The race centre shows the cash both purchases left.
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 1196", 20), run.Output);
                 run.Send("click RaceCenterUIBtn RequestRacingBtn");
 
                 Stopwatch clock = Stopwatch.StartNew();
