@@ -371,8 +371,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Gives one of the owner's bonus goods to a visitor: the visitor gains action force and is
-        /// told (LS2C_RoomOwnerBonusGoods).
+        /// Gives one of the owner's bonus goods to a visitor: the visitor gains action force, is told
+        /// (LS2C_RoomOwnerBonusGoods) and gets the updated role.
         /// </summary>
         private void RoomBonusGoods(Link link, Player me, int targetuserid, int goodsid, string uniqueid)
         {
@@ -383,10 +383,7 @@ namespace GameServer
                 Fail(link, 3521, f == null ? ERR_NO_PLAYER : ERR_FRIEND, targetuserid, goodsid, uniqueid);
                 return;
             }
-            if (--goods.Num == 0)
-            {
-                me.GoodsBag.Remove(goods);
-            }
+            m_Gateway.Mall.TakeGoods(link, me, goods, 1);
             f.ActionForce += BONUS_ACTION_FORCE;
             InStream s = new InStream();
             s.WriteShort(3522);
@@ -399,6 +396,11 @@ namespace GameServer
             n.WriteInt(goodsid);
             n.WriteInt(BONUS_ACTION_FORCE);
             Push(f, n);
+            Link visitor = m_Gateway.LinkOf(f);
+            if (visitor != null)
+            {
+                m_Gateway.Mall.SendRole(visitor, f);
+            }
             AddGameLog(f, me, EnumGameLogType.EGLT_Event, EnumGameLogContext.EGLC_GiveActionForce);
         }
 

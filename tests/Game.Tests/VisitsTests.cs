@@ -11,14 +11,15 @@ namespace Game.Tests
             using (PlayerRun demo = new PlayerRun())
             using (PlayerRun guest = new PlayerRun(demo))
             {
-                GameServer.Goods gift = new GameServer.Goods();
-                gift.GoodsID = 6001;
-                gift.UniqueID = "6001-1";
-                gift.Num = 1;
-                demo.Server.Accounts.Find("demo@example.com").GoodsBag.Add(gift);
                 demo.Login("demo@example.com", "demo123");
                 guest.Login(null, null);
                 GameServer.Player racer = demo.Server.Accounts.All.Last();
+
+                // The energy gift 6001 from the shop's goods tab, for 100 gold.
+                demo.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn ChangPanelPartBtn Part_1", "wait 1",
+                    "click ShopUIBtn BuyGoodsBtn 6001", "wait 1", "click MessageBoxUIBtn YesBtn");
+                Assert.True(demo.ShowUntil("UIReference", "Label: 购买成功。", 20), demo.Output);
+                demo.Send("click OperationPanelBtn BackLastPanelBtn");
 
                 // The guest visits the demo player's house from the active players' list.
                 guest.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn VisitFriendBtn 10001");
@@ -41,6 +42,10 @@ namespace Game.Tests
                 demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn " + racer.UserID);
                 Assert.True(demo.ShowUntil("UIReference", "Label: 体力已赠送。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("UIReference", "Label: 收到礼物。", 20), guest.Output);
+                // The visitor's energy rises by 10 on its screen; the gift has left the owner's bag.
+                Assert.True(guest.ShowUntil("PlayerInfoUIManager", "label: 110/100", 20), guest.Output);
+                lock (demo.Server)
+                    Assert.DoesNotContain(demo.Server.Accounts.Find("demo@example.com").GoodsBag, g => g.GoodsID == 6001);
 
                 // The owner's info, then home again.
                 guest.Send("click PlayerInfoUIBtn ShowOtherInfoBtn 10001");
@@ -48,42 +53,6 @@ namespace Game.Tests
                 guest.Send("click OperationPanelBtn BackLastPanelBtn", "click MainUIBtn BackSelfHomeBtn");
                 Assert.True(guest.ShowUntil("PlayerInfoUIManager", "part SelfInfo open", 20), guest.Output);
                 Assert.DoesNotContain("Exception", guest.Output);
-            }
-        }
-
-        [Fact]
-        public void AGiftBoughtInTheShopGivesAVisitorEnergy()
-        {
-            using (PlayerRun demo = new PlayerRun())
-            using (PlayerRun guest = new PlayerRun(demo))
-            {
-                demo.Login("demo@example.com", "demo123");
-                guest.Login(null, null);
-                GameServer.Player racer = demo.Server.Accounts.All.Last();
-
-                // The energy gift 6001 from the shop's goods tab, for 100 gold.
-                demo.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn ChangPanelPartBtn Part_1", "wait 1",
-                    "click ShopUIBtn BuyGoodsBtn 6001", "wait 1", "click MessageBoxUIBtn YesBtn");
-                Assert.True(demo.ShowUntil("UIReference", "Label: 购买成功。", 20), demo.Output);
-                demo.Send("click OperationPanelBtn BackLastPanelBtn");
-
-                guest.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn VisitFriendBtn 10001");
-                Assert.True(guest.ShowUntil("PlayerInfoUIManager", "PlayerName: Demo", 20), guest.Output);
-                int before;
-                lock (demo.Server)
-                    before = racer.ActionForce;
-
-                // The owner gives the gift to the visitor from the visitors' list.
-                demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_4");
-                Assert.True(demo.ShowUntil("FriendsUIManager", "Name: " + racer.RoleName, 20), demo.Output);
-                demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn " + racer.UserID);
-                Assert.True(demo.ShowUntil("UIReference", "Label: 体力已赠送。", 20), demo.Output);
-                Assert.True(guest.ShowUntil("UIReference", "Label: 收到礼物。", 20), guest.Output);
-                lock (demo.Server)
-                {
-                    Assert.Equal(before + 10, racer.ActionForce);
-                    Assert.DoesNotContain(demo.Server.Accounts.Find("demo@example.com").GoodsBag, g => g.GoodsID == 6001);
-                }
             }
         }
     }
