@@ -40,6 +40,8 @@ namespace Player
             }
             select.ChestTF.gameObject.AddComponent<SelectChestLogic>().CarPlatform = select;
             select.ChestTF.gameObject.AddComponent<PlatformCarTouchBtn>();
+            // The touch on the car in the middle, which opens the garage.
+            Child(platform, "CarTouch", typeof(PlatformCarTouchBtn));
 
             GameObject camera = Root("UICamera", typeof(Camera));
             GameObject anchor = new GameObject("Anchor");

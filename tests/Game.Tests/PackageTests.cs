@@ -6,23 +6,25 @@ namespace Game.Tests
 {
     public class PackageTests
     {
-        // Logs in with one goods in the bag and opens the package.
-        static PlayerRun OpenPackage(int goodsid, string uniqueid)
+        // Logs in with one goods in the bag and opens a panel with the click.
+        static PlayerRun OpenWith(int goodsid, string uniqueid, string click, string manager, string panel)
         {
             GameServer.Goods goods = new GameServer.Goods();
             goods.GoodsID = goodsid;
             goods.UniqueID = uniqueid;
             goods.Num = 1;
-            return GarageTests.Open("click MainUIBtn OpenPackagePanelBtn", "PackageUIManager", "PackagePanel",
-                server => server.Accounts.Find(Accounts.DemoLoginName).GoodsBag.Add(goods));
+            return GarageTests.Open(click, manager, panel, server => server.Accounts.Find(Accounts.DemoLoginName).GoodsBag.Add(goods));
         }
 
         [Fact]
         public void FittingAPartMovesItFromTheBagOntoTheCar()
         {
-            using (PlayerRun run = OpenPackage(3001, "wheel"))
+            using (PlayerRun run = OpenWith(3001, "wheel", "click PlatformCarTouchBtn Sound_click CarTouch", "GarageUIManager", "GaragePanel"))
             {
                 GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
+                // The garage's car choice shows the car's holes; the wheel hole opens the package's wheel part.
+                run.Send("click GarageUIBtn OpenPart_5ChoseCarBtn", "click GarageUIBtn OpenEquipPartBtn EEP_Wheel");
+                Assert.True(run.ShowUntil("PackageUIManager", "part PanelPart_3 open", 5), run.Output);
                 run.Send("click PackageUIBtn CarAssembleEquipBtn wheel");
                 Assert.True(run.ShowUntil("PackageUIManager", "On_LS2C_CarAssembleEquipOK", 10), run.Output);
                 lock (run.Server)
@@ -36,7 +38,7 @@ namespace Game.Tests
         [Fact]
         public void OpeningAChestShowsItsGoldAndPart()
         {
-            using (PlayerRun run = OpenPackage(91001, "chest"))
+            using (PlayerRun run = OpenWith(91001, "chest", "click MainUIBtn OpenPackagePanelBtn", "PackageUIManager", "PackagePanel"))
             {
                 run.Send("click PackageUIBtn UseGoodsBtn 91001");
                 Assert.True(run.ShowUntil("MessageBoxUIManager", "GetGoodsLabel: 获得：", 10), run.Output);

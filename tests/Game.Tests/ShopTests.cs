@@ -15,8 +15,8 @@ namespace Game.Tests
         {
             using (PlayerRun run = OpenShop())
             {
-                // Two car rename cards at 5 cash each.
-                run.Send("click ShopUIBtn BuyGoodsBtn 99003", "click MessageBoxUIBtn AddSellGoodsBtn", "click MessageBoxUIBtn YesBtn");
+                // Two car rename cards at 5 cash each, from the goods part that lists them.
+                run.Send("click ShopUIBtn ChangPanelPartBtn Part_1", "click ShopUIBtn BuyGoodsBtn 99003", "click MessageBoxUIBtn AddSellGoodsBtn", "click MessageBoxUIBtn YesBtn");
                 Assert.True(run.ShowUntil("UIReference", "Label: 购买成功。", 10), run.Output);
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 1190", 5), run.Output);
                 lock (run.Server)
