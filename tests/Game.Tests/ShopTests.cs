@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using GameServer;
 using Xunit;
 
@@ -36,13 +38,18 @@ namespace Game.Tests
                 // The super draw (2) has no free draws and costs 50 cash.
                 run.Send("click ShopUIBtn DailyDrawBtn 2");
                 Assert.True(run.ShowUntil("MessageBoxUIManager", "GetGoodsLabel: 获得：", 10), run.Output);
+                // The award is random; the box shows the goods the reply names.
+                string award = Regex.Match(run.Output, @"On_LS2C_DailyDrawOK2\|(\S+)").Groups[1].Value;
+                Assert.NotEmpty(award);
+                Assert.Contains("Name: " + award, run.Output);
                 run.Send("click MessageBoxUIBtn CenterYesBtn");
                 Assert.True(run.ShowUntil("ShopUIManager", "Progress: 1/15", 5), run.Output);
                 lock (run.Server)
                 {
                     GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
                     Assert.Equal(1150, demo.Cash);
-                    Assert.Single(demo.GoodsBag);
+                    // One goods: into the bag, or an exchange goods beside the demo's six fragments.
+                    Assert.Equal(7, demo.GoodsBag.Sum(g => g.Num) + demo.ExchangeGoods.Values.Sum());
                 }
             }
         }
