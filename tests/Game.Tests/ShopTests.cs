@@ -38,18 +38,19 @@ namespace Game.Tests
                 // The super draw (2) has no free draws and costs 50 cash.
                 run.Send("click ShopUIBtn DailyDrawBtn 2");
                 Assert.True(run.ShowUntil("MessageBoxUIManager", "GetGoodsLabel: 获得：", 10), run.Output);
-                // The award is random; the box shows the goods the reply names.
+                // The award is random; the box shows the goods the reply names ({0} is a card's or fragment's car).
                 string award = Regex.Match(run.Output, @"On_LS2C_DailyDrawOK2\|(\S+)").Groups[1].Value;
                 Assert.NotEmpty(award);
-                Assert.Contains("Name: " + award, run.Output);
+                Assert.Matches("Name: " + Regex.Escape(award).Replace(@"\{0}", @"\S+"), run.Output);
                 run.Send("click MessageBoxUIBtn CenterYesBtn");
                 Assert.True(run.ShowUntil("ShopUIManager", "Progress: 1/15", 5), run.Output);
                 lock (run.Server)
                 {
                     GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
                     Assert.Equal(1150, demo.Cash);
-                    // One goods: into the bag, or an exchange goods beside the demo's six fragments.
-                    Assert.Equal(7, demo.GoodsBag.Sum(g => g.Num) + demo.ExchangeGoods.Values.Sum());
+                    // One goods beside the demo's six fragments and one car: into the bag, or an exchange
+                    // goods; a car chest is opened by the client as it comes, into the car the demo lacks.
+                    Assert.Equal(8, demo.GoodsBag.Sum(g => g.Num) + demo.ExchangeGoods.Values.Sum() + demo.Cars.Count);
                 }
             }
         }
