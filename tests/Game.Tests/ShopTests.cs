@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using GameServer;
 using Xunit;
 
@@ -15,8 +17,8 @@ namespace Game.Tests
         {
             using (PlayerRun run = OpenShop())
             {
-                // Two car rename cards at 5 cash each.
-                run.Send("click ShopUIBtn BuyGoodsBtn 99003", "click MessageBoxUIBtn AddSellGoodsBtn", "click MessageBoxUIBtn YesBtn");
+                // Two car rename cards at 5 cash each, from the goods part that lists them.
+                run.Send("click ShopUIBtn ChangPanelPartBtn Part_1", "click ShopUIBtn BuyGoodsBtn 99003", "click MessageBoxUIBtn AddSellGoodsBtn", "click MessageBoxUIBtn YesBtn");
                 Assert.True(run.ShowUntil("UIReference", "Label: 购买成功。", 10), run.Output);
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 1190", 5), run.Output);
                 lock (run.Server)
@@ -36,13 +38,19 @@ namespace Game.Tests
                 // The super draw (2) has no free draws and costs 50 cash.
                 run.Send("click ShopUIBtn DailyDrawBtn 2");
                 Assert.True(run.ShowUntil("MessageBoxUIManager", "GetGoodsLabel: 获得：", 10), run.Output);
+                // The award is random; the box shows the goods the reply names ({0} is a card's or fragment's car).
+                string award = Regex.Match(run.Output, @"On_LS2C_DailyDrawOK2\|(\S+)").Groups[1].Value;
+                Assert.NotEmpty(award);
+                Assert.Matches("Name: " + Regex.Escape(award).Replace(@"\{0}", @"\S+"), run.Output);
                 run.Send("click MessageBoxUIBtn CenterYesBtn");
                 Assert.True(run.ShowUntil("ShopUIManager", "Progress: 1/15", 5), run.Output);
                 lock (run.Server)
                 {
                     GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
                     Assert.Equal(1150, demo.Cash);
-                    Assert.Single(demo.GoodsBag);
+                    // One goods beside the demo's six fragments and one car: into the bag, or an exchange
+                    // goods; a car chest is opened by the client as it comes, into the car the demo lacks.
+                    Assert.Equal(8, demo.GoodsBag.Sum(g => g.Num) + demo.ExchangeGoods.Values.Sum() + demo.Cars.Count);
                 }
             }
         }
