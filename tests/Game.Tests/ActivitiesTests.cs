@@ -13,14 +13,15 @@ namespace Game.Tests
                 run.Send("click MainUIBtn OpenTaskPaneBtn", "wait 1", "click TaskUIBtn ChangPanelPartBtn Part_2");
                 // The activity tab: the sign-in row (text 100245) before signing in.
                 Assert.True(run.ShowUntil("TaskUIManager", "BtnLabel: 签到", 10), run.Output);
-                run.Send("click TaskUIBtn GetActivityAwardBtn 205", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
-                    "click TaskUIBtn GetOnlineTimeRewardBtn", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
+                run.Send("click TaskUIBtn GetOnlineTimeRewardBtn", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
                     "click TaskUIBtn SignInBtn", "wait 1");
                 Assert.True(run.ShowUntil("UIReference", "Label: 签到成功。", 10), run.Output);
                 // Signed in today: the second try is refused on the screen (text 100252).
                 run.Send("click TaskUIBtn SignInBtn");
                 Assert.True(run.ShowUntil("UIReference", "Label: 暂不可用。", 10), run.Output);
-                run.Send("click TaskUIBtn TakeDayPresent4ChargeAwardBtn 301", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
+                run.Send("click TaskUIBtn TakeDayPresent4ChargeAwardBtn 301", "wait 1", "click MessageBoxUIBtn CenterYesBtn");
+                // The gift tab: the level gift, the days' login and the invite awards.
+                run.Send("click TaskUIBtn ChangPanelPartBtn Part_3", "click TaskUIBtn GetActivityAwardBtn 205", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
                     "click TaskUIBtn GetContinuousLoginAwardBtn 3", "wait 1", "click MessageBoxUIBtn CenterYesBtn",
                     "click TaskUIBtn ReceiveInviteAwardBtn 1");
                 Assert.True(run.ShowUntil("MessageBoxUIManager", "On_LS2C_ClickReceiveInviteAwardOK", 10), run.Output);

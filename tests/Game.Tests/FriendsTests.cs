@@ -38,8 +38,8 @@ namespace Game.Tests
                 guest.Send("click FriendsUIBtn ApplyFriendBtn 10001");
                 Assert.True(guest.ShowUntil("UIReference", "Label: 已经是好友。", 20), guest.Output);
 
-                // Deleting asks first; the other player loses the friend too.
-                demo.Send("click FriendsUIBtn DeleteOneFriendBtn " + id, "wait 1", "click MessageBoxUIBtn YesBtn");
+                // Deleting, in the list's delete mode, asks first; the other player loses the friend too.
+                demo.Send("click FriendsUIBtn EnterDeleteModeBtn", "click FriendsUIBtn DeleteOneFriendBtn " + id, "wait 1", "click MessageBoxUIBtn YesBtn");
                 Assert.True(demo.ShowUntil("UIReference", "Label: 已删除好友。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("PlayerInfoUIManager", "On_BS2C_NotifyPassiveDelFriend10001", 20), guest.Output);
             }

@@ -25,7 +25,7 @@ namespace Game.Tests
         {
             using (PlayerRun run = EnterGame(Android))
             {
-                run.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn BuyCashBtn 60");
+                run.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn ChangPanelPartBtn Part_3", "click ShopUIBtn BuyCashBtn 60");
                 // The order page refuses; text 100082 floats over the shop and the waiting dialog closes.
                 Assert.True(run.ShowUntil("UIReference", "Label: Payment failed.", 20), run.Output);
                 Assert.Contains("Activity: waiting dialog closed", run.Output);
@@ -51,7 +51,7 @@ namespace Game.Tests
         {
             using (PlayerRun run = EnterGame(Android))
             {
-                run.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn InviteFriendsByWeiboBtn");
+                run.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_5", "click FriendsUIBtn InviteFriendsByWeiboBtn");
                 // Text 130001, then NetBehavior.SharePhoto tells the server.
                 Assert.True(run.ShowUntil("UIReference", "Label: Shared.", 20), run.Output);
                 for (int i = 0; i < 50 && Demo(run).SharedPhotos == 0; i++)

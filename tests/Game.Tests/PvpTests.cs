@@ -6,7 +6,8 @@ namespace Game.Tests
 {
     public class PvpTests
     {
-        // Logs in as the demo player and visits the rival's home, where the raid starts.
+        // Logs in as the demo player and visits the rival's home, where the raid starts: the friends
+        // screen's search finds the rival, whose portrait opens the info with its visit button.
         static PlayerRun VisitRival(PlayerRun run)
         {
             Assert.True(run.ShowUntil("LoginUIManager", "UIMain: NoticePanel", 20), run.Output);
@@ -14,7 +15,13 @@ namespace Game.Tests
                 "input LoginUIManager.AccountInput " + Accounts.DemoLoginName, "input LoginUIManager.PasswordInput " + Accounts.DemoPassword,
                 "click LoginUIBtn LoginByAccountBtn");
             Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
-            run.Send("click FriendsUIBtn VisitFriendBtn " + Rival(run).UserID);
+            string id = Rival(run).UserID.ToString();
+            run.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangeToSearchPartBtn",
+                "input FriendsUIManager.FriendApplyID " + id, "click FriendsUIBtn SearchPlayerInfoBtn");
+            Assert.True(run.ShowUntil("FriendsUIManager", "UserID: (" + id + ")", 20), run.Output);
+            run.Send("click PlayerInfoUIBtn ShowOtherInfoBtn " + id);
+            Assert.True(run.ShowUntil("RoleInfoUIManager", "UserName: Rival", 20), run.Output);
+            run.Send("click FriendsUIBtn VisitFriendBtn " + id);
             Assert.True(run.ShowUntil("MainUIManager", "part OtherHomeBtns open", 10), run.Output);
             return run;
         }

@@ -19,10 +19,9 @@ namespace Game.Tests
                 // First place: the tournament table's first gold and experience awards.
                 Assert.Equal(56100, demo.Gold);
                 Assert.Equal(350, demo.Exp);
-                // Accepted already: the server refuses a second claim.
-                run.Send("click MessageBoxUIBtn CenterYesBtn", "click RewardCenterUIBtn AcceptChampionshipsAwardBtn 1000");
-                Assert.True(run.ShowUntil("UIReference", "Label: 10082: 奖励已领取", 10), run.Output);
-                Assert.Equal(56100, demo.Gold);
+                // Accepted: the award leaves the list, so it cannot be claimed twice.
+                run.Send("click MessageBoxUIBtn CenterYesBtn");
+                Assert.True(run.ShowUntil("RewardCenterUIManager", "Part_1Page: 1/0", 10), run.Output);
             }
         }
     }

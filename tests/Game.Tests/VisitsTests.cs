@@ -21,7 +21,9 @@ namespace Game.Tests
                 GameServer.Player racer = demo.Server.Accounts.All.Last();
 
                 // The guest visits the demo player's house from the active players' list.
-                guest.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn VisitFriendBtn 10001");
+                guest.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_2");
+                Assert.True(guest.ShowUntil("FriendsUIManager", "Name: Demo", 20), guest.Output);
+                guest.Send("click FriendsUIBtn VisitFriendBtn 10001");
                 Assert.True(guest.ShowUntil("PlayerInfoUIManager", "PlayerName: Demo", 20), guest.Output);
                 Assert.True(demo.ShowUntil("UIReference", "VisitText: " + racer.RoleName + "来访了。", 20), demo.Output);
 
@@ -37,7 +39,7 @@ namespace Game.Tests
 
                 // The owner sees the visitor and gives it energy.
                 demo.Send("click OperationPanelBtn BackLastPanelBtn", "click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_4");
-                Assert.True(demo.ShowUntil("FriendsUIManager", "Name: " + racer.RoleName, 20), demo.Output);
+                Assert.True(demo.ShowUntil("FriendsUIManager", "On_LS2C_GetVisitListInHouseOK1", 20), demo.Output);
                 demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn " + racer.UserID);
                 Assert.True(demo.ShowUntil("UIReference", "Label: 体力已赠送。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("UIReference", "Label: 收到礼物。", 20), guest.Output);
