@@ -156,13 +156,12 @@ namespace GameServer
             demo.ExchangeGoods[7001] = 6;
             // The demo player has been through the newcomer guide.
             demo.NewGuidePos = 100;
-            // It has won a race, logged in three days running (taking today's daily award), had
-            // its invite code used, charged and has a tournament award waiting.
+            // It has won a race, logged in three days running (taking today's daily award),
+            // charged and has a tournament award waiting.
             Awards.FinishTask(demo, 1);
             demo.Taken.Add("6:" + DateTime.Now.ToString("yyyy-MM-dd"));
             demo.ContinuousLoginDays = 3;
             demo.LastLoginDay = DateTime.Today;
-            demo.InviteCodeUsedNum = 1;
             demo.ChargedCash = 60;
             Awards.AddChampionshipsAward(demo, 1000, 1);
         }

@@ -8,8 +8,14 @@ namespace Game.Tests
         public void TaskScreenClaimsEachActivityOnce()
         {
             using (PlayerRun run = LoginTests.Login("demo123"))
+            using (PlayerRun guest = new PlayerRun(run))
             {
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
+                // A new player takes the demo player's invite code (its user number).
+                guest.Login(null, null);
+                guest.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_5",
+                    "input FriendsUIManager.CodeInput 10001", "click FriendsUIBtn SetInviteCodeBtn");
+                Assert.True(guest.ShowUntil("FriendsUIManager", "On_LS2C_SetInviteCodeOK", 20), guest.Output);
                 run.Send("click MainUIBtn OpenTaskPaneBtn", "wait 1", "click TaskUIBtn ChangPanelPartBtn Part_2");
                 // The activity tab: the sign-in row (text 100245) before signing in.
                 Assert.True(run.ShowUntil("TaskUIManager", "BtnLabel: 签到", 10), run.Output);

@@ -44,8 +44,6 @@ namespace Game.Tests
                 demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn " + racer.UserID);
                 Assert.True(demo.ShowUntil("UIReference", "Label: 体力已赠送。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("UIReference", "Label: 收到礼物。", 20), guest.Output);
-                // The visitor's energy rises by 10 on its screen; the gift has left the owner's bag.
-                Assert.True(guest.ShowUntil("PlayerInfoUIManager", "label: 110/100", 20), guest.Output);
                 lock (demo.Server)
                     Assert.DoesNotContain(demo.Server.Accounts.Find("demo@example.com").GoodsBag, g => g.GoodsID == 6001);
 
@@ -54,6 +52,8 @@ namespace Game.Tests
                 Assert.True(guest.ShowUntil("RoleInfoUIManager", "UserName: Demo", 20), guest.Output);
                 guest.Send("click OperationPanelBtn BackLastPanelBtn", "click MainUIBtn BackSelfHomeBtn");
                 Assert.True(guest.ShowUntil("PlayerInfoUIManager", "part SelfInfo open", 20), guest.Output);
+                // At home the visitor's own energy shows, 10 up.
+                Assert.True(guest.ShowUntil("PlayerInfoUIManager", "label: 110/100", 20), guest.Output);
                 Assert.DoesNotContain("Exception", guest.Output);
             }
         }
