@@ -39,6 +39,9 @@ namespace UnityEngine
         // coroutines, then pending destroys.
         public static void Frame(float deltaTime)
         {
+            // Destroys asked for between frames (the host's touches) are done first: Unity has done
+            // them by the end of the frame the touch came in, before the next FixedUpdate.
+            RunDestroys();
             Time.BeginFrame(deltaTime);
             AndroidMessages.Deliver();
             RunStarts();
