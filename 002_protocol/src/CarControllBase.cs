@@ -595,7 +595,8 @@ public class CarControllBase : MonoBehaviour
             PortraitManager.Instance.LoadPortrait(CurCarConfig.PlayerPhoto, photo);
         }
 
-        if (!DataInit.CarTest && !isPlayer && RaceDataManager.instance.MatchableInfoDic.Count > 0)
+        // A fallback AI car carries the player's own user id and has no entry.
+        if (!DataInit.CarTest && !isPlayer && RaceDataManager.instance.MatchableInfoDic.ContainsKey(this.PlayerUserID))
         {
             this.CurCarConfig.VipGO.SetActive(RaceDataManager.instance.MatchableInfoDic[this.PlayerUserID].IsVip > 0);
             this.CurCarConfig.MemberGO.SetActive(Helper.IsMember(RaceDataManager.instance.MatchableInfoDic[this.PlayerUserID].MemberExpireTime));

@@ -136,7 +136,7 @@ namespace GameServer
             Pvp = new Pvp(server, this);
             Mall = new Mall(server, this);
             Plugins = new Plugins(this);
-            Race = new Race(this);
+            Race = new Race(server, this);
             Tournament = new Tournament(server, this);
         }
 

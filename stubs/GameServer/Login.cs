@@ -113,6 +113,10 @@ namespace GameServer
         public string RacingLevel;
         // Wi-Fi races played (NetBehavior.WifiPlayed).
         public int WifiPlayed;
+        // Best completed career results by map for the level rank (1922): least time (ms), highest
+        // average speed.
+        public readonly Dictionary<int, int> MapBestTime = new Dictionary<int, int>();
+        public readonly Dictionary<int, int> MapBestAvgSpeed = new Dictionary<int, int>();
         // Tournaments and daily races: plays and best times by ID, the entry being raced.
         public readonly Dictionary<int, int> ChampionshipsRacedTimes = new Dictionary<int, int>();
         public readonly Dictionary<int, int> ChampionshipsBest = new Dictionary<int, int>();
@@ -150,7 +154,6 @@ namespace GameServer
             CreateRole(demo, role);
             demo.Cash = 1200;
             demo.Gold = 56000;
-            demo.Level = 12;
             demo.Exp = 340;
             demo.Patch = 30;
             demo.ExchangeGoods[7001] = 6;
@@ -594,7 +597,7 @@ namespace GameServer
             r.Patch = p.Patch;
             r.Level = p.Level;
             r.Exp = p.Exp;
-            r.C_UpgradeExp = p.Level * 100;
+            r.C_UpgradeExp = UpgradeExp(p);
             r.ProtectEndTime = Player.Time(p.ProtectEndTime);
             r.HousePraisedTimes = p.HousePraisedTimes;
             r.PremierCup = p.PremierCup;
@@ -640,6 +643,12 @@ namespace GameServer
                 r.ExchangeTypeGoodsBag.Add(g);
             }
             return r;
+        }
+
+        // The experience that raises the player's level (Race.AddExp).
+        public static int UpgradeExp(Player p)
+        {
+            return p.Level * 100;
         }
 
         public static PtCntUserCarInfo CarInfo(Car car)

@@ -32,6 +32,8 @@ namespace GameServer
         public string ServerName = "China:本地服|English:Local";
         public string NoticeCn = "欢迎来到本地服务器。";
         public string NoticeEn = "Welcome to the local server.";
+        // The demo account's level (the endless race opens at 99).
+        public byte DemoLevel = 12;
 
         public static Settings Parse(string[] args)
         {
@@ -49,6 +51,7 @@ namespace GameServer
                     case "--min-version": s.MinVersion = v; break;
                     case "--name": s.ServerName = v; break;
                     case "--notice": s.NoticeCn = v; s.NoticeEn = v; break;
+                    case "--level": s.DemoLevel = byte.Parse(v); break;
                     default: throw new ArgumentException("unknown option " + args[i]);
                 }
             }
@@ -73,6 +76,7 @@ namespace GameServer
         public Server(Settings settings)
         {
             Settings = settings;
+            Accounts.Find(Accounts.DemoLoginName).Level = settings.DemoLevel;
             Gateway = new Gateway(this);
             m_Http = new HttpPages(this);
         }
@@ -174,7 +178,7 @@ namespace GameServer
             Console.WriteLine("  agent    " + settings.AgentPort);
             Console.WriteLine("  gateway  " + settings.GatewayPort);
             Console.WriteLine("  version  " + settings.Version + " (server list accepts clients from " + settings.MinVersion + ")");
-            Console.WriteLine("  demo account " + Accounts.DemoLoginName + " / " + Accounts.DemoPassword);
+            Console.WriteLine("  demo account " + Accounts.DemoLoginName + " / " + Accounts.DemoPassword + ", level " + settings.DemoLevel);
             string rules = server.HostSettingRules();
             if (rules.Length > 0)
             {

@@ -1,6 +1,7 @@
 // Stand-in for the game's level server: career races (request 1688, start 1691, commit 1694,
-// restart 2054), answered from the player's state and the level table (TuituInfo). Replies are
-// written as RaceProto.ClientRequest.ReceiveRequest reads them.
+// restart 2054) and the level rank (1922), answered from the players' state and the level table
+// (TuituInfo). Replies are written as RaceProto.ClientRequest.ReceiveRequest and
+// RankProto.ClientRequest.ReceiveRequest read them.
 using System;
 using System.Collections.Generic;
 using protocol;
@@ -15,11 +16,15 @@ namespace GameServer
         public const string ERR_NO_ACTION_FORCE = "10092";
         public const string ERR_NO_PLAY_TIMES = "10093";
         public const string ERR_NOT_RACING = "10094";
+        // The rows the race centre's rank list shows (RaceCenterUIManager.RaceInfoRankInit makes 21).
+        private const int RANK_SIZE = 20;
 
+        private readonly Server m_Server;
         private readonly Gateway m_Gateway;
 
-        public Race(Gateway gateway)
+        public Race(Server server, Gateway gateway)
         {
+            m_Server = server;
             m_Gateway = gateway;
         }
 
@@ -40,6 +45,14 @@ namespace GameServer
 
         public bool Handle(Link link, short cmd, OutStream os)
         {
+            if (link.Session != null && cmd == 1922)
+            {
+                int mapID = os.ReadInt();
+                EnumMapResultRankType type;
+                METHODS.EnumMapResultRankType_Read(os, out type);
+                MapResultRank(link, link.Session.Player, mapID, type);
+                return true;
+            }
             if (link.Session == null || (cmd != 1688 && cmd != 1691 && cmd != 1694 && cmd != 2054))
             {
                 return false;
@@ -80,8 +93,9 @@ namespace GameServer
                     WriteLevel(s, baseID, littleID, difficulty);
                     if (err == null)
                     {
-                        // No matched players: the level's AI cars race.
-                        METHODS.PtCntUserMatchableList_Write(s, new PtCntUserMatchableList());
+                        // The other players the server keeps fill the level's other cars; AI cars race
+                        // in the slots left.
+                        METHODS.PtCntUserMatchableList_Write(s, Matchable(p, Tables.Int(level, "CarCount") - 1));
                     }
                     break;
                 case 1691:
@@ -133,6 +147,21 @@ namespace GameServer
             gateway.Reply(link, role.GetByteStream());
         }
 
+        /// <summary>
+        /// A race's experience; experience that reaches the level's upgrade experience (C_UpgradeExp)
+        /// raises the level, the rest is kept.
+        /// </summary>
+        public static void AddExp(Player p, int exp)
+        {
+            p.Exp += exp;
+            while (p.Exp >= Login.UpgradeExp(p) && p.Level < byte.MaxValue)
+            {
+                p.Exp -= Login.UpgradeExp(p);
+                p.Level++;
+                Server.Log("level: " + p.LoginName + " rises to " + p.Level);
+            }
+        }
+
         private static void Start(Player p, Dictionary<string, string> level, int score, string racing)
         {
             p.ActionForce -= Tables.Int(level, "NeedEnergy");
@@ -166,7 +195,7 @@ namespace GameServer
             int cash = Award(level, "CashAward", stars);
             int patch = Award(level, "PatchAward", stars);
             p.Gold += gold;
-            p.Exp += exp;
+            AddExp(p, exp);
             p.Cash += cash;
             p.Patch += patch;
 
@@ -186,6 +215,15 @@ namespace GameServer
                 info.IsComplete = 1;
             }
             p.LevelScores[score] = info;
+            int map = Tables.Int(level, "MapID");
+            if (isComplete != 0 && (!p.MapBestTime.ContainsKey(map) || usedTime < p.MapBestTime[map]))
+            {
+                p.MapBestTime[map] = usedTime;
+            }
+            if (isComplete != 0 && (!p.MapBestAvgSpeed.ContainsKey(map) || avgSpeed > p.MapBestAvgSpeed[map]))
+            {
+                p.MapBestAvgSpeed[map] = avgSpeed;
+            }
 
             s.WriteShort(4704);
             WriteLevel(s, info.BaseLevelID, info.LittleLevelID, info.Difficulty);
@@ -248,6 +286,86 @@ namespace GameServer
             string[] awards = Tables.Text(level, name).Split('|');
             int award;
             return stars > 0 && int.TryParse(awards[Math.Min(stars, awards.Length) - 1], out award) ? award : 0;
+        }
+
+        /// <summary>
+        /// The players with a role other than p, in the order the server keeps them, with their
+        /// current car, driver and hat.
+        /// </summary>
+        private PtCntUserMatchableList Matchable(Player p, int count)
+        {
+            PtCntUserMatchableList list = new PtCntUserMatchableList();
+            foreach (Player other in m_Server.Accounts.All)
+            {
+                if (list.Count >= count)
+                {
+                    break;
+                }
+                if (other == p || !other.HasRole)
+                {
+                    continue;
+                }
+                PtCntUserMatchableInfo m = new PtCntUserMatchableInfo();
+                m.UserID = other.UserID;
+                m.MemberExpireTime = Player.Time(other.MemberExpireTime);
+                m.RoleName = other.RoleName;
+                m.Gender = other.Gender;
+                m.Icon = other.Icon;
+                m.Level = other.Level;
+                m.ReadyCatchline = other.ReadyCatchline;
+                m.OverTakeCatchline = other.OverTakeCatchline;
+                m.RacingRoleItemID = other.RacingRoleID;
+                m.HatID = other.HatID;
+                m.RacingCar = Login.CarInfo(other.Cars.Find(c => c.UserCarID == other.CurrUserCarID));
+                list.Add(m);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// RS2C_GetMapResultRankOK: the players' best completed results on the map (least time, or
+        /// highest average speed), best first, then p's rank (0 without a result) and best.
+        /// </summary>
+        private void MapResultRank(Link link, Player p, int mapID, EnumMapResultRankType type)
+        {
+            bool byTime = type == EnumMapResultRankType.EMRT_MapMinTime;
+            List<Player> players = new List<Player>();
+            foreach (Player other in m_Server.Accounts.All)
+            {
+                if ((byTime ? other.MapBestTime : other.MapBestAvgSpeed).ContainsKey(mapID))
+                {
+                    players.Add(other);
+                }
+            }
+            players.Sort((a, b) => byTime ? a.MapBestTime[mapID].CompareTo(b.MapBestTime[mapID])
+                : b.MapBestAvgSpeed[mapID].CompareTo(a.MapBestAvgSpeed[mapID]));
+
+            PtUserRankList list = new PtUserRankList();
+            for (int i = 0; i < players.Count && i < RANK_SIZE; i++)
+            {
+                PtUserRankInfo r = new PtUserRankInfo();
+                r.RankNo = i + 1;
+                r.UserID = players[i].UserID;
+                r.HouseNo = players[i].HouseNo;
+                r.MemberExpireTime = Player.Time(players[i].MemberExpireTime);
+                r.RoleName = players[i].RoleName;
+                r.Gender = players[i].Gender;
+                r.Icon = players[i].Icon;
+                r.Level = players[i].Level;
+                r.RankInt = byTime ? players[i].MapBestTime[mapID] : players[i].MapBestAvgSpeed[mapID];
+                r.LastRankNo = i + 1;
+                list.Add(r);
+            }
+            int mine = players.IndexOf(p);
+            InStream s = new InStream();
+            s.WriteShort(1923);
+            s.WriteInt(mapID);
+            METHODS.EnumMapResultRankType_Write(s, type);
+            METHODS.PtUserRankList_Write(s, list);
+            s.WriteInt(mine + 1);
+            s.WriteInt(mine < 0 ? 0 : (byTime ? p.MapBestTime[mapID] : p.MapBestAvgSpeed[mapID]));
+            m_Gateway.Reply(link, s.GetByteStream());
+            Server.Log("rank: map " + mapID + " " + type + " for " + p.LoginName + ": " + list.Count + " players, own rank " + (mine + 1));
         }
 
         private static void WriteLevel(InStream s, int baseID, int littleID, int difficulty)
