@@ -9,11 +9,8 @@ namespace Game.Tests
         [Fact]
         public void EndlessRaceCountsItsGoldAndEndsWhenItsTimeIsOut()
         {
-            PlayerRun run = new PlayerRun();
-            GameServer.Player demo = run.Server.Accounts.Find("demo@example.com");
             // The endless race opens at level 99 (GameDefine.ENDLESSRACE_UNLOCK).
-            lock (run.Server)
-                demo.Level = 99;
+            PlayerRun run = new PlayerRun("--level 99");
             using (LoginTests.Login(run, "demo123"))
             {
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 
@@ -15,7 +17,8 @@ namespace Game.Tests
         StringBuilder output = new StringBuilder();
         public string PrefsFile;
 
-        // settings: more "NAME=value" environment settings for the player.
+        // settings: more "NAME=value" environment settings for the player, or "--option value"
+        // start options for the server (e.g. "--level 99").
         public PlayerRun(params string[] settings) : this(null, settings)
         {
         }
@@ -24,8 +27,10 @@ namespace Game.Tests
         public PlayerRun(PlayerRun other, params string[] settings)
         {
             ownServer = other == null;
-            Server = ownServer ? new GameServer.Server(GameServer.Settings.Parse(
-                new[] { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" })) : other.Server;
+            List<string> options = new List<string> { "--http", "0", "--policy", "0", "--agent", "0", "--gateway", "0" };
+            foreach (string setting in settings.Where(s => s.StartsWith("--")))
+                options.AddRange(setting.Split(' '));
+            Server = ownServer ? new GameServer.Server(GameServer.Settings.Parse(options.ToArray())) : other.Server;
             if (ownServer)
                 Server.Start();
             ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"));
@@ -34,7 +39,7 @@ namespace Game.Tests
             start.Environment["GAME_BROADCAST"] = "127.0.0.1";
             PrefsFile = Path.Combine(start.WorkingDirectory, "PlayerPrefs.txt");
             start.Environment["UNITY_PLAYERPREFS"] = PrefsFile;
-            foreach (string setting in settings)
+            foreach (string setting in settings.Where(s => !s.StartsWith("--")))
                 start.Environment[setting.Substring(0, setting.IndexOf('='))] = setting.Substring(setting.IndexOf('=') + 1);
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;

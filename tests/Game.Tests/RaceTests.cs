@@ -51,6 +51,36 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OtherPlayersRaceInTheGridAndTheSettlementNamesThem()
+        {
+            GameServer.Player demo;
+            // Level 1000|0, a race of 4 cars: the rival (user 10002) in one slot, AI cars in the rest.
+            using (PlayerRun run = Race(0, out demo))
+            {
+                Assert.Contains("Ranklist Add Rival", run.Output);
+                Assert.Contains("没有匹配到玩家赛车", run.Output);
+                Assert.True(run.ShowUntil("InGameUIManager", "PlayerName: Rival", 60), run.Output);
+                Assert.Contains("UserID: (10002)", run.Output);
+            }
+        }
+
+        [Fact]
+        public void RaceExperienceRaisesThePlayersLevel()
+        {
+            GameServer.Player demo;
+            // At level 3 the demo's 340 experience is past the 300 that raises it; the race's
+            // experience (10 to 30) raises it to 4 and the rest is kept.
+            using (PlayerRun run = Race(0, out demo, "--level 3"))
+            {
+                Assert.Equal(4, demo.Level);
+                Assert.Equal(40 + 10 * demo.LevelScores[0].CurrStarNum, demo.Exp);
+                // Back from the settlement, the player's bar shows the new level.
+                run.Send("click InGameUIBtn BackGame");
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "PlayerLevel: 4", 20), run.Output);
+            }
+        }
+
+        [Fact]
         public void BombRaceKnocksOutTheLastCars()
         {
             GameServer.Player demo;
@@ -70,10 +100,10 @@ namespace Game.Tests
         }
 
         // Logs in with level 1000|little open (as a won first level opens it), races it from the
-        // race centre and waits until the result is committed.
-        internal static PlayerRun Race(int little, out GameServer.Player demo)
+        // race centre and waits until the result is committed. settings: PlayerRun's.
+        internal static PlayerRun Race(int little, out GameServer.Player demo, params string[] settings)
         {
-            PlayerRun run = new PlayerRun();
+            PlayerRun run = new PlayerRun(settings);
             demo = run.Server.Accounts.Find("demo@example.com");
             try
             {
@@ -86,7 +116,8 @@ namespace Game.Tests
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
                 run.Send("click MainUIBtn OpenRaceCenterBtn");
                 Assert.True(run.ShowUntil("RaceCenterUIManager", "UIMain: RaceCenterPanel", 10), run.Output);
-                run.Send("click RaceCenterUIBtn OpenCarLittleLevelBtn 1000|" + little, "click RaceCenterUIBtn RequestRacingBtn");
+                run.Send("click RaceCenterUIBtn OpenPart_2_LittleLevelBtn 1000", "wait 1", "click RaceCenterUIBtn OpenLittleLevelInfoBtn " + little,
+                    "wait 1", "click RaceCenterUIBtn RequestRacingBtn");
                 GameServer.Player p = demo;
                 int level = p.LevelScores.Count - 1;
                 Stopwatch clock = Stopwatch.StartNew();
