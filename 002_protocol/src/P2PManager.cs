@@ -64,14 +64,15 @@ public class P2PManager : Singleton<P2PManager>
         UdpClient udp = mUdp;
         if (udp != null) {
             try {
-                byte[] data = udp.EndReceive(ar, ref ip);
-                Singleton<P2PMessageManager>.Instance.RecieveMessage(data, ip);
-                udp.BeginReceive(OnRecv, null);
-            } catch (SocketException ex) {
-                Debuger.Log(ex.Message);
+                try {
+                    byte[] data = udp.EndReceive(ar, ref ip);
+                    Singleton<P2PMessageManager>.Instance.RecieveMessage(data, ip);
+                } catch (SocketException ex) {
+                    Debuger.Log(ex.Message);
+                }
                 udp.BeginReceive(OnRecv, null);
             } catch (ObjectDisposedException) {
-                // StopListen closed the socket on the main thread.
+                // StopListen closed the socket on the main thread, also after a receive error.
             }
         }
     }
