@@ -160,7 +160,7 @@ namespace GameServer
                 case 1: p.Cash += num; m_Gateway.Mall.SendCash(link, p); return;
                 case 2: p.Gold += num; break;
                 case 3: p.Patch += num; break;
-                case 9: p.Exp += num; break;
+                case 9: Race.AddExp(p, num); break;
                 default: m_Gateway.Mall.GiveGoods(link, p, goodsid, num); return;
             }
             m_Gateway.Mall.SendRole(link, p);

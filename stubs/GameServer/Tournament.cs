@@ -600,7 +600,7 @@ namespace GameServer
                 Cash = Race.Award(row, "CashAward", stars);
                 Patch = Race.Award(row, "PatchAward", stars);
                 p.Gold += Gold;
-                p.Exp += Exp;
+                Race.AddExp(p, Exp);
                 p.Cash += Cash;
                 p.Patch += Patch;
                 return stars;
