@@ -11,6 +11,7 @@ namespace Player
     // Runs the game's frames at 60 per second and takes one typed line per touch:
     //   click <ButtonClass> <BtnType> [objectName] | input <Manager>.<field> <text>
     //   press|release <ButtonClass> <BtnType> (a held touch: OnPress true, then false)
+    //   drag <ButtonClass> <BtnType> <dx> <dy> (a swipe on the button: OnDrag with that move)
     //   tilt <x> (the device's tilt, Input.acceleration.x)
     //   show <Manager> | wait <seconds> | quit
     // A list field's element is named <field>[i], e.g. MessageBoxUIManager.MesInputs[0].
@@ -81,6 +82,10 @@ namespace Player
                 case "press":
                 case "release":
                     Click(words[1], words[2], null, "OnPress", words[0] == "press");
+                    break;
+                case "drag":
+                    string[] move = words[2].Split(' ');
+                    Click(words[1], move[0], null, "OnDrag", new Vector2(float.Parse(move[1]), float.Parse(move[2])));
                     break;
                 case "input":
                     string[] target = words[1].Split('.');
