@@ -12,20 +12,22 @@ namespace Game.Tests
         {
             using (PlayerRun run = new PlayerRun())
             {
-                // Touch control: a tap on the nitro button starts it and the next tap stops it.
+                // The practice races drive by the device's tilt (ScenceMain.GetCurRaceInfo), with
+                // the gravity panel's buttons.
                 GameServer.Player demo = run.Server.Accounts.Find("demo@example.com");
-                demo.OperType = protocol.EnumGameOperType.EGOT_PressKey;
                 LoginTests.Login(run, "demo123");
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
-                run.Send("click MainUIBtn OpenRaceCenterBtn", "wait 1", "click RaceCenterUIBtn OpenPracticeRaceInfoBtn 3",
+                run.Send("click MainUIBtn OpenRaceCenterBtn");
+                Assert.True(run.ShowUntil("RaceCenterUIManager", "UIMain: RaceCenterPanel", 10), run.Output);
+                run.Send("click RaceCenterUIBtn ChangPanelPartBtn Part_8", "click RaceCenterUIBtn OpenPracticeRaceInfoBtn 3",
                     "click RaceCenterUIBtn RequestRacingBtn");
                 Assert.True(run.ShowUntil("InGameUIManager", "RaceTypeMode=PracticeRacing3", 60), run.Output);
-                // Each pass drifts, starts the nitro and stops it while drifting: the drift tip,
-                // the drift-nitro tip and the nitro-over tip in turn.
-                run.Send("press TouchControllCarUIBtn Right");
+                // Each pass drifts, starts the nitro and stops it (a swipe down on the back button)
+                // while drifting: the drift tip, the drift-nitro tip and the nitro-over tip in turn.
+                run.Send("tilt 1");
                 for (int i = 0; i < 10; i++)
-                    run.Send("press TouchControllCarUIBtn Drift", "wait 0.6", "click TouchControllCarUIBtn No2", "wait 0.5",
-                        "click TouchControllCarUIBtn No2", "wait 0.3", "release TouchControllCarUIBtn Drift", "wait 1.5");
+                    run.Send("press GravityControllCarUIBtn Drift", "wait 1.5", "press GravityControllCarUIBtn No2", "wait 1",
+                        "drag GravityControllCarUIBtn MoveBack 0 -100", "wait 0.3", "release GravityControllCarUIBtn Drift", "wait 2");
 
                 Stopwatch clock = Stopwatch.StartNew();
                 while (demo.Tasks.Any(t => t.TaskID == 1093) && clock.Elapsed.TotalSeconds < 150)

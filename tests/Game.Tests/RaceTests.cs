@@ -69,24 +69,26 @@ namespace Game.Tests
                 Assert.Matches(@"AICar_\d+ 被淘汰", run.Output);
         }
 
-        // Logs in with level 1000|little open (as a won first level opens it), races it from the
-        // race centre and waits until the result is committed.
+        // Logs in with the levels 1000|1 to 1000|little open (as won levels open them in turn),
+        // races the last from the race centre (base level 1000, its level row, the level's race
+        // button) and waits until the result is committed.
         internal static PlayerRun Race(int little, out GameServer.Player demo)
         {
             PlayerRun run = new PlayerRun();
             demo = run.Server.Accounts.Find("demo@example.com");
             try
             {
-                if (little > 0)
+                lock (run.Server)
                 {
-                    lock (run.Server)
-                        GameServer.Race.Open(demo, 1000, little, 1);
+                    for (int i = 1; i <= little; i++)
+                        GameServer.Race.Open(demo, 1000, i, 1);
                 }
                 LoginTests.Login(run, "demo123");
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
                 run.Send("click MainUIBtn OpenRaceCenterBtn");
                 Assert.True(run.ShowUntil("RaceCenterUIManager", "UIMain: RaceCenterPanel", 10), run.Output);
-                run.Send("click RaceCenterUIBtn OpenCarLittleLevelBtn 1000|" + little, "click RaceCenterUIBtn RequestRacingBtn");
+                run.Send("click RaceCenterUIBtn OpenPart_2_LittleLevelBtn 1000", "click RaceCenterUIBtn OpenLittleLevelInfoBtn " + little,
+                    "click RaceCenterUIBtn RequestRacingBtn");
                 GameServer.Player p = demo;
                 int level = p.LevelScores.Count - 1;
                 Stopwatch clock = Stopwatch.StartNew();

@@ -19,9 +19,9 @@ namespace Game.Tests
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "UIMain: MainPanel", 30), run.Output);
                 run.Send("click MainUIBtn OpenRaceCenterBtn", "wait 1", "click RaceCenterUIBtn ChangPanelPartBtn Part_3", "wait 1",
                     "click RaceCenterUIBtn OpenTournamentInfoBtn 1000", "wait 1");
-                // Each refusal opens its message box; yes buys, then the next request goes on.
-                run.Send("click RaceCenterUIBtn RequestRacingBtn", "wait 1", "click MessageBoxUIBtn CenterYesBtn", "wait 2");
-                run.Send("click RaceCenterUIBtn RequestRacingBtn", "wait 1", "click MessageBoxUIBtn CenterYesBtn", "wait 2");
+                // Each refusal opens its message box (cancel and yes); yes buys, then the next request goes on.
+                run.Send("click RaceCenterUIBtn RequestRacingBtn", "wait 1", "click MessageBoxUIBtn YesBtn", "wait 2");
+                run.Send("click RaceCenterUIBtn RequestRacingBtn", "wait 1", "click MessageBoxUIBtn YesBtn", "wait 2");
                 run.Send("click RaceCenterUIBtn RequestRacingBtn");
 
                 Stopwatch clock = Stopwatch.StartNew();
