@@ -34,13 +34,16 @@ namespace UnityEngine
         // Set by Application.Quit; the host decides when to stop calling Frame.
         public static bool QuitRequested { get; internal set; }
 
-        // Runs one frame: Start for new scripts, FixedUpdate steps of Time.fixedDeltaTime,
-        // Update, coroutines, Invoke, LateUpdate, Start for scripts added since, end-of-frame
-        // coroutines, then pending destroys.
+        // Runs one frame: pending destroys, Start for new scripts, FixedUpdate steps of
+        // Time.fixedDeltaTime, Update, coroutines, Invoke, LateUpdate, Start for scripts added since,
+        // end-of-frame coroutines, then pending destroys.
         public static void Frame(float deltaTime)
         {
             Time.BeginFrame(deltaTime);
             AndroidMessages.Deliver();
+            // What the host's touches between frames destroyed is gone before this frame's steps,
+            // as with a touch Unity handles in the last frame's Update.
+            RunDestroys();
             RunStarts();
             while (Time.Reached(Time.s_FixedTime + Time.fixedDeltaTime))
             {
