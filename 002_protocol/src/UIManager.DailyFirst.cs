@@ -106,8 +106,10 @@ public class FirstRaceItem : MonoBehaviour
     public void CloseOver()
     {
         SelfGO.SetActive(false);
-        // 告诉父容器
-        Father.CurTip = FirstRaceTip.None;
+        // 告诉父容器; a close that ends after the next tip opened (one left by CloseAll ends in the
+        // next race) leaves that tip current.
+        if (Father.CurTip == CurTip)
+            Father.CurTip = FirstRaceTip.None;
     }
     /// <summary>
     /// 打开动画结束
