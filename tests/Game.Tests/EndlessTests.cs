@@ -23,8 +23,9 @@ namespace Game.Tests
                     Thread.Sleep(1000);
                 }
                 Assert.Matches(@"GoldsCount: [1-9]", run.Output);
-                // Driven by hand with no steering, it loses the road on the bends and its time runs out.
-                run.Send("click InGameUIBtn AutoDrive");
+                // Driven by hand and steered hard to one side (the tilt), it leaves the road and its
+                // time runs out.
+                run.Send("click InGameUIBtn AutoDrive", "tilt 1");
                 Assert.True(run.ShowUntil("InGameUIManager", "被淘汰", 90), run.Output);
                 Assert.True(run.ShowUntil("InGameUIManager", "PlayerName: Demo", 15), run.Output);
             }

@@ -185,8 +185,9 @@ namespace Game.Tests
                 Assert.True(demo.WifiPlayed == 1 && rival.WifiPlayed == 1, host.Output + guest.Output);
                 Assert.True(guest.ShowUntil("InGameUIManager", "OnCommitScore: Demo: 0", 30), guest.Output);
                 Assert.True(host.ShowUntil("InGameUIManager", "OnCommitScore: Rival: 1", 30), host.Output);
-                Assert.Contains(":Demo 上一圈耗时", guest.Output);
-                Assert.Contains(":Rival 上一圈耗时", host.Output);
+                // The other's car, as each process shows it, crosses the line a little after its score came.
+                Assert.True(guest.ShowUntil("InGameUIManager", ":Demo 上一圈耗时", 30), guest.Output);
+                Assert.True(host.ShowUntil("InGameUIManager", ":Rival 上一圈耗时", 30), host.Output);
             }
         }
     }
