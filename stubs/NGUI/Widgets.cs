@@ -86,7 +86,7 @@ public class UIWidget : UIRect
 
 public class UILabel : UIWidget
 {
-    string mText = "";
+    [SerializeField] string mText = "";
 
     public Color effectColor = new Color(0f, 0f, 0f, 1f);
     public Color gradientTop = new Color(1f, 1f, 1f, 1f);

@@ -28,6 +28,7 @@ namespace Game.Tests
                 // The request reaches the demo player's request list; accepting makes both friends.
                 demo.Send("click MainUIBtn OpenFriendsPanelBtn", "wait 2", "click FriendsUIBtn ChangPanelPartBtn Part_3");
                 Assert.True(demo.ShowUntil("FriendsUIManager", "Name: " + racer.RoleName, 20), demo.Output);
+                Assert.Contains("Button_1Label: 同意", demo.Output);
                 demo.Send("click FriendsUIBtn AgreeFriendApplyBtn " + id);
                 Assert.True(demo.ShowUntil("UIReference", "Label: " + racer.RoleName + "成为你的好友。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("UIReference", "Label: Demo成为你的好友。", 20), guest.Output);
