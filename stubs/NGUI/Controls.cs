@@ -1,4 +1,5 @@
 // Stand-in for the NGUI asset: the input controls (toggle, slider, input field).
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIToggle : MonoBehaviour
@@ -58,6 +59,9 @@ public class UIInput : MonoBehaviour
     /// <summary>Most characters the field holds; 0 = no limit.</summary>
     public int characterLimit;
 
+    /// <summary>Called when the value changes (the Inspector's On Change).</summary>
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+
     public string value
     {
         get { return mValue; }
@@ -66,9 +70,12 @@ public class UIInput : MonoBehaviour
             string text = value ?? "";
             if (characterLimit > 0 && text.Length > characterLimit)
                 text = text.Substring(0, characterLimit);
+            bool changed = text != mValue;
             mValue = text;
             if (label != null)
                 label.text = text;
+            if (changed)
+                EventDelegate.Execute(onChange);
         }
     }
 }

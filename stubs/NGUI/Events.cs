@@ -34,6 +34,7 @@ public class UIEventListener : MonoBehaviour
 }
 
 /// <summary>A call to a method, found by name, of a MonoBehaviour.</summary>
+[Serializable]
 public class EventDelegate
 {
     public MonoBehaviour target;

@@ -7,8 +7,9 @@
 //                       Transform takes the object's own transform
 //   set <field> <value> set a field or property of the last component added: enum member name,
 //                       number, true/false, x,y,z for a vector, @<path> for a reference to the
-//                       object at <path> (or its component of the field's type), else the rest of
-//                       the line as a string
+//                       object at <path> (or its component of the field's type), @<path> <method>
+//                       for an event (NGUI's EventDelegate: that object's component with the
+//                       method), else the rest of the line as a string
 //   active false        the current object starts inactive
 //   layer <name>        the current object's layer
 //   tag <name>          the current object's tag
@@ -201,6 +202,20 @@ namespace UnityEngine
                     list.Add(v);
                 };
                 type = element;
+            }
+            ConstructorInfo makeEvent = type.GetConstructor(new[] { typeof(MonoBehaviour), typeof(string) });
+            if (makeEvent != null && value.StartsWith("@"))
+            {
+                string method;
+                string eventPath = Split(value.Substring(1), out method);
+                references.Add(() =>
+                {
+                    GameObject target = Path(root, eventPath, false);
+                    MonoBehaviour receiver = target == null ? null : Array.Find(target.GetComponents<MonoBehaviour>(), m => m.GetType().GetMethod(method, Members) != null);
+                    if (receiver == null) Debug.LogError(where + "no method " + method + " on " + eventPath);
+                    else assign(makeEvent.Invoke(new object[] { receiver, method }));
+                });
+                return;
             }
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {

@@ -18,7 +18,9 @@ namespace Game.Tests
             using (PlayerRun run = OpenShop())
             {
                 // Two car rename cards at 5 cash each, from the goods part that lists them.
-                run.Send("click ShopUIBtn ChangPanelPartBtn Part_1", "click ShopUIBtn BuyGoodsBtn 99003", "click MessageBoxUIBtn AddSellGoodsBtn", "click MessageBoxUIBtn YesBtn");
+                run.Send("click ShopUIBtn ChangPanelPartBtn Part_1", "click ShopUIBtn BuyGoodsBtn 99003", "click MessageBoxUIBtn AddSellGoodsBtn");
+                Assert.True(run.ShowUntil("MessageBoxUIManager", "SellPrice: 10", 10), run.Output);
+                run.Send("click MessageBoxUIBtn YesBtn");
                 Assert.True(run.ShowUntil("UIReference", "Label: 购买成功。", 10), run.Output);
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 1190", 5), run.Output);
                 lock (run.Server)
