@@ -56,9 +56,10 @@ namespace Player
             eventSound.transform.parent = music.transform;
             eventSound.AddComponent<AudioSource>();
 
-            // The guide's scene-click catcher carries its button and is shown only while a step waits.
+            // The guide's scene-click catcher carries its button; a 3D step shows it, and it sits under
+            // the guide's root, which hides with the guide.
             GameObject guide = Root("NewbieGuide", typeof(NewbieGuideManager));
-            GameObject worldClick = Child(guide, "WorldClickGO", typeof(NewbieGuideButton));
+            GameObject worldClick = Child(guide.GetComponent<NewbieGuideManager>().RootGO, "WorldClickGO", typeof(NewbieGuideButton));
             worldClick.SetActive(false);
             guide.GetComponent<NewbieGuideManager>().WorldClickGO = worldClick;
             guide.GetComponent<NewbieGuideManager>().WorldNewbieGuideButton = worldClick.GetComponent<NewbieGuideButton>();
