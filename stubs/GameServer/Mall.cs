@@ -24,6 +24,7 @@ namespace GameServer
         private const int GOLD_BAG_PRICE = 500000;
         private const int GOLD_BAG_PRICE_STEP = 100000;
         private const int MUST_OBTAIN_EQUIP = 15;
+        private const float MEMBER_DISCOUNT = 0.8f;
 
         private static int s_NextUniqueID = 1;
         private readonly Random m_Random = new Random();
@@ -198,6 +199,15 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>
+        /// A mall price as the client shows it (CntGoodsMallInfo.CurrPrice): a member pays
+        /// MEMBER_DISCOUNT of a gold price.
+        /// </summary>
+        private static int MallPrice(Player p, EnumMoneyType moneytype, int price)
+        {
+            return moneytype == EnumMoneyType.EMT_Gold && p.MemberExpireTime > DateTime.Now ? (int)(price * MEMBER_DISCOUNT) : price;
+        }
+
         private static string MoneyError(EnumMoneyType moneytype)
         {
             return moneytype == EnumMoneyType.EMT_Cash ? ERR_CASH : ERR_GOLD;
@@ -300,7 +310,7 @@ namespace GameServer
             {
                 err = ERR_REFUSED;
             }
-            else if (!Pay(p, EnumMoneyType.EMT_Gold, CAR_PRICE_PER_DRIVE_LEVEL * Math.Max(1, Tables.Int(row, "Data04"))))
+            else if (!Pay(p, EnumMoneyType.EMT_Gold, MallPrice(p, EnumMoneyType.EMT_Gold, CAR_PRICE_PER_DRIVE_LEVEL * Math.Max(1, Tables.Int(row, "Data04")))))
             {
                 err = ERR_GOLD;
             }
@@ -335,7 +345,7 @@ namespace GameServer
             {
                 err = ERR_REFUSED;
             }
-            else if (!Pay(p, moneytype, price * buynum))
+            else if (!Pay(p, moneytype, MallPrice(p, moneytype, price) * buynum))
             {
                 err = MoneyError(moneytype);
             }
