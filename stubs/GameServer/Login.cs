@@ -662,7 +662,8 @@ namespace GameServer
             c.Color = car.Color;
             c.ColorExpireTime = string.Empty;
             c.IsShow = (byte)(car.IsShow ? 1 : 0);
-            c.ParkingID = car.ParkingID;
+            // A car not parked goes as 255, which the client's sbyte reads as -1 (not parked).
+            c.ParkingID = car.IsShow ? car.ParkingID : byte.MaxValue;
             c.ProduceMoneyExpireTime = string.Empty;
             c.C_CarClass = 3;
             c.CarEquipList = new PtCntUserCarEquipList();

@@ -63,6 +63,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADuelWithTheOnlyCarCalledInAsksToParkOne()
+        {
+            using (PlayerRun run = new PlayerRun())
+            {
+                run.Server.Accounts.Find(Accounts.DemoLoginName).Cars[0].IsShow = false;
+                VisitRival(run).Send("click MainUIBtn PremierFreindsBtn", "wait 1", "click MessageBoxUIBtn YesBtn");
+                // Text 100458.
+                Assert.True(run.ShowUntil("UIReference", "Label: 请先停放一辆赛车。", 10), run.Output);
+                Assert.DoesNotContain("UIMain: PVPPanel", run.Output);
+            }
+        }
+
+        [Fact]
         public void RaidOnAProtectedHomeIsRefused()
         {
             using (PlayerRun run = new PlayerRun())
