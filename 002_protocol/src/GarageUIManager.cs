@@ -1637,6 +1637,7 @@ public class GarageUIManager:BaseUIManager,IGarageUILogicHandler
 	private void OnUpKartStarOK()
 	{
 		RefreshCarInfo ();
+		RefreshResourceInfo ();
 
 		ChangePanelPart(DataStyle.PanelShowPart.Part_7,false);
 	}
