@@ -97,19 +97,7 @@ namespace GameServer
             PtUserRankList list = new PtUserRankList();
             for (int i = (pageno - 1) * PAGE_SIZE; i >= 0 && i < players.Count && i < pageno * PAGE_SIZE; i++)
             {
-                Player p = players[i];
-                PtUserRankInfo r = new PtUserRankInfo();
-                r.RankNo = i + 1;
-                r.UserID = p.UserID;
-                r.HouseNo = p.HouseNo;
-                r.MemberExpireTime = Expired();
-                r.RoleName = p.RoleName;
-                r.Gender = p.Gender;
-                r.Icon = p.Icon;
-                r.Level = p.Level;
-                r.RankInt = RankValue(p, ranktype);
-                r.LastRankNo = i + 1;
-                list.Add(r);
+                list.Add(RankInfo(players[i], i + 1, RankValue(players[i], ranktype)));
             }
 
             InStream s = new InStream();
@@ -119,6 +107,25 @@ namespace GameServer
             s.WriteInt(TotalPages(players.Count));
             METHODS.PtUserRankList_Write(s, list);
             Reply(link, s);
+        }
+
+        /// <summary>
+        /// A rank row: the player at rankNo (its last rank too) with its value.
+        /// </summary>
+        public static PtUserRankInfo RankInfo(Player p, int rankNo, int rankInt)
+        {
+            PtUserRankInfo r = new PtUserRankInfo();
+            r.RankNo = rankNo;
+            r.UserID = p.UserID;
+            r.HouseNo = p.HouseNo;
+            r.MemberExpireTime = Player.Time(p.MemberExpireTime);
+            r.RoleName = p.RoleName;
+            r.Gender = p.Gender;
+            r.Icon = p.Icon;
+            r.Level = p.Level;
+            r.RankInt = rankInt;
+            r.LastRankNo = rankNo;
+            return r;
         }
 
         private static int RankValue(Player p, EnumUserRankType ranktype)

@@ -113,9 +113,8 @@ namespace GameServer
         public string RacingLevel;
         // Wi-Fi races played (NetBehavior.WifiPlayed).
         public int WifiPlayed;
-        // Best completed career results by map for the level rank (1922): least time (ms), highest
-        // average speed.
-        public readonly Dictionary<int, int> MapBestTime = new Dictionary<int, int>();
+        // Highest average speed of the completed career races by map, for the level rank (1922);
+        // the least time is the levels' BestResult.
         public readonly Dictionary<int, int> MapBestAvgSpeed = new Dictionary<int, int>();
         // Tournaments and daily races: plays and best times by ID, the entry being raced.
         public readonly Dictionary<int, int> ChampionshipsRacedTimes = new Dictionary<int, int>();

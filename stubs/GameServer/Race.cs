@@ -128,23 +128,11 @@ namespace GameServer
             m_Gateway.Reply(link, s.GetByteStream());
             if (err == null && cmd != 1688)
             {
-                SendRole(m_Gateway, link, p);
+                m_Gateway.Mall.SendRole(link, p);
             }
             Server.Log("race: " + p.LoginName + " " + cmd + " level " + baseID + "|" + littleID + "|" + difficulty
                 + (err == null ? " ok" : " refused " + err) + ", action force " + p.ActionForce);
             return true;
-        }
-
-        /// <summary>
-        /// LS2C_UpdateUserRole2C: the action force spent, or the awards added.
-        /// </summary>
-        public static void SendRole(Gateway gateway, Link link, Player p)
-        {
-            InStream role = new InStream();
-            role.WriteShort(1790);
-            METHODS.PtCntUserRoleInfo_Write(role, Login.RoleInfo(p));
-            METHODS.PtCntUserSelfInfo_Write(role, Login.SelfInfo(p));
-            gateway.Reply(link, role.GetByteStream());
         }
 
         /// <summary>
@@ -216,10 +204,6 @@ namespace GameServer
             }
             p.LevelScores[score] = info;
             int map = Tables.Int(level, "MapID");
-            if (isComplete != 0 && (!p.MapBestTime.ContainsKey(map) || usedTime < p.MapBestTime[map]))
-            {
-                p.MapBestTime[map] = usedTime;
-            }
             if (isComplete != 0 && (!p.MapBestAvgSpeed.ContainsKey(map) || avgSpeed > p.MapBestAvgSpeed[map]))
             {
                 p.MapBestAvgSpeed[map] = avgSpeed;
@@ -329,32 +313,26 @@ namespace GameServer
         private void MapResultRank(Link link, Player p, int mapID, EnumMapResultRankType type)
         {
             bool byTime = type == EnumMapResultRankType.EMRT_MapMinTime;
-            List<Player> players = new List<Player>();
+            Dictionary<Player, int> bests = new Dictionary<Player, int>();
             foreach (Player other in m_Server.Accounts.All)
             {
-                if ((byTime ? other.MapBestTime : other.MapBestAvgSpeed).ContainsKey(mapID))
+                // The least time (BestResult) of the completed levels on the map, or the map's best average speed.
+                foreach (PtCntUserLevelModeScoreInfo info in other.LevelScores)
                 {
-                    players.Add(other);
+                    if (info.IsComplete != 0 && Tables.Int(Level(info.BaseLevelID, info.LittleLevelID), "MapID") == mapID
+                        && (!bests.ContainsKey(other) || byTime && info.BestResult < bests[other]))
+                    {
+                        bests[other] = byTime ? info.BestResult : other.MapBestAvgSpeed[mapID];
+                    }
                 }
             }
-            players.Sort((a, b) => byTime ? a.MapBestTime[mapID].CompareTo(b.MapBestTime[mapID])
-                : b.MapBestAvgSpeed[mapID].CompareTo(a.MapBestAvgSpeed[mapID]));
+            List<Player> players = new List<Player>(bests.Keys);
+            players.Sort((a, b) => byTime ? bests[a].CompareTo(bests[b]) : bests[b].CompareTo(bests[a]));
 
             PtUserRankList list = new PtUserRankList();
             for (int i = 0; i < players.Count && i < RANK_SIZE; i++)
             {
-                PtUserRankInfo r = new PtUserRankInfo();
-                r.RankNo = i + 1;
-                r.UserID = players[i].UserID;
-                r.HouseNo = players[i].HouseNo;
-                r.MemberExpireTime = Player.Time(players[i].MemberExpireTime);
-                r.RoleName = players[i].RoleName;
-                r.Gender = players[i].Gender;
-                r.Icon = players[i].Icon;
-                r.Level = players[i].Level;
-                r.RankInt = byTime ? players[i].MapBestTime[mapID] : players[i].MapBestAvgSpeed[mapID];
-                r.LastRankNo = i + 1;
-                list.Add(r);
+                list.Add(Data.RankInfo(players[i], i + 1, bests[players[i]]));
             }
             int mine = players.IndexOf(p);
             InStream s = new InStream();
@@ -363,7 +341,7 @@ namespace GameServer
             METHODS.EnumMapResultRankType_Write(s, type);
             METHODS.PtUserRankList_Write(s, list);
             s.WriteInt(mine + 1);
-            s.WriteInt(mine < 0 ? 0 : (byTime ? p.MapBestTime[mapID] : p.MapBestAvgSpeed[mapID]));
+            s.WriteInt(mine < 0 ? 0 : bests[p]);
             m_Gateway.Reply(link, s.GetByteStream());
             Server.Log("rank: map " + mapID + " " + type + " for " + p.LoginName + ": " + list.Count + " players, own rank " + (mine + 1));
         }

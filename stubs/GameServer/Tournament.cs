@@ -624,7 +624,7 @@ namespace GameServer
             m_Gateway.Reply(link, s.GetByteStream());
             if (changed)
             {
-                Race.SendRole(m_Gateway, link, p);
+                m_Gateway.Mall.SendRole(link, p);
                 m_Gateway.Mall.SendCash(link, p);
             }
             if (log != null)
