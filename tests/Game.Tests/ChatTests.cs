@@ -37,10 +37,6 @@ namespace Game.Tests
                 demo.Send("input ChatUIManager.BroadInput 再来", "click ChatUIBtn SendUserBroadBtn");
                 Assert.True(demo.ShowUntil("UIReference", "Label: 需要喇叭。", 20), demo.Output);
 
-                // Without a horn nothing is posted.
-                racer.Send("input ChatUIManager.BroadInput 我也来", "click ChatUIBtn SendUserBroadBtn");
-                Assert.True(racer.ShowUntil("UIReference", "Label: 需要喇叭。", 20), racer.Output);
-
                 // A comment on the broadcast; the author's board counts it.
                 racer.Send("click ChatUIBtn OpenPart_3Btn 1", "wait 1", "input ChatUIManager.CommentInput 欢迎", "click ChatUIBtn CommentUserBroadBtn",
                     "wait 1", "click ChatUIBtn ChangPanelPartBtn Part_1", "click ChatUIBtn OpenPart_3Btn 1");

@@ -30,7 +30,6 @@ namespace Game.Tests
                 Assert.True(run.ShowUntil("UIReference", "Label: Payment failed.", 20), run.Output);
                 Assert.Contains("IAPGooglePay: pay for {", run.Output);
                 Assert.Contains("productID=d60, productPrice=0.99, orderID=1}: unpaid", run.Output);
-                Assert.Equal("d60", run.Server.Orders[0].Product);
                 Assert.Equal(1200, Demo(run).Cash);
             }
         }

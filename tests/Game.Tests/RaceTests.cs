@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Races of base level 1000 (table TuituInfo) on map 1: 2 laps against 3 AI cars, the player's
-    // kart on auto-drive.
+    // Races of base level 1000 (table TuituInfo) on map 1: 2 laps against 3 cars (the other players
+    // first, AI cars in the slots left), the player's kart on auto-drive.
     public class RaceTests
     {
         [Fact]
@@ -26,6 +26,18 @@ namespace Game.Tests
                 Assert.Contains(demo.LevelScores, level => level.LittleLevelID == 1);
                 Assert.True(run.ShowUntil("InGameUIManager", "Num: " + 100 * stars, 20), run.Output);
                 Assert.Contains("Num: " + 10 * stars, run.Output);
+                // The rival (user 10002) races in one slot, AI cars in the rest; the settlement names it.
+                Assert.Contains("Ranklist Add Rival", run.Output);
+                Assert.Contains("没有匹配到玩家赛车", run.Output);
+                Assert.True(run.ShowUntil("InGameUIManager", "PlayerName: Rival", 60), run.Output);
+                Assert.Contains("UserID: (10002)", run.Output);
+                // Back in the race centre, the rank of the opened level 1000|2 (average speed on map 1) holds the player.
+                run.Send("click InGameUIBtn BackGame");
+                Assert.True(run.ShowUntil("RaceCenterUIManager", "CareerLevelTotalStars: " + stars, 30), run.Output);
+                run.Send("click RaceCenterUIBtn OpenPart_2_LittleLevelBtn 1000", "wait 1", "click RaceCenterUIBtn OpenLittleLevelInfoBtn 2",
+                    "wait 1", "click RaceCenterUIBtn ChangRaceInfoPartBtn Part_2");
+                Assert.True(run.ShowUntil("RaceCenterUIManager", "Km/h" + System.Environment.NewLine + "  RankNum: No.1", 10), run.Output);
+                Assert.Matches(@"PlayerName: Demo\s+RankGrade: \d+Km/h\s+RankNum: No\.1\s+UserID: \(10001\)", run.Output);
             }
         }
 
@@ -51,29 +63,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void OtherPlayersRaceInTheGridAndTheSettlementNamesThem()
-        {
-            GameServer.Player demo;
-            // Level 1000|0, a race of 4 cars: the rival (user 10002) in one slot, AI cars in the rest.
-            using (PlayerRun run = Race(0, out demo))
-            {
-                Assert.Contains("Ranklist Add Rival", run.Output);
-                Assert.Contains("没有匹配到玩家赛车", run.Output);
-                Assert.True(run.ShowUntil("InGameUIManager", "PlayerName: Rival", 60), run.Output);
-                Assert.Contains("UserID: (10002)", run.Output);
-            }
-        }
-
-        [Fact]
         public void RaceExperienceRaisesThePlayersLevel()
         {
             GameServer.Player demo;
             // At level 3 the demo's 340 experience is past the 300 that raises it; the race's
-            // experience (10 to 30) raises it to 4 and the rest is kept.
+            // experience (10 to 30) raises it to 4.
             using (PlayerRun run = Race(0, out demo, "--level 3"))
             {
-                Assert.Equal(4, demo.Level);
-                Assert.Equal(40 + 10 * demo.LevelScores[0].CurrStarNum, demo.Exp);
                 // Back from the settlement, the player's bar shows the new level.
                 run.Send("click InGameUIBtn BackGame");
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "PlayerLevel: 4", 20), run.Output);

@@ -20,8 +20,13 @@ namespace Game.Tests
                 run.Send("click MainUIBtn OpenRaceCenterBtn", "wait 1", "click RaceCenterUIBtn ChangPanelPartBtn Part_3", "wait 1",
                     "click RaceCenterUIBtn OpenTournamentInfoBtn 1000", "wait 1");
                 // Each refusal opens its message box (cancel and yes); yes buys, then the next request goes on.
-                run.Send("click RaceCenterUIBtn RequestRacingBtn", "wait 1", "click MessageBoxUIBtn YesBtn", "wait 2");
-                run.Send("click RaceCenterUIBtn RequestRacingBtn", "wait 1", "click MessageBoxUIBtn YesBtn", "wait 2");
+                run.Send("click RaceCenterUIBtn RequestRacingBtn");
+                Assert.True(run.ShowUntil("MessageBoxUIManager", "MesTextLabel: 体力不足", 10), run.Output);
+                run.Send("click MessageBoxUIBtn YesBtn");
+                Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 100/100", 10), run.Output);
+                run.Send("click RaceCenterUIBtn RequestRacingBtn");
+                Assert.True(run.ShowUntil("MessageBoxUIManager", "MesTextLabel: 次数已用完", 10), run.Output);
+                run.Send("click MessageBoxUIBtn YesBtn");
                 // The race centre shows the cash both purchases left.
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 1196", 20), run.Output);
                 run.Send("click RaceCenterUIBtn RequestRacingBtn");

@@ -16,8 +16,9 @@ namespace Game.Tests
                 GameServer.Player racer = demo.Server.Accounts.All.Last();
 
                 // The energy gift 6001 from the shop's goods tab, for 100 gold.
-                demo.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn ChangPanelPartBtn Part_1", "wait 1",
-                    "click ShopUIBtn BuyGoodsBtn 6001", "wait 1", "click MessageBoxUIBtn YesBtn");
+                demo.Send("click MainUIBtn OpenShopPanelBtn", "wait 2", "click ShopUIBtn ChangPanelPartBtn Part_1", "click ShopUIBtn BuyGoodsBtn 6001");
+                Assert.True(demo.ShowUntil("MessageBoxUIManager", "SellPrice: 100", 20), demo.Output);
+                demo.Send("click MessageBoxUIBtn YesBtn");
                 Assert.True(demo.ShowUntil("UIReference", "Label: 购买成功。", 20), demo.Output);
                 demo.Send("click OperationPanelBtn BackLastPanelBtn");
 
@@ -44,8 +45,9 @@ namespace Game.Tests
                 demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn " + racer.UserID);
                 Assert.True(demo.ShowUntil("UIReference", "Label: 体力已赠送。", 20), demo.Output);
                 Assert.True(guest.ShowUntil("UIReference", "Label: 收到礼物。", 20), guest.Output);
-                lock (demo.Server)
-                    Assert.DoesNotContain(demo.Server.Accounts.Find("demo@example.com").GoodsBag, g => g.GoodsID == 6001);
+                // The only gift is given: a second is refused on the owner's screen (text 100247).
+                demo.Send("click FriendsUIBtn GiveActionForceToVisitorBtn " + racer.UserID);
+                Assert.True(demo.ShowUntil("UIReference", "Label: 需要体力礼物。", 20), demo.Output);
 
                 // The owner's info, then home again.
                 guest.Send("click PlayerInfoUIBtn ShowOtherInfoBtn 10001");
