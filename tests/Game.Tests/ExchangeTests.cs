@@ -20,8 +20,9 @@ namespace Game.Tests
                     Assert.Equal(1, demo.GoodsBag.Find(g => g.GoodsID == 10001).Num);
                 }
                 // The card and 500 gold raise car 1001 a star; the garage shows the gold left.
-                run.Send("click OperationPanelBtn BackLastPanelBtn", "click PlatformCarTouchBtn Sound_click CarTouch", "wait 1", "click GarageUIBtn UpKartStarBtn");
+                run.Send("click OperationPanelBtn BackLastPanelBtn", "click PlatformCarTouchBtn Sound_click CarTouch", "wait 1", "click GarageUIBtn ChangPanelPartBtn Part_7");
                 Assert.True(run.ShowUntil("GarageUIManager", "part PanelPart_7 open", 10), run.Output);
+                run.Send("click GarageUIBtn UpKartStarBtn");
                 run.Send("click GarageUIBtn ExitUpKartStarPartBtn");
                 Assert.True(run.ShowUntil("GarageUIManager", "GoldNum: 55500", 5), run.Output);
             }
