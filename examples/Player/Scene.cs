@@ -57,12 +57,16 @@ namespace Player
             eventSound.AddComponent<AudioSource>();
 
             // The guide's scene-click catcher carries its button; a 3D step shows it, and it sits under
-            // the guide's root, which hides with the guide.
+            // the guide's root, which hides with the guide. Each GO/TF pair is one object, so a copied
+            // button under RootTF hides with RootGO too.
             GameObject guide = Root("NewbieGuide", typeof(NewbieGuideManager));
-            GameObject worldClick = Child(guide.GetComponent<NewbieGuideManager>().RootGO, "WorldClickGO", typeof(NewbieGuideButton));
+            NewbieGuideManager guideManager = guide.GetComponent<NewbieGuideManager>();
+            guideManager.RootTF = guideManager.RootGO.transform;
+            guideManager.ArrowTF = guideManager.ArrowGO.transform;
+            GameObject worldClick = Child(guideManager.RootGO, "WorldClickGO", typeof(NewbieGuideButton));
             worldClick.SetActive(false);
-            guide.GetComponent<NewbieGuideManager>().WorldClickGO = worldClick;
-            guide.GetComponent<NewbieGuideManager>().WorldNewbieGuideButton = worldClick.GetComponent<NewbieGuideButton>();
+            guideManager.WorldClickGO = worldClick;
+            guideManager.WorldNewbieGuideButton = worldClick.GetComponent<NewbieGuideButton>();
 
             GameObject[] roots = {
                 center, follow, camera, music, platform,
