@@ -22,8 +22,7 @@ namespace Game.Tests
                 // The card and 500 gold raise car 1001 a star; the garage shows the gold left.
                 run.Send("click OperationPanelBtn BackLastPanelBtn", "click PlatformCarTouchBtn Sound_click CarTouch", "wait 1", "click GarageUIBtn ChangPanelPartBtn Part_7");
                 Assert.True(run.ShowUntil("GarageUIManager", "part PanelPart_7 open", 10), run.Output);
-                run.Send("click GarageUIBtn UpKartStarBtn");
-                run.Send("click GarageUIBtn ExitUpKartStarPartBtn");
+                run.Send("click GarageUIBtn UpKartStarBtn", "click GarageUIBtn ExitUpKartStarPartBtn");
                 Assert.True(run.ShowUntil("GarageUIManager", "GoldNum: 55500", 5), run.Output);
             }
         }
