@@ -346,6 +346,7 @@ public class UIMain : MonoBehaviour {
             case PanelState.RoleInfoPanel:
             case PanelState.PackagePanel:
             case PanelState.NoticePanel:
+            case PanelState.ProducersPanel:
                 ChangPanelState(mLastPanelState);
                 break;
         }

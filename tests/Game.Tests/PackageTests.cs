@@ -36,6 +36,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APartIsSoldInThePartsView()
+        {
+            using (PlayerRun run = OpenWith(3001, "wheel", "click PlatformCarTouchBtn Sound_click CarTouch", "GarageUIManager", "GaragePanel"))
+            {
+                run.Send("click GarageUIBtn OpenPart_5ChoseCarBtn", "click GarageUIBtn OpenEquipPartBtn EEP_Wheel");
+                Assert.True(run.ShowUntil("PackageUIManager", "part PanelPart_3 open", 5), run.Output);
+                run.Send("click PackageUIBtn EnterSellModeBtn", "click PackageUIBtn RecoveryEquipBtn wheel");
+                Assert.True(run.ShowUntil("MessageBoxUIManager", "MesTextLabel: 以50金币出售赛车轮胎吗？", 10), run.Output);
+                run.Send("click MessageBoxUIBtn YesBtn");
+                Assert.True(run.ShowUntil("UIReference", "Label: 已出售。", 10), run.Output);
+                run.Send("click OperationPanelBtn BackLastPanelBtn");
+                Assert.True(run.ShowUntil("GarageUIManager", "GoldNum: 56050", 10), run.Output);
+            }
+        }
+
+        [Fact]
         public void OpeningAChestShowsItsGoldAndPart()
         {
             using (PlayerRun run = OpenWith(91001, "chest", "click MainUIBtn OpenPackagePanelBtn", "PackageUIManager", "PackagePanel"))

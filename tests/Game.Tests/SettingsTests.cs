@@ -22,7 +22,9 @@ namespace Game.Tests
                 Assert.Equal(57000, demo.Gold);
                 Assert.True(run.ShowUntil("PlayerInfoUIManager", "label: 57000", 10), run.Output);
 
-                run.Send("click MessageBoxUIBtn CenterYesBtn", "click SettingUIBtn ChangPanelPartBtn Part_2",
+                // The credits go back to the settings, whose buttons work again.
+                run.Send("click MessageBoxUIBtn CenterYesBtn", "click SettingUIBtn OpenProducersPanelBtn", "wait 1",
+                    "click OperationPanelBtn BackLastPanelBtn", "wait 1", "click SettingUIBtn ChangPanelPartBtn Part_2",
                     "click SettingUIBtn ChangeOperateModeBtn PlayerTouch", "click SettingUIBtn SetMusicBtn", "click SettingUIBtn SetSoundBtn");
                 Assert.True(run.ShowUntil("SettingUIManager", "On_LS2C_SetGameOperTypeOK", 10), run.Output);
                 Assert.Equal(protocol.EnumGameOperType.EGOT_PressKey, demo.OperType);
