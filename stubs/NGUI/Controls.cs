@@ -47,6 +47,12 @@ public class UISlider : MonoBehaviour
         get { return mValue; }
         set { mValue = Mathf.Clamp01(value); }
     }
+
+    /// <summary>A drag moves the value by its x over the width of the slider's widget.</summary>
+    void OnDrag(Vector2 delta)
+    {
+        value += delta.x / GetComponent<UIWidget>().width;
+    }
 }
 
 public class UIInput : MonoBehaviour

@@ -16,15 +16,23 @@ namespace Game.Tests
             return GarageTests.Open(click, manager, panel, server => server.Accounts.Find(Accounts.DemoLoginName).GoodsBag.Add(goods));
         }
 
+        // With wheel 3001 in the bag: level 1000|0's info opens the garage's car choice, whose wheel hole
+        // opens the package's wheel part.
+        static PlayerRun OpenPartsView()
+        {
+            PlayerRun run = OpenWith(3001, "wheel", "click MainUIBtn OpenRaceCenterBtn", "RaceCenterUIManager", "RaceCenterPanel");
+            run.Send("click RaceCenterUIBtn OpenPart_2_LittleLevelBtn 1000", "wait 1", "click RaceCenterUIBtn OpenLittleLevelInfoBtn 0",
+                "wait 1", "click GarageUIBtn OpenPart_5ChoseCarBtn", "wait 1", "click GarageUIBtn OpenEquipPartBtn EEP_Wheel");
+            Assert.True(run.ShowUntil("PackageUIManager", "part PanelPart_3 open", 10), run.Output);
+            return run;
+        }
+
         [Fact]
         public void FittingAPartMovesItFromTheBagOntoTheCar()
         {
-            using (PlayerRun run = OpenWith(3001, "wheel", "click PlatformCarTouchBtn Sound_click CarTouch", "GarageUIManager", "GaragePanel"))
+            using (PlayerRun run = OpenPartsView())
             {
                 GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
-                // The garage's car choice shows the car's holes; the wheel hole opens the package's wheel part.
-                run.Send("click GarageUIBtn OpenPart_5ChoseCarBtn", "click GarageUIBtn OpenEquipPartBtn EEP_Wheel");
-                Assert.True(run.ShowUntil("PackageUIManager", "part PanelPart_3 open", 5), run.Output);
                 run.Send("click PackageUIBtn CarAssembleEquipBtn wheel");
                 Assert.True(run.ShowUntil("PackageUIManager", "On_LS2C_CarAssembleEquipOK", 10), run.Output);
                 lock (run.Server)
@@ -38,10 +46,8 @@ namespace Game.Tests
         [Fact]
         public void APartIsSoldInThePartsView()
         {
-            using (PlayerRun run = OpenWith(3001, "wheel", "click PlatformCarTouchBtn Sound_click CarTouch", "GarageUIManager", "GaragePanel"))
+            using (PlayerRun run = OpenPartsView())
             {
-                run.Send("click GarageUIBtn OpenPart_5ChoseCarBtn", "click GarageUIBtn OpenEquipPartBtn EEP_Wheel");
-                Assert.True(run.ShowUntil("PackageUIManager", "part PanelPart_3 open", 5), run.Output);
                 run.Send("click PackageUIBtn EnterSellModeBtn", "click PackageUIBtn RecoveryEquipBtn wheel");
                 Assert.True(run.ShowUntil("MessageBoxUIManager", "MesTextLabel: 以50金币出售赛车轮胎吗？", 10), run.Output);
                 run.Send("click MessageBoxUIBtn YesBtn");
