@@ -39,16 +39,15 @@ namespace Game.Tests
                     Assert.True(Demo(run).Cars.Exists(c => c.RacingCarItemID == 1002));
                     Assert.Equal(36000, Demo(run).Gold);
                 }
-                // The paint part's sliders follow a drag over their width of 100; the reset centres them.
+                // The paint part's sliders follow a drag over their width of 100; the reset centres them. Before
+                // the paint part first opens, their labels are empty.
                 string nl = System.Environment.NewLine + "  ";
                 run.Send("click GarageUIBtn ChangPanelPartBtn Part_4", "wait 1", "drag GarageUIBtn ChangeCarColor_HBtn 20 0");
                 Assert.True(run.ShowUntil("GarageUIManager", "Slider_H_Value: 71", 5), run.Output);
                 run.Send("drag GarageUIBtn ChangeCarColor_HBtn 20 0", "drag GarageUIBtn ChangeCarColor_SBtn -20 0", "drag GarageUIBtn ChangeCarColor_LBtn 20 0");
                 Assert.True(run.ShowUntil("GarageUIManager", "Slider_H_Value: 143" + nl + "Slider_S_Value: -143" + nl + "Slider_L_Value: 143", 5), run.Output);
-                run.Send("click GarageUIBtn ResetKartColorBtn", "show GarageUIManager");
-                System.Threading.Thread.Sleep(2000);
-                string output = run.Output;
-                Assert.Contains("Slider_H_Value: 0" + nl + "Slider_S_Value: 0" + nl + "Slider_L_Value: 0", output.Substring(output.LastIndexOf("UIMain:")));
+                run.Send("click GarageUIBtn ResetKartColorBtn");
+                Assert.True(run.ShowUntil("GarageUIManager", "Slider_H_Value: 0" + nl + "Slider_S_Value: 0" + nl + "Slider_L_Value: 0", 5), run.Output);
             }
         }
 
