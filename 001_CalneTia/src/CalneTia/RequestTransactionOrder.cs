@@ -71,9 +71,15 @@ namespace CalneTia
             string result = WWW.UnEscapeURL(requestOrder.text);
 			Debuger.Log(result);
             
-			// ToObject throws on non-JSON text; that throw is outside ResolveResult's try, so the
-			// coroutine stops and the callback is never called.
-			JsonData mResultData = JsonMapper.ToObject(result);
+			// ToObject throws on non-JSON text; that throw is caught here so the callback is
+			// still called.
+			JsonData mResultData = null;
+			try {
+				mResultData = JsonMapper.ToObject(result);
+			} catch (Exception e) {
+				Debuger.Log ("StartPay Exception : " + e.Message);
+				requestResult = false;
+			}
 
 			ResolveResult(mResultData);
 			request();
