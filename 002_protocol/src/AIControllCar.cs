@@ -257,6 +257,7 @@ public class AIControllCar : BaseControllCar
 				{
 					ChangeState(AIState.MoveRight);
 				}
+				checkeSpeedtoResetCar();
 				return;
 			}
 		}
@@ -309,6 +310,7 @@ public class AIControllCar : BaseControllCar
 				{
 					ChangeState(AIState.MoveRight);
 				}
+				checkeSpeedtoResetCar();
 				return;
 			}
 		}
@@ -361,6 +363,7 @@ public class AIControllCar : BaseControllCar
 				{
 					ChangeState(AIState.MoveRight);
 				}
+				checkeSpeedtoResetCar();
 				return;
 			}
 		}
@@ -416,6 +419,7 @@ public class AIControllCar : BaseControllCar
 				{
 					ChangeState(AIState.MoveRight);
 				}
+				checkeSpeedtoResetCar();
 				return;
 			}
 		}
