@@ -117,7 +117,11 @@ public class ActivityUIManager : BaseUIManager
         PageDataInit();
         StartCoroutine(UIHelper.OnWindowOpen(null, ActivityTween, null));
         // ChangePanelPart returns early when the part already matches CurPanelPart, so if Part_1
-        // was still current the rows are not refreshed here.
+        // was still current the rows are refreshed directly here.
+        if (CurPanelPart == DataStyle.PanelShowPart.Part_1)
+        {
+            RefreshPanelItems(DataStyle.PanelShowPart.Part_1);
+        }
         ChangePanelPart (DataStyle.PanelShowPart.Part_1);
     }
 
@@ -431,8 +435,8 @@ public class ActivityUIManager : BaseUIManager
     }
 
     /// <summary>
-    /// Ticks cooldowns on screen. Counts come from NeedUpdateItems, but data is read by the same
-    /// index from DailyDrawInfoList from position 0. This tracks the rows only on page 1.
+    /// Ticks cooldowns on screen. Counts come from NeedUpdateItems, and data is read from
+    /// DailyDrawInfoList starting at the first index of the current page.
     /// </summary>
     void PanelItemsUpdate(DataStyle.PanelShowPart Part)
     {
@@ -440,17 +444,18 @@ public class ActivityUIManager : BaseUIManager
         switch (Part)
         {
                 case DataStyle.PanelShowPart.Part_1:
+                int pageStart = (CurPart_1Page - 1) * GameDefine.ItemOffset;
                 for (int i = 0; i < NeedUpdateItems.Count; i++)
                 {
-                    if (DailyDrawInfoList[i].State == DataStyle.DailyDrawState.Cooling)
+                    if (DailyDrawInfoList[pageStart + i].State == DataStyle.DailyDrawState.Cooling)
                     {
                         // Remaining seconds are recomputed from the end time against the local
                         // clock every frame; the value may go negative once the end time is
                         // passed.
-                        DailyDrawInfoList[i].LeftCoolSeconds = (int)(DailyDrawInfoList[i].RefreshEndTime - mGameTimeManager.Local_Time).TotalSeconds;
-                        NeedUpdateItems[i].Label_1.text = Helper.IntSecondsToHMS(DailyDrawInfoList[i].LeftCoolSeconds);
+                        DailyDrawInfoList[pageStart + i].LeftCoolSeconds = (int)(DailyDrawInfoList[pageStart + i].RefreshEndTime - mGameTimeManager.Local_Time).TotalSeconds;
+                        NeedUpdateItems[i].Label_1.text = Helper.IntSecondsToHMS(DailyDrawInfoList[pageStart + i].LeftCoolSeconds);
                     }
-                    else if (DailyDrawInfoList[i].State == DataStyle.DailyDrawState.Free)
+                    else if (DailyDrawInfoList[pageStart + i].State == DataStyle.DailyDrawState.Free)
                     {
                         NeedUpdateItems[i].Label_1.text = LanguageConfig.GetText(100072);
                     }

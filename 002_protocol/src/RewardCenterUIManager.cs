@@ -69,6 +69,12 @@ public class RewardCenterUIManager : BaseUIManager
         ShowUI();
         PageDataInit();
         StartCoroutine(UIHelper.OnWindowOpen(null, RewardCenterTween, null));
+        // ChangePanelPart returns at once if Part_1 is already the current tab, so that tab is
+        // refreshed here instead.
+        if (CurPanelPart == PanelShowPart.Part_1)
+        {
+            RefreshPanelItems(PanelShowPart.Part_1);
+        }
         ChangePanelPart(PanelShowPart.Part_1);
     }
 

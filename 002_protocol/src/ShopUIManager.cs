@@ -130,6 +130,13 @@ public class ShopUIManager : BaseUIManager
 		
 		StartCoroutine(UIHelper.OnWindowOpen(null, ShopTween, null));
 		
+		// ChangePanelPart returns at once if Part_4 is already the current tab, so that tab is
+		// refreshed here instead.
+		if( CurPanelPart == DataStyle.PanelShowPart.Part_4 )
+		{
+			RefreshPanelItems(DataStyle.PanelShowPart.Part_4);
+		}
+		
 		ChangePanelPart(DataStyle.PanelShowPart.Part_4);
 	}
 	
