@@ -567,9 +567,8 @@ public class ChatManager : BaseGameManager<ChatManager>, IChatEventHandler, ICha
         }
 
         DataStyle.ELanguage ltype = GameData.LanguageType;
-        // Broadcasts are tagged with China for both China and TChina. HasOneSendUserBroad compares
-        // the tag with the current language string, so it filters out incoming broadcasts tagged
-        // China when the language is TChina.
+        // Broadcasts are tagged with China for both China and TChina. HasOneSendUserBroad maps the
+        // current language the same way before comparing it with the tag.
         if (ltype == DataStyle.ELanguage.TChina)
         {
             ltype = DataStyle.ELanguage.China;
@@ -592,7 +591,12 @@ public class ChatManager : BaseGameManager<ChatManager>, IChatEventHandler, ICha
 
     public void HasOneSendUserBroad(CntChatShareInfo Info)
     {
-        if (Info.LangType != GameData.LanguageType.ToString())
+        DataStyle.ELanguage ltype = GameData.LanguageType;
+        if (ltype == DataStyle.ELanguage.TChina)
+        {
+            ltype = DataStyle.ELanguage.China;
+        }
+        if (Info.LangType != ltype.ToString())
         {
             return;
         }

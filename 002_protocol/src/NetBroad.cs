@@ -52,9 +52,8 @@ public class NetBroad : IReceiveRequest
         {
             for (byte i = 2; i <= totalpage; i++)
             {
-                // Follow-up pages use the current GameData.LanguageType and gettype 0, not the
-                // langType and gettype of this reply.
-                GetUserBroadList(GameData.LanguageType.ToString(),0,i);
+                // Follow-up pages use the langType of this reply and gettype 0.
+                GetUserBroadList(langType,0,i);
             }
         }
 

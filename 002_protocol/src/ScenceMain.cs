@@ -216,7 +216,9 @@ public class ScenceMain : MonoBehaviour, ISceneMainEventHandler, ISceneMainLogic
 	}	
 	void GetUserBroadList()
 	{
-		mNetBroad.GetUserBroadList(GameData.LanguageType.ToString(), 0, 1);
+		// Broadcasts are tagged with China for both China and TChina.
+		DataStyle.ELanguage ltype = GameData.LanguageType == DataStyle.ELanguage.TChina ? DataStyle.ELanguage.China : GameData.LanguageType;
+		mNetBroad.GetUserBroadList(ltype.ToString(), 0, 1);
 	}
 	void GetMyMailList()
 	{
