@@ -120,8 +120,12 @@ public class EventUIManager : BaseUIManager
 
         StartCoroutine(UIHelper.OnWindowOpen(null, EventTween, null));
 
-        // Returns at once if Part_1 is already the current tab, so reopening shows the rows drawn
-        // on the earlier visit.
+        // ChangePanelPart returns at once if Part_1 is already the current tab, so that tab is
+        // refreshed here instead.
+        if (CurPanelPart == DataStyle.PanelShowPart.Part_1)
+        {
+            RefreshPanelItems(DataStyle.PanelShowPart.Part_1);
+        }
         ChangePanelPart(DataStyle.PanelShowPart.Part_1);
     }
 
@@ -371,8 +375,8 @@ public class EventUIManager : BaseUIManager
         // e.g. page 2 at 10 per page shows indices 10 to 19.
         int end = (currentPage - 1) * GameDefine.ItemOffset;
         int start = currentPage * GameDefine.ItemOffset;
-        // info is declared outside the loop, so log types that set no text show the text left from
-        // the previous row.
+        // info is declared outside the loop and cleared for each row, so log types that set no
+        // text show an empty text.
         string info = string.Empty;
         Debuger.Log(string.Format("事件总数：{0}当前页数：{1}总页数：{2}",datasource.Count,currentPage,totlePage));
         // Walks the whole source and skips indices off the page, so i counts only the rows filled.
@@ -385,6 +389,7 @@ public class EventUIManager : BaseUIManager
             }
             EventUIItem tmpitem = itemlist[i];
             tmpitem.SelfGO.SetActive(true);
+            info = string.Empty;
 
             switch ((EnumGameLogContext)tmpinfo.LogContext)
             {
@@ -491,7 +496,7 @@ public class EventUIManager : BaseUIManager
                 case EnumGameLogContext.EGLC_MatchRec://比赛结果
                     datas = tmpinfo.LogParam.Split('|');
                     // Result 0 and 1 put the second field into different templates; 2 uses fixed
-                    // text, and any other value keeps the previous row's text.
+                    // text, and any other value leaves the text empty.
                     int level = int.Parse(datas[0]);
                     switch (level)
                     {
