@@ -320,6 +320,9 @@ public class ExchangeUIManager : BaseUIManager {
 			// that name back with int.Parse, so it must stay a plain integer.
 			item.SelfGO.name = info.TargetGoodsID.ToString();
 			item.Button_1.name = item.SelfGO.name;
+			for (int j = 0; j < item.ExchangeNeeds.Count; j++) {
+				item.ExchangeNeeds[j].SelfGO.SetActive(j < info.ExchangeNeed.Count);
+			}
 			switch (Part) {
 			case PanelShowPart.Part_1:
 				// The need icons are indexed by j, so an entry with more needs than the item has
