@@ -1160,11 +1160,11 @@ public class GarageUIManager:BaseUIManager,IGarageUILogicHandler
 		}
 		for (int i = 0; i < CurCarMaterials.Count; i++) 
 		{
-			// Only shader names differ from the HSL shader are touched; materials already on it
+			// Only materials on a different shader are switched to the HSL shader; materials already on it
 			// keep their own values.
 			if(CurCarMaterials[i].shader.name != "Custom/ReflectiveDiffuseHSL")
 			{
-				CurCarMaterials[i].shader.name = "Custom/ReflectiveDiffuseHSL";
+				CurCarMaterials[i].shader = Shader.Find("Custom/ReflectiveDiffuseHSL");
 			}
 			// Every material overwrites the three fields, so the sliders end up showing the last
 			// material's HSL. With no materials they keep whatever the previous paint session

@@ -188,6 +188,12 @@ namespace UnityEngine
     {
         // No shader runs here.
         public bool isSupported { get { return false; } }
+
+        // A shader only by its name, as no renderer compiles one here.
+        public static Shader Find(string name)
+        {
+            return new Shader { name = name };
+        }
     }
 
     public class Material : Object
