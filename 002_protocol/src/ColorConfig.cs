@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
+using System.Globalization;
 
 public class ColorConfig
 {
@@ -67,7 +68,7 @@ public class ColorConfig
                 // float), as in "MaxSpeed=1=0.05". Fewer fields throw.
                 data.Property = element.Attributes.GetNamedItem("GainValue").Value.Split('=')[0];
                 data.Add = int.Parse(element.Attributes.GetNamedItem("GainValue").Value.Split('=')[1]);
-                data.GainValue = float.Parse(element.Attributes.GetNamedItem("GainValue").Value.Split('=')[2]);
+                data.GainValue = float.Parse(element.Attributes.GetNamedItem("GainValue").Value.Split('=')[2], CultureInfo.InvariantCulture);
                 switch (data.Property)
                 {
                     case "PowerRating":
@@ -136,8 +137,7 @@ public class ColorConfig
     public static Vector3 ConvertVector(string res)
     {
         string[] temp = res.Split(',');
-        // Reads the first three comma-separated fields and ignores any more. float.Parse follows
-        // the current culture's decimal separator.
-        return new Vector3(float.Parse(temp[0]), float.Parse(temp[1]), float.Parse(temp[2]));
+        // Reads the first three comma-separated fields and ignores any more.
+        return new Vector3(float.Parse(temp[0], CultureInfo.InvariantCulture), float.Parse(temp[1], CultureInfo.InvariantCulture), float.Parse(temp[2], CultureInfo.InvariantCulture));
     }
 }

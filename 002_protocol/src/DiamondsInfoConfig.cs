@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Xml;
 using protocol;
 using UnityEngine;
+using System.Globalization;
 
 
 public class DiamondsInfoConfig
@@ -46,7 +47,7 @@ public class DiamondsInfoConfig
             diamondInfo.ProductId_IOS = xmle.GetAttribute("ProductId_IOS");
             // Chinese players get the CNY column and everyone else gets USD, and the attribute
             // that is used must parse as a float.
-            diamondInfo.Price = GameData.LocalLanguage == DataStyle.ELanguage.China ? float.Parse(xmle.GetAttribute("CNY")) : float.Parse(xmle.GetAttribute("USD"));
+            diamondInfo.Price = GameData.LocalLanguage == DataStyle.ELanguage.China ? float.Parse(xmle.GetAttribute("CNY"), CultureInfo.InvariantCulture) : float.Parse(xmle.GetAttribute("USD"), CultureInfo.InvariantCulture);
             // DiamondNum must be unique; a repeated value throws ArgumentException and stops the
             // rest of the table.
             mDiamondInfos.Add(diamondInfo.DiamondNum, diamondInfo);

@@ -5,6 +5,7 @@ using DataStyle;
 using protocol;
 using Object = UnityEngine.Object;
 using ICSharpCode.SharpZipLib.Zip;
+using System.Globalization;
 
 /// <summary>
 /// 车库信息
@@ -139,27 +140,27 @@ public class KartConfig
                 KartInfo cell = new KartInfo();
                 cell.ID = int.Parse(node.Attributes.GetNamedItem("ID").Value);
                 cell.Level = int.Parse(node.Attributes.GetNamedItem("Level").Value);
-                cell.Life = float.Parse(node.Attributes.GetNamedItem("Life").Value);
-                cell.Defense = float.Parse(node.Attributes.GetNamedItem("defense").Value);
-                cell.CrashReduceLife = float.Parse(node.Attributes.GetNamedItem("CrashReduceLife").Value);
-                cell.Mass = float.Parse(node.Attributes.GetNamedItem("Mass").Value);
-                cell.PowerRating = float.Parse(node.Attributes.GetNamedItem("PowerRating").Value);
-                cell.No2PowerRating = float.Parse(node.Attributes.GetNamedItem("No2PowerRating").Value);
-                cell.MaxSpeed = float.Parse(node.Attributes.GetNamedItem("MaxSpeed").Value);
-                cell.MaxNo2Speed = float.Parse(node.Attributes.GetNamedItem("MaxNo2Speed").Value);
-                cell.MaxNo2Capacity = float.Parse(node.Attributes.GetNamedItem("MaxNo2Capacity").Value);
-                cell.GetNo2Speed = float.Parse(node.Attributes.GetNamedItem("GetNo2Speed").Value);
-                cell.CostNo2Speed = float.Parse(node.Attributes.GetNamedItem("CostNo2Speed").Value);
-                cell.Gravity = float.Parse(node.Attributes.GetNamedItem("Gravity").Value);
-                cell.SideMoveDrag = float.Parse(node.Attributes.GetNamedItem("SideMoveDrag").Value);
-                cell.FowardMoveDrag = float.Parse(node.Attributes.GetNamedItem("FowardMoveDrag").Value);
-                cell.TurnDragKey = float.Parse(node.Attributes.GetNamedItem("TurnDragKey").Value);
-                cell.No2SideDragKey = float.Parse(node.Attributes.GetNamedItem("No2SideDragKey").Value);
-                cell.RotaRadius = float.Parse(node.Attributes.GetNamedItem("RotaRadius").Value);
-                cell.DriftRotaRadius = float.Parse(node.Attributes.GetNamedItem("DriftRotaRadius").Value);
-                cell.DriftFrontKey = float.Parse(node.Attributes.GetNamedItem("DriftFrontKey").Value);
-                cell.DriftSideKey = float.Parse(node.Attributes.GetNamedItem("DriftSideKey").Value);
-                cell.MinSpeedDriftKey = float.Parse(node.Attributes.GetNamedItem("MinSpeedDriftKey").Value);
+                cell.Life = float.Parse(node.Attributes.GetNamedItem("Life").Value, CultureInfo.InvariantCulture);
+                cell.Defense = float.Parse(node.Attributes.GetNamedItem("defense").Value, CultureInfo.InvariantCulture);
+                cell.CrashReduceLife = float.Parse(node.Attributes.GetNamedItem("CrashReduceLife").Value, CultureInfo.InvariantCulture);
+                cell.Mass = float.Parse(node.Attributes.GetNamedItem("Mass").Value, CultureInfo.InvariantCulture);
+                cell.PowerRating = float.Parse(node.Attributes.GetNamedItem("PowerRating").Value, CultureInfo.InvariantCulture);
+                cell.No2PowerRating = float.Parse(node.Attributes.GetNamedItem("No2PowerRating").Value, CultureInfo.InvariantCulture);
+                cell.MaxSpeed = float.Parse(node.Attributes.GetNamedItem("MaxSpeed").Value, CultureInfo.InvariantCulture);
+                cell.MaxNo2Speed = float.Parse(node.Attributes.GetNamedItem("MaxNo2Speed").Value, CultureInfo.InvariantCulture);
+                cell.MaxNo2Capacity = float.Parse(node.Attributes.GetNamedItem("MaxNo2Capacity").Value, CultureInfo.InvariantCulture);
+                cell.GetNo2Speed = float.Parse(node.Attributes.GetNamedItem("GetNo2Speed").Value, CultureInfo.InvariantCulture);
+                cell.CostNo2Speed = float.Parse(node.Attributes.GetNamedItem("CostNo2Speed").Value, CultureInfo.InvariantCulture);
+                cell.Gravity = float.Parse(node.Attributes.GetNamedItem("Gravity").Value, CultureInfo.InvariantCulture);
+                cell.SideMoveDrag = float.Parse(node.Attributes.GetNamedItem("SideMoveDrag").Value, CultureInfo.InvariantCulture);
+                cell.FowardMoveDrag = float.Parse(node.Attributes.GetNamedItem("FowardMoveDrag").Value, CultureInfo.InvariantCulture);
+                cell.TurnDragKey = float.Parse(node.Attributes.GetNamedItem("TurnDragKey").Value, CultureInfo.InvariantCulture);
+                cell.No2SideDragKey = float.Parse(node.Attributes.GetNamedItem("No2SideDragKey").Value, CultureInfo.InvariantCulture);
+                cell.RotaRadius = float.Parse(node.Attributes.GetNamedItem("RotaRadius").Value, CultureInfo.InvariantCulture);
+                cell.DriftRotaRadius = float.Parse(node.Attributes.GetNamedItem("DriftRotaRadius").Value, CultureInfo.InvariantCulture);
+                cell.DriftFrontKey = float.Parse(node.Attributes.GetNamedItem("DriftFrontKey").Value, CultureInfo.InvariantCulture);
+                cell.DriftSideKey = float.Parse(node.Attributes.GetNamedItem("DriftSideKey").Value, CultureInfo.InvariantCulture);
+                cell.MinSpeedDriftKey = float.Parse(node.Attributes.GetNamedItem("MinSpeedDriftKey").Value, CultureInfo.InvariantCulture);
                 if (!KartInfoDict.ContainsKey(cell.ID))
                 {
                     KartInfoDict.Add(cell.ID, new Dictionary<int, KartInfo>());
@@ -210,7 +211,7 @@ public class KartConfig
                     cell.BaseProductGold = int.Parse(node.Attributes.GetNamedItem("Data06").Value);
                     cell.OpenHoleCells = GetOpenHoleCells(node.Attributes.GetNamedItem("Data10").Value);
                     cell.CarType = (CarType)(int.Parse(node.Attributes.GetNamedItem("Data01").Value));
-                    cell.DriverHeight = float.Parse(node.Attributes.GetNamedItem("DriverHeight").Value);
+                    cell.DriverHeight = float.Parse(node.Attributes.GetNamedItem("DriverHeight").Value, CultureInfo.InvariantCulture);
                     cell.ExChangeNum = int.Parse(node.Attributes.GetNamedItem("Data07").Value);
                     cell.IsBlack = int.Parse(node.Attributes.GetNamedItem("IsBlack").Value) > 0 ? true : false;
                     cell.IsSell = int.Parse(node.Attributes.GetNamedItem("IsSell").Value) > 0 ? true : false;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;
 
 public class MapInfo
@@ -125,8 +126,7 @@ public class MapConfig
     public static Vector3 ConvertVector( string res) 
     {
         string[] vector = res.Split(new char[] { ',' });
-        // float.Parse follows the current culture, so a locale using commas for decimals breaks
-        // parsing.
-        return new Vector3(float.Parse(vector[0]), float.Parse(vector[1]), float.Parse(vector[2]));
+        // Values are parsed with the invariant culture, so '.' is always the decimal separator.
+        return new Vector3(float.Parse(vector[0], CultureInfo.InvariantCulture), float.Parse(vector[1], CultureInfo.InvariantCulture), float.Parse(vector[2], CultureInfo.InvariantCulture));
     }
 }

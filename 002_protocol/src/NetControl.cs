@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// 网络连接器
@@ -310,7 +311,7 @@ public class NetControl : MonoBehaviour {
 	{
 		CloseScreenForIOSFlag=true;
 		// double.Parse throws if the platform sends a non-numeric time.
-		CloseScreenTime=double.Parse(time);
+		CloseScreenTime=double.Parse(time, CultureInfo.InvariantCulture);
 	}
 	
 	public void OpenScreenForIOS(string time)
@@ -321,7 +322,7 @@ public class NetControl : MonoBehaviour {
 			if(ModuleManager.GetGameMainLogicHandler().GetCurGameState()==DataStyle.GameState.Operate_State)
 			{
 
-				double ReOpenScreenTime=double.Parse(time);
+				double ReOpenScreenTime=double.Parse(time, CultureInfo.InvariantCulture);
 				
 				// Both times come from iOS in the same units and are compared directly with
 				// ReLoginTime.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Xml;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Rewards for one draw pool.
@@ -154,8 +155,8 @@ public class OtherConfig
                     newI.NameID = int.Parse(node.Attributes.GetNamedItem("NameId").Value);
                     newI.LevelNum = int.Parse(node.Attributes.GetNamedItem("Lv").Value);
                     newI.DefUp = int.Parse(node.Attributes.GetNamedItem("DefUp").Value);
-                    newI.Spd = float.Parse(node.Attributes.GetNamedItem("Spd").Value);
-                    newI.N2Spd = float.Parse(node.Attributes.GetNamedItem("N2Spd").Value);
+                    newI.Spd = float.Parse(node.Attributes.GetNamedItem("Spd").Value, CultureInfo.InvariantCulture);
+                    newI.N2Spd = float.Parse(node.Attributes.GetNamedItem("N2Spd").Value, CultureInfo.InvariantCulture);
 
                     // MaxLevelTitleID is never reset, so across reloads it holds the highest ID
                     // ever seen.

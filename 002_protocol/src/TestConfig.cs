@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using DataStyle;
 using protocol;
+using System.Globalization;
 
 public class BossInfo
 {
@@ -48,13 +49,13 @@ public class BossFightConfig
                 BossInfo info = new BossInfo();
                 info.ID = int.Parse(node.Attributes.GetNamedItem("ID").Value);
                 info.Prefab = node.Attributes.GetNamedItem("Prefab").Value;
-                info.Life = float.Parse(node.Attributes.GetNamedItem("Life").Value);
-                info.MinDistance = float.Parse(node.Attributes.GetNamedItem("MinDistance").Value);
-                info.MaxDistance = float.Parse(node.Attributes.GetNamedItem("MaxDistance").Value);
-                info.LockDistance = float.Parse(node.Attributes.GetNamedItem("LockDistance").Value);
-                info.LockTime = float.Parse(node.Attributes.GetNamedItem("LockTime").Value);
-                info.MinSpeed = float.Parse(node.Attributes.GetNamedItem("MinSpeed").Value);
-                info.AtkDistance = float.Parse(node.Attributes.GetNamedItem("AtkDistance").Value);
+                info.Life = float.Parse(node.Attributes.GetNamedItem("Life").Value, CultureInfo.InvariantCulture);
+                info.MinDistance = float.Parse(node.Attributes.GetNamedItem("MinDistance").Value, CultureInfo.InvariantCulture);
+                info.MaxDistance = float.Parse(node.Attributes.GetNamedItem("MaxDistance").Value, CultureInfo.InvariantCulture);
+                info.LockDistance = float.Parse(node.Attributes.GetNamedItem("LockDistance").Value, CultureInfo.InvariantCulture);
+                info.LockTime = float.Parse(node.Attributes.GetNamedItem("LockTime").Value, CultureInfo.InvariantCulture);
+                info.MinSpeed = float.Parse(node.Attributes.GetNamedItem("MinSpeed").Value, CultureInfo.InvariantCulture);
+                info.AtkDistance = float.Parse(node.Attributes.GetNamedItem("AtkDistance").Value, CultureInfo.InvariantCulture);
                 info.Attack1 = BoosAttackConfig.AttackDict[int.Parse(node.Attributes.GetNamedItem("Attack1").Value)];
                 info.Attack2 = BoosAttackConfig.AttackDict[int.Parse(node.Attributes.GetNamedItem("Attack2").Value)];
                 info.Attack3 = BoosAttackConfig.AttackDict[int.Parse(node.Attributes.GetNamedItem("Attack3").Value)];
@@ -97,11 +98,11 @@ public class BoosAttackConfig
                 info.ID = int.Parse(node.Attributes.GetNamedItem("ID").Value);
                 info.Mode = (Props.PropsType)int.Parse(node.Attributes.GetNamedItem("Mode").Value);
                 info.NumberOneTimes = int.Parse(node.Attributes.GetNamedItem("NumberOneTimes").Value);
-                info.SmallInterval = float.Parse(node.Attributes.GetNamedItem("SmallInterval").Value);
-                info.BigInterval = float.Parse(node.Attributes.GetNamedItem("BigInterval").Value);
+                info.SmallInterval = float.Parse(node.Attributes.GetNamedItem("SmallInterval").Value, CultureInfo.InvariantCulture);
+                info.BigInterval = float.Parse(node.Attributes.GetNamedItem("BigInterval").Value, CultureInfo.InvariantCulture);
                 info.Density = int.Parse(node.Attributes.GetNamedItem("Density").Value);
-                info.Power = float.Parse(node.Attributes.GetNamedItem("Power").Value);
-                info.Range = float.Parse(node.Attributes.GetNamedItem("Range").Value);
+                info.Power = float.Parse(node.Attributes.GetNamedItem("Power").Value, CultureInfo.InvariantCulture);
+                info.Range = float.Parse(node.Attributes.GetNamedItem("Range").Value, CultureInfo.InvariantCulture);
                 AttackDict.Add(info.ID, info);
             }
         }

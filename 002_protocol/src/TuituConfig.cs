@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// 读配置
@@ -116,9 +117,7 @@ public class TuituConfig
 
                         lli.BossFightID = int.Parse(n2.Attributes.GetNamedItem("BossFightID").Value);
                         lli.InitTime = int.Parse(n2.Attributes.GetNamedItem("InitTime").Value);
-                        // float.Parse uses the current culture, so a comma-decimal locale can
-                        // misread "1.5".
-                        lli.RecommendedSpeed = float.Parse(n2.Attributes.GetNamedItem("RecommendedSpeed").Value);
+                        lli.RecommendedSpeed = float.Parse(n2.Attributes.GetNamedItem("RecommendedSpeed").Value, CultureInfo.InvariantCulture);
 
                         levelinfo.LittleLevelItems.Add(lli);
                     }
@@ -514,7 +513,7 @@ public class TuituConfig
 
     /// <summary>
     /// Splits on '|' and parses each piece as a float. An empty string gives one empty piece, so
-    /// float.Parse throws; "3|1.5" gives [3, 1.5]. Parsing uses the current culture.
+    /// float.Parse throws; "3|1.5" gives [3, 1.5]. Parsing uses the invariant culture.
     /// </summary>
     private static List<float> GetValue(string str)
     {
@@ -522,7 +521,7 @@ public class TuituConfig
         List<float> temp = new List<float>();
         for (int i = 0; i < tempstr.Length; i++)
         {
-            temp.Add(float.Parse(tempstr[i]));
+            temp.Add(float.Parse(tempstr[i], CultureInfo.InvariantCulture));
         }
 
         return temp;
