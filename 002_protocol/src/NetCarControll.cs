@@ -216,5 +216,6 @@ public class NetCarControll : CarControllBase
             }
         }
         base.ChangeCarState(state);
+        lastCarState = NewState;
     }
 }
