@@ -125,7 +125,7 @@ public class NetControl : MonoBehaviour {
 		if(m_netbase.SleepToConnectFlag&&!SureToReLogin)
 		{
 			m_netbase.SleepToConnectFlag=false;
-			StartCoroutine(WaitForReConnectAgent());
+			StartCoroutine("WaitForReConnectAgent");
 
 		}
 	}
@@ -488,7 +488,7 @@ public class NetControl : MonoBehaviour {
 	{
 		WWWForm form=new WWWForm();
 		form.AddField("SvrIP", "Rac");
-		form.AddField("SvrPort",GameData.instance.Account);
+		form.AddField("SvrPort",acc);
 		
 		WWW www = new WWW("http://203.0.113.4/GameUserAbout/GamePassFetch.aspx",form);
 		
