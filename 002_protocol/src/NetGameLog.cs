@@ -53,8 +53,8 @@ public class NetGameLog : IReceiveRequest
         mGameData.Receive_MyUserGameLogInfo( ref gameloglist );
         // At most 3 pages are ever fetched. Example: totalpage 7 gives 3, so pages 2 and 3 are
         // requested. Completion is compared with this clamped value, not with totalpage, so it
-        // fires on page 3.
-        int totalpagemax = Mathf.Clamp((int)totalpage, 0, 3);
+        // fires on page 3, and an empty list of totalpage 0 completes on page 1.
+        int totalpagemax = Mathf.Clamp((int)totalpage, 1, 3);
         // Only the page 1 reply fans out. Pages from other types arrive interleaved, but each
         // request carries its own logtype.
         if (pageno == 1)
@@ -66,7 +66,7 @@ public class NetGameLog : IReceiveRequest
         }
 
         // Only the Expense, Event and FriendApply types report completion. The other types are
-        // stored but signal nothing. With totalpage 0, the clamped value is 0 and no page matches.
+        // stored but signal nothing.
         switch (logtype)
         {
             case EnumGameLogType.EGLT_Unknown:

@@ -69,8 +69,8 @@ public class NetMail : IReceiveRequest
         }
         // Completion is signalled when the last page number arrives, not when every page has
         // arrived. If replies come out of order, DataRequestOK can fire before a middle page is
-        // stored. With totalpage 0, no page matches, so it never fires.
-        if (pageno == totalpage)
+        // stored. With totalpage 0 (empty mailbox), the single reply also signals completion.
+        if (pageno == totalpage || totalpage == 0)
         {
             //收齐了
             ModuleManager.GetSceneMainEventHandler().DataRequestOK(DataRequestType.GetMyMailList);
