@@ -19,6 +19,7 @@ public class NetRace : protocol.RaceProto.ClientRequest.IReceiveRequest
     RaceDataManager mRaceDataManager;
     GameData mGameData;
     ScenceMain mScenceMain;
+    bool mAwardListRetried = false;
 
     /// <summary>
     /// The private constructor fetches the network and manager singletons once, at first use of
@@ -309,6 +310,7 @@ public class NetRace : protocol.RaceProto.ClientRequest.IReceiveRequest
     {
         // Only the count is logged here. The award list itself is not stored or forwarded, so
         // callers must not expect data from this reply.
+        mAwardListRetried = false;
         Debuger.Log("获取锦标赛奖励信息列表成功！" + ChampionshipsAwardList.Count);
     }
 
@@ -316,9 +318,14 @@ public class NetRace : protocol.RaceProto.ClientRequest.IReceiveRequest
     public void On_FS2C_RequestMyChampionshipsAwardListFail(protocol.PtKeyValueInfo errinfo, int sessionID)
     {
         Debuger.Log("获取锦标赛奖励信息列表失败,将重试！" + errinfo.Value);
-        // Sends the list request again straight from its own failure handler, with no delay or
-        // attempt count. If the server keeps failing, a request and a failure notice go back and
-        // forth for as long as the connection stays up.
+        // Sends the list request again once from its own failure handler. A second failure in a
+        // row stops the retry and clears the flag for the next request.
+        if (mAwardListRetried)
+        {
+            mAwardListRetried = false;
+            return;
+        }
+        mAwardListRetried = true;
         RequestMyChampionshipsAwardList();
     }
 
