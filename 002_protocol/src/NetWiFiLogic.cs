@@ -74,7 +74,7 @@ public class NetWiFiLogic : MonoSingleton<NetWiFiLogic> {
 	{
 		System.Collections.Generic.List<P2PPlayerInfo> playList = new System.Collections.Generic.List<P2PPlayerInfo>();
 		playList.AddRange(PlayerManager.Instance.PlayerInfoList);
-		playList.Sort((x,y)=>x.Name.CompareTo(y.Name));
+		playList.Sort((x,y)=>{ int c = string.CompareOrdinal(x.Name, y.Name); return c != 0 ? c : string.CompareOrdinal(x.Ep.ToString(), y.Ep.ToString()); });
 
 		int num = playList.Count;
 		for(int i = 0; i < num; i++)
