@@ -126,6 +126,10 @@ public class PlayerManager : Singleton<PlayerManager>
             return;
         }
 
+        if (info.CarControll == null)
+        {
+            return;
+        }
         Props.PropsType propType = (Props.PropsType)PropsID;
         info.CarControll.Controller.ReleaseProp(propType, 0, 3, 1f, 1f);
     }
