@@ -116,6 +116,7 @@ public class PropsManager : MonoBehaviour {
     //生成新道具
     public void CreatNewProp() {
         if (isChoseBySelf) {
+            PropsType curType = ManualType;
             switch (ManualType) {
                 case PropsType.LittleLifeProp:
                     // A life prop spawns at a random point up to RightLegth to the right of the
@@ -132,7 +133,7 @@ public class PropsManager : MonoBehaviour {
                     break;
             }
 
-            mPropsInfo = PropsConfig.PropsInfoDic[ManualType].ValueClone();
+            mPropsInfo = PropsConfig.PropsInfoDic[curType].ValueClone();
             // TestEffType overrides the configured effect type for manually chosen props.
             mPropsInfo.Props_EffType = TestEffType; 
             name = mPropsInfo.Props_Name;
