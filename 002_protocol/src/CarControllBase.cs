@@ -260,9 +260,9 @@ public class CarControllBase : MonoBehaviour
     private float mBLRTDLength = 1f;
     private float mCollisionProtection = 1.2f;
     /// <summary>
-    /// A random offset spreads UI refreshes of different cars over frames.
+    /// A random offset, set in StartInit, spreads UI refreshes of different cars over frames.
     /// </summary>
-    protected float UIUpdateDeltaTime = UnityEngine.Random.value * 0.033F;
+    protected float UIUpdateDeltaTime = 0F;
     private float minLineDis = 6f;
     private bool msmokeshow;
 
@@ -616,6 +616,7 @@ public class CarControllBase : MonoBehaviour
         mMainCamera = Camera.main.transform;
         mCurSpeed = Vector3.zero;
         mDeltaTime = Time.fixedDeltaTime;
+        UIUpdateDeltaTime = UnityEngine.Random.value * 0.033F;
         // Thresholds are kept in per-step units so they compare directly with mCurSpeed. For
         // example, 10 km/h × 0.277 × 0.02 ≈ 0.055.
         CarResetMinSpeed = GameDefine.CarResetMinSpeed * 0.277f * mDeltaTime;

@@ -50,7 +50,7 @@ public class RaceCarInfoLogic : MonoBehaviour {
     /// <summary>
     /// 时间更新，使得刷新时间在30帧左右提示一次测试越短越及时，确保在微妙
     /// </summary>
-    protected float UpdateDeltaTime = Random.value * 0.04f;
+    protected float UpdateDeltaTime = 0.0f;
 
     /// <summary>
     /// Creates the shared parent panel once for all tags; Init must run before LateUpdate does
@@ -92,6 +92,7 @@ public class RaceCarInfoLogic : MonoBehaviour {
             PortraitManager.Instance.LoadPortrait(HeadPhoto, photo);
         }
 
+        UpdateDeltaTime = Random.value * 0.04f;
         OverUpdate = false;
     }
 
