@@ -1806,7 +1806,7 @@ public class RaceCenterUIManager : BaseUIManager
     private void RaceInfoAwardItemsInit(int num = 10)
     {
         // Award rows are rebuilt only when more are needed than currently exist; ItemOffset + 1
-        // rows are then created, since the bound is inclusive.
+        // rows, or num rows when more are needed, are then created.
         if (num < RaceInfoAwardList.childCount) return;
 
         RaceCenterAwardUIItem AwardItem;
@@ -1814,7 +1814,8 @@ public class RaceCenterUIManager : BaseUIManager
         Vector3 StartPosi = new Vector3(0f, 125f, 0);
         Vector3 Offset = new Vector3(0f, -100f, 0);
         Helper.CleanChild(RaceInfoAwardList);
-        for (int i = 0; i <= GameDefine.ItemOffset; i++)
+        RaceInfoAwardItems.Clear();
+        for (int i = 0; i < Mathf.Max(num, GameDefine.ItemOffset + 1); i++)
         {
             tempGO = Instantiate(this.AwardItem.SelfGO) as GameObject;
             AwardItem = tempGO.GetComponent<RaceCenterAwardUIItem>();
