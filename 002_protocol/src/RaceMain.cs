@@ -551,6 +551,14 @@ public class RaceMain : MonoBehaviour, IRaceMainLogicHandler
                 case CarRaceType.EndLess:
                     CurMapRandomSys.Init();
                     break;
+                case CarRaceType.Obstacle:
+                    Destroy(MapObstacle);
+                    ObstacleInit();
+                    break;
+                case CarRaceType.PlusSpeed:
+                    Destroy(MapPlusSpeed);
+                    PlusSpeedInit();
+                    break;
             }
 			return;
         }
@@ -964,6 +972,7 @@ public class RaceMain : MonoBehaviour, IRaceMainLogicHandler
                 if (RankList[i].id == playerid)
                 {
                     RankList[i].Value = posvalue;
+                    bool hasUI = CarUIRankDict.ContainsKey(playerid);
                     if (i > 0)
                     {
                         // Ranks stay sorted by descending value one swap at a time. For example,
@@ -976,19 +985,19 @@ public class RaceMain : MonoBehaviour, IRaceMainLogicHandler
                             RankList.Insert(i - 1, temp);
                             RankList[i - 1].Rank = i - 1;
                             RankList[i].Rank =i;
-                            CarUIRankDict[playerid].SetRankNum(i);
+                            if (hasUI) CarUIRankDict[playerid].SetRankNum(i);
                             // After overtaking, the car looks at the car it just passed, which is
                             // now at index i.
                             CarControllDict[playerid].StartLookAt(CarControllDict[RankList[i].id]);
-                            CarUIRankDict[playerid].SetRankValue(posvalue * MapLapValueFen1);
+                            if (hasUI) CarUIRankDict[playerid].SetRankValue(posvalue * MapLapValueFen1);
                             curRank = i;
                             break;
                         }
 
                     }
                     // No swap: the shown rank is the 1-based position, i + 1.
-                    CarUIRankDict[playerid].SetRankNum(i + 1);
-                    CarUIRankDict[playerid].SetRankValue(posvalue * MapLapValueFen1);
+                    if (hasUI) CarUIRankDict[playerid].SetRankNum(i + 1);
+                    if (hasUI) CarUIRankDict[playerid].SetRankValue(posvalue * MapLapValueFen1);
                     curRank = i + 1;
                     break;
                 }
