@@ -281,8 +281,8 @@ public class RewardCenterUIManager : BaseUIManager
                 if (GoodsConfig.SpecialGoodsInfoDict.ContainsKey(Goods.GoodsID))
                 {
                     CardCount++;
-                    // The special item's slot is picked by its position j in AwardList.
-                    AwardItem = RewardCenterItem.Rewards[j];
+                    // The special item's slot is picked by its position among the special items.
+                    AwardItem = RewardCenterItem.Rewards[CardCount - 1];
                     AwardItem.SelfGO.SetActive(true);
                     AwardItem.Icon.spriteName = Goods.Icon;
                     AwardItem.Icon.MakePixelPerfect();
