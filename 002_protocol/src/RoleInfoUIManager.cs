@@ -1404,8 +1404,9 @@ public class RoleInfoUIManager : BaseUIManager
 
         ModifyInfo = new PtUserRoleModifyInfo();
         ModifyInfo.Gender = 1;
-        // The age text must parse as an int. Otherwise int.Parse throws before ModifyInfo is sent.
-        ModifyInfo.Age = int.Parse(AgeInput.label.text);
+        // Age text that does not parse as an int keeps the stored age.
+        int age;
+        ModifyInfo.Age = int.TryParse(AgeInput.label.text, out age) ? age : mGameData.PlayerAge;
         ModifyInfo.City = CityInput.label.text;
         ModifyInfo.Signature = SignatureInput.label.text;
         ModifyInfo.Gender = (byte)CurGender;

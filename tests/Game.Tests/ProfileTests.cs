@@ -25,10 +25,11 @@ namespace Game.Tests
                 Assert.True(demo.ShowUntil("UIReference", "Label: 名字不能全是数字。", 20), demo.Output);
                 Assert.True(demo.ShowUntil("RoleInfoUIManager", "UserCity: Shanghai", 20), demo.Output);
 
-                // The rename takes the rename card.
-                demo.Send("click RoleInfoUIBtn ChangPanelPartBtn Part_2", "input RoleInfoUIManager.NameInput Speedy",
+                // The rename takes the rename card; an emptied age keeps the saved one.
+                demo.Send("click RoleInfoUIBtn ChangPanelPartBtn Part_2", "input RoleInfoUIManager.NameInput Speedy", "input RoleInfoUIManager.AgeInput",
                     "click RoleInfoUIBtn ChangRoleInfoBtn", "wait 1", "click MessageBoxUIBtn YesBtn");
                 Assert.True(demo.ShowUntil("RoleInfoUIManager", "UserName: Speedy", 20), demo.Output);
+                Assert.Equal(20, player.Age);
                 Assert.Equal("Speedy", player.RoleName);
                 Assert.Empty(player.GoodsBag);
 
