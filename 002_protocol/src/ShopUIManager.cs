@@ -770,21 +770,22 @@ public class ShopUIManager : BaseUIManager
 		
 		int i;
 		
+		int pageStart = (CurPart_4Page - 1) * GameDefine.ItemOffset;
+		
 		for (i = 0; i < NeedUpdateItems.Count; i++)
 		{
-			// NeedUpdateItems holds only the rows of the current page, but this indexes
-			// DailyDrawInfoList from 0. Row i therefore matches entry i only while page 1 is
-			// shown.
-			if(DailyDrawInfoList[i].State == DataStyle.DailyDrawState.Cooling)
+			// NeedUpdateItems holds only the rows of the current page, so row i shows entry
+			// pageStart + i of DailyDrawInfoList.
+			if(DailyDrawInfoList[pageStart + i].State == DataStyle.DailyDrawState.Cooling)
 			{
 				// The countdown is recomputed from RefreshEndTime each frame rather than
 				// decremented, so a dropped frame does not make it drift. It goes negative once
 				// the end time has passed.
-				DailyDrawInfoList[i].LeftCoolSeconds = (int)(DailyDrawInfoList[i].RefreshEndTime - mGameTimeManager.Local_Time).TotalSeconds;
+				DailyDrawInfoList[pageStart + i].LeftCoolSeconds = (int)(DailyDrawInfoList[pageStart + i].RefreshEndTime - mGameTimeManager.Local_Time).TotalSeconds;
 				
-				NeedUpdateItems[i].Label_1.text = Helper.IntSecondsToHMS(DailyDrawInfoList[i].LeftCoolSeconds);
+				NeedUpdateItems[i].Label_1.text = Helper.IntSecondsToHMS(DailyDrawInfoList[pageStart + i].LeftCoolSeconds);
 			}
-			else if (DailyDrawInfoList[i].State == DataStyle.DailyDrawState.Free)
+			else if (DailyDrawInfoList[pageStart + i].State == DataStyle.DailyDrawState.Free)
 			{
 				NeedUpdateItems[i].Label_1.text = LanguageConfig.GetText(100072);
 			}
@@ -840,7 +841,7 @@ public class ShopUIManager : BaseUIManager
 	}
 	
 	/// <summary>
-	/// Part_4 has no case here, so paging on that tab changes nothing and only re-renders the page.
+	/// Each tab keeps its own page, and the page shown is re-rendered after the change.
 	/// </summary>
 	private void ChangLastPage()
 	{
@@ -858,6 +859,10 @@ public class ShopUIManager : BaseUIManager
 		case DataStyle.PanelShowPart.Part_3:
 			if( CurPart_3Page <= 1 ) return;
 			--CurPart_3Page;
+			break;
+		case DataStyle.PanelShowPart.Part_4:
+			if( CurPart_4Page <= 1 ) return;
+			--CurPart_4Page;
 			break;
 		}
 		
@@ -881,6 +886,10 @@ public class ShopUIManager : BaseUIManager
 		case DataStyle.PanelShowPart.Part_3:
 			if( CurPart_3Page >= Part_3TotalPage ) return;
 			++CurPart_3Page;
+			break;
+		case DataStyle.PanelShowPart.Part_4:
+			if( CurPart_4Page >= Part_4TotalPage ) return;
+			++CurPart_4Page;
 			break;
 		}
 		
