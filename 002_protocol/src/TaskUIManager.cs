@@ -462,6 +462,7 @@ public class TaskUIManager : BaseUIManager
 
             // Progress is indexed by condition number, so a task cannot have more conditions than
             // the row has Progress labels. Finished tasks hide the counters.
+            Item.Progress[0].enabled = Item.Progress[1].enabled = false;
             for (int j = 0; j < CurTaskInfo.CondList.Count; j++)
             {
                 CntUserTaskCondInfo Cond = CurTaskInfo.CondList[j];
@@ -636,6 +637,7 @@ public class TaskUIManager : BaseUIManager
             case PanelShowPart.Part_2:
                 // The tab's counter is reset before the recount below.
                 canGetActivityNum = 0;
+                OnlineTimeAwardItem = SignInItem = DayPresentItem = null;
                 CurPage = CurPart_2Page;
                 CurPageLabel = Part_2Page;
                 CurScrollView = Part_2ScrollView;
