@@ -78,10 +78,10 @@ public class TestColor : MonoBehaviour
                 // original, not the last result.
                 hls.H += hSliderValue;
 
-                // A hue past 360 is snapped to 0 rather than wrapped.
+                // A hue past 360 is wrapped back into range.
                 if (hls.H > 360)
                 {
-                    hls.H = 0;
+                    hls.H -= 360;
                 }
 
                 Tcolors.Add(HSLtoRGB(hls));
