@@ -93,9 +93,9 @@ public class TweenPosiHelper : MonoBehaviour
         this.transform.localPosition                                = this.EnterTo;
         this.mTweenPosition.ResetToBeginning();
         this.mTweenPosition.PlayForward();
-        // Waits only the duration, not the restored delay, so a non-zero delay hides the object
-        // before the slide finishes.
-        yield return new WaitForSeconds(this.mTweenPosition.duration);
+        // Waits the restored delay plus the duration, so the slide finishes before the object
+        // is hidden.
+        yield return new WaitForSeconds(this.mTweenPosition.delay + this.mTweenPosition.duration);
         this.gameObject.SetActive(false);
     }
 
