@@ -449,7 +449,7 @@ public class UIHelper : MonoBehaviour
                 else
                 {
                     mTween.LReverse();
-                    Debuger.Log(PanelPartDic[CurPart].name + "LReverse");
+                    Debuger.Log(PanelPartDic[AimPart].name + "LReverse");
                 }
             }
             else
@@ -488,7 +488,7 @@ public class UIHelper : MonoBehaviour
         // 1; num 10 gives mnum 0, so it becomes 5 full stars of tier 1 rather than 0 of tier 2.
         int mnum = num % obj.childCount;
         int mpic = num / obj.childCount;
-        if (mnum == 0)
+        if (mnum == 0 && num > 0)
         {
             mnum = obj.childCount;
             mpic--;
@@ -521,7 +521,7 @@ public class UIHelper : MonoBehaviour
     {
         int mnum = num % obj.childCount;
         int mpic = num / obj.childCount;
-        if (mnum == 0)
+        if (mnum == 0 && num > 0)
         {
             mnum = obj.childCount;
             mpic--;
