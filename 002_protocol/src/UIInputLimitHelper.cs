@@ -55,7 +55,7 @@ public class UIInputLimitHelper : MonoBehaviour {
             return;
         }
         //判断字节数
-        if (Helper.GetStringCharLength(ChatInput.value) > contentlimit)
+        if (contentlimit > 0 && Helper.GetStringCharLength(ChatInput.value) > contentlimit)
         {
             for (int i = ChatInput.value.Length - 1; i > 0; i--)
             {
