@@ -174,7 +174,7 @@ public class UIPosition : MonoBehaviour
         
         for (int i = GameObjects.Count-1; i >=0; i--)
         {
-            if (GameObjects[i].name ==name)
+            if (GameObjects[i] != null && GameObjects[i].name ==name)
             {
                 Destroy(GameObjects[i]);
                 GameObjects.RemoveAt(i);
