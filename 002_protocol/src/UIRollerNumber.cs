@@ -61,15 +61,20 @@ public class UIRollerNumber : MonoBehaviour
         {
             startNum = cur_num;
         }
+        max_num = m_num;
         if(startNum == endNum)
         {
             if (isNotFirst)
             {
+                SetLabel(endNum);
+                if (slider_flag)
+                {
+                    SetSlider(endNum, max_num);
+                }
                 return;
             }
             isNotFirst = true;
         }
-        max_num = m_num;
         curtime = 0f;
         delta_num = endNum - startNum;
         RollFlag = true;
