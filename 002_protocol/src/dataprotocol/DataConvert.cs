@@ -1126,10 +1126,9 @@ namespace dataprotocol
                         Debuger.Log(Info.param);
                         // Awards are read from param split on ','. A missing RankAward key throws.
                         Cr.Awards = TuituConfig.GetAwards(Helper.ParseInfo_Format2(Info.param.Split(new char[] { ',' }), '=')["RankAward"], true);
-                        // This log splits on ';' instead of ','. If param contains no ';', the
-                        // whole string becomes one pair, RankAward may be missing, and this line
-                        // throws after Awards has already been set.
-                        Debuger.Log(Helper.ParseInfo_Format2(Info.param.Split(new char[] { ';' }), '=')["RankAward"]);
+                        // This log splits on ',' like the line above and logs the same RankAward
+                        // value.
+                        Debuger.Log(Helper.ParseInfo_Format2(Info.param.Split(new char[] { ',' }), '=')["RankAward"]);
                         break;
                     }
                 case protocol.EnumDailyRacingType.EDRT_WorldBossFight:
