@@ -88,18 +88,18 @@ public class CarSelect : MonoBehaviour
         {
             return WallPapers[ID];
         }
-        Texture2D[] yyyy = new Texture2D[2];
-        yyyy[0] =  Resources.Load(GameDefine.WALLPAPER_PATH + GoodsConfig.GetWallPaperInfo(ID).WallName) as Texture2D;
-        yyyy[1] = Resources.Load(GameDefine.WALLPAPER_PATH + GoodsConfig.GetWallPaperInfo(ID).BottomName) as Texture2D;
+        Texture2D[] wallPaper = new Texture2D[2];
+        wallPaper[0] =  Resources.Load(GameDefine.WALLPAPER_PATH + GoodsConfig.GetWallPaperInfo(ID).WallName) as Texture2D;
+        wallPaper[1] = Resources.Load(GameDefine.WALLPAPER_PATH + GoodsConfig.GetWallPaperInfo(ID).BottomName) as Texture2D;
 
         // A pair is cached only when both textures loaded, so a half-loaded wallpaper is never
         // stored.
-        if (yyyy[0] == null || yyyy[1] == null)
+        if (wallPaper[0] == null || wallPaper[1] == null)
         {
             Debuger.LogWarning(ID + "壁纸读取错误！");
             return ID == 35001 ? null : GetWallPaper(35001);
         }
-        WallPapers.Add(ID, yyyy);
-        return yyyy;
+        WallPapers.Add(ID, wallPaper);
+        return wallPaper;
     }
 }
