@@ -31,7 +31,7 @@ public class CarSelect : MonoBehaviour
 		if (asset == null)
 		{
 			Debuger.LogWarning(ID + "号车没有！");            
-			return ID == 1001 ? null : GetCar(1001);
+			return ID == GameDefine.Default_Kart ? null : GetCar(GameDefine.Default_Kart);
 		}
 		// The layer is changed on the loaded prefab itself before caching, so every instance made
 		// from it carries the PlayerCar layer.
@@ -68,7 +68,7 @@ public class CarSelect : MonoBehaviour
         if (asset == null)
         {
             Debuger.LogWarning(ID + "号角色没有！");
-            return ID == 2001 ? null : GetDriver(2001);
+            return ID == GameDefine.Default_RacingRole ? null : GetDriver(GameDefine.Default_RacingRole);
         }
         Drivers.Add(ID, asset);        
         return asset;
@@ -97,7 +97,7 @@ public class CarSelect : MonoBehaviour
         if (wallPaper[0] == null || wallPaper[1] == null)
         {
             Debuger.LogWarning(ID + "壁纸读取错误！");
-            return ID == 35001 ? null : GetWallPaper(35001);
+            return ID == GameDefine.Default_WallPaper ? null : GetWallPaper(GameDefine.Default_WallPaper);
         }
         WallPapers.Add(ID, wallPaper);
         return wallPaper;
