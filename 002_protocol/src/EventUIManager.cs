@@ -371,10 +371,10 @@ public class EventUIManager : BaseUIManager
 
 
         int i = 0;
-        // Despite their names, end is the first index on the page and start is one past the last;
-        // e.g. page 2 at 10 per page shows indices 10 to 19.
-        int end = (currentPage - 1) * GameDefine.ItemOffset;
-        int start = currentPage * GameDefine.ItemOffset;
+        // pageEnd is one past the last index on the page; e.g. page 2 at 10 per page shows indices
+        // 10 to 19.
+        int pageBegin = (currentPage - 1) * GameDefine.ItemOffset;
+        int pageEnd = currentPage * GameDefine.ItemOffset;
         // info is declared outside the loop and cleared for each row, so log types that set no
         // text show an empty text.
         string info = string.Empty;
@@ -383,7 +383,7 @@ public class EventUIManager : BaseUIManager
         for (int index = 0; index < datasource.Count; index++)
         {
             PtCntUserGameLogInfo tmpinfo = datasource[index];
-            if(index < end || index >= start)
+            if(index < pageBegin || index >= pageEnd)
             {
                 continue;
             }
