@@ -391,7 +391,7 @@ public class EventUIManager : BaseUIManager
             tmpitem.SelfGO.SetActive(true);
             info = string.Empty;
 
-            switch ((EnumGameLogContext)tmpinfo.LogContext)
+            switch (tmpinfo.LogContext)
             {
                 case EnumGameLogContext.EGLC_SendCommentMe://别人房间留言
                     break;
@@ -469,7 +469,7 @@ public class EventUIManager : BaseUIManager
                     eventcontent = new List<string>();
                     eventcontent.Add(datas[3]);
                     eventcontent.Add(datas[2]);
-                    switch ((EnumGoodsClass)goodsinfo.GoodsClass)
+                    switch (goodsinfo.GoodsClass)
                     {
                         // Star cards and exchange goods have names with a placeholder that is
                         // filled from their linked config name.
