@@ -300,7 +300,7 @@ public class ExchangeUIManager : BaseUIManager {
 		PageItenEndIndex = Page * GameDefine.ItemOffset;
 		Debuger.Log(string.Format("总数：{0}当前页数：{1}总页数：{2}", list.Count, Page, Total));
 		GoodsExchangeInfo info;
-		dataprotocol.CntUserExchangeGoodsInfo uebean;
+		dataprotocol.CntUserExchangeGoodsInfo userExchangeGoods;
 		GoodsInfo OutGoodsInfo;
 		ExchangeUIItem item;
 
@@ -330,13 +330,13 @@ public class ExchangeUIManager : BaseUIManager {
 				for (int j = 0; j < info.ExchangeNeed.Count; j++) {
 					System.Text.StringBuilder sb = new System.Text.StringBuilder();
 					// The displayed count is "owned/needed", e.g. 3/10.
-					uebean = mGameData.GetUserExchangGoodsInfo(info.ExchangeNeed[j].key);
-					sb.Append(uebean.Num);
+					userExchangeGoods = mGameData.GetUserExchangGoodsInfo(info.ExchangeNeed[j].key);
+					sb.Append(userExchangeGoods.Num);
 					sb.Append('/');
 					sb.Append(info.ExchangeNeed[j].value);
 					ExchangeGoodsInfo neededgoodinfo = GoodsConfig.GetExchangeGoodsInfo(info.ExchangeNeed[j].key);
 					// A single need that is not met greys out the whole trade.
-					if (uebean.Num < info.ExchangeNeed[j].value) {
+					if (userExchangeGoods.Num < info.ExchangeNeed[j].value) {
 						state = false;
 					}
 					AwardUIItem icons = item.ExchangeNeeds[j];
@@ -365,12 +365,12 @@ public class ExchangeUIManager : BaseUIManager {
 			case PanelShowPart.Part_2:
 				for (int j = 0; j < info.ExchangeNeed.Count; j++) {
 					System.Text.StringBuilder sb = new System.Text.StringBuilder();
-					uebean = mGameData.GetUserExchangGoodsInfo(info.ExchangeNeed[j].key);
-					sb.Append(uebean.Num);
+					userExchangeGoods = mGameData.GetUserExchangGoodsInfo(info.ExchangeNeed[j].key);
+					sb.Append(userExchangeGoods.Num);
 					sb.Append('/');
 					sb.Append(info.ExchangeNeed[j].value);
 					ExchangeGoodsInfo neededgoodinfo = GoodsConfig.GetExchangeGoodsInfo(info.ExchangeNeed[j].key);
-					if (uebean.Num < info.ExchangeNeed[j].value) {
+					if (userExchangeGoods.Num < info.ExchangeNeed[j].value) {
 						state = false;
 					}
 					AwardUIItem icons = item.ExchangeNeeds[j];
@@ -393,12 +393,12 @@ public class ExchangeUIManager : BaseUIManager {
 			default:
 				for (int j = 0; j < info.ExchangeNeed.Count; j++) {
 					System.Text.StringBuilder sb = new System.Text.StringBuilder();
-					uebean = mGameData.GetUserExchangGoodsInfo(info.ExchangeNeed[j].key);
-					sb.Append(uebean.Num);
+					userExchangeGoods = mGameData.GetUserExchangGoodsInfo(info.ExchangeNeed[j].key);
+					sb.Append(userExchangeGoods.Num);
 					sb.Append('/');
 					sb.Append(info.ExchangeNeed[j].value);
 					ExchangeGoodsInfo neededgoodinfo = GoodsConfig.GetExchangeGoodsInfo(info.ExchangeNeed[j].key);
-					if (uebean.Num < info.ExchangeNeed[j].value) {
+					if (userExchangeGoods.Num < info.ExchangeNeed[j].value) {
 						state = false;
 					}
 					AwardUIItem icons = item.ExchangeNeeds[j];
