@@ -88,10 +88,10 @@ public class LoginUIManager : BaseUIManager
         base.OnOpen();
         LoadFlag = false;
         MessageBoxUIManager.instance.Close();
-        PlayerInfoUIManager mPmm = UIModuleManager.GetPlayerInfoUIManager();
-        if (mPmm)
+        PlayerInfoUIManager playerInfoUIManager = UIModuleManager.GetPlayerInfoUIManager();
+        if (playerInfoUIManager)
         {
-            mPmm.Close();
+            playerInfoUIManager.Close();
         }
         LoadingSilder.gameObject.SetActive(false);
         CurSeverName.text = ChooseServerItem.GetServerItemName();
