@@ -60,12 +60,12 @@ public class NetTask : protocol.TaskProto.ClientRequest.IReceiveRequest
     {
         // Here the goods list goes in first and the special rewards are added after it; in the
         // award handler below, the special rewards come first.
-        AwardInfo fai = new AwardInfo((dataprotocol.DataConvert.PtCntUserGoodsInfoList2C(ref awardGoodsList)));
-        fai.AddSpecialGoods(SpecialGoods.Cash, awardCash);
-        fai.AddSpecialGoods(SpecialGoods.EXP, awardRoleExp);
-        fai.AddSpecialGoods(SpecialGoods.Patch, awardpatch);
-        fai.AddSpecialGoods(SpecialGoods.Gold, awardGold);
-        ModuleManager.GetTaskEventHandler().TakeTaskAwardok(taskid, fai);//领取任务奖励成功
+        AwardInfo awardInfo = new AwardInfo((dataprotocol.DataConvert.PtCntUserGoodsInfoList2C(ref awardGoodsList)));
+        awardInfo.AddSpecialGoods(SpecialGoods.Cash, awardCash);
+        awardInfo.AddSpecialGoods(SpecialGoods.EXP, awardRoleExp);
+        awardInfo.AddSpecialGoods(SpecialGoods.Patch, awardpatch);
+        awardInfo.AddSpecialGoods(SpecialGoods.Gold, awardGold);
+        ModuleManager.GetTaskEventHandler().TakeTaskAwardok(taskid, awardInfo);//领取任务奖励成功
     }
 
     public void On_LS2C_TakeTaskAwardFail(protocol.PtKeyValueInfo errinfo, int taskid, int sessionID)
@@ -78,13 +78,13 @@ public class NetTask : protocol.TaskProto.ClientRequest.IReceiveRequest
     {
         Debuger.Log("On_LS2C_TakeTaskAwardOK" + taskid);
 
-        AwardInfo fai = new AwardInfo();
-        fai.AddSpecialGoods(SpecialGoods.Cash, awardCash);
-        fai.AddSpecialGoods(SpecialGoods.EXP, awardRoleExp);
-        fai.AddSpecialGoods(SpecialGoods.Patch, awardpatch);
-        fai.AddSpecialGoods(SpecialGoods.Gold, awardGold);
-        fai.GoodList.AddRange(dataprotocol.DataConvert.PtCntUserGoodsInfoList2C(ref awardGoodsList));
-        ModuleManager.GetTaskEventHandler().TakeTaskAwardok(taskid, fai);//领取任务奖励成功
+        AwardInfo awardInfo = new AwardInfo();
+        awardInfo.AddSpecialGoods(SpecialGoods.Cash, awardCash);
+        awardInfo.AddSpecialGoods(SpecialGoods.EXP, awardRoleExp);
+        awardInfo.AddSpecialGoods(SpecialGoods.Patch, awardpatch);
+        awardInfo.AddSpecialGoods(SpecialGoods.Gold, awardGold);
+        awardInfo.GoodList.AddRange(dataprotocol.DataConvert.PtCntUserGoodsInfoList2C(ref awardGoodsList));
+        ModuleManager.GetTaskEventHandler().TakeTaskAwardok(taskid, awardInfo);//领取任务奖励成功
     }
 
     public void On_LS2C_RecNewGuidePosFail(protocol.PtKeyValueInfo errinfo, short newGuidePos, int sessionID)
