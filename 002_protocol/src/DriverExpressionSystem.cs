@@ -57,26 +57,26 @@ public class DriverExpressionSystem : MonoBehaviour
 		LookAtTF = Camera.main.transform;
 		LookPositon = LookAtTF.position;
 		SelfGO = gameObject;
-		SkinnedMeshRenderer[] sks = GetComponentsInChildren<SkinnedMeshRenderer>(true);
-		SkinnedMeshRenderer ssr;
+		SkinnedMeshRenderer[] skinnedRenderers = GetComponentsInChildren<SkinnedMeshRenderer>(true);
+		SkinnedMeshRenderer faceRenderer;
 		// The face material is found by mesh layout. With two skinned meshes it is the only
 		// material of the second mesh. With one mesh it is the second of two materials. In any
 		// other layout isHaveFace stays false, no expression is shown, and the loops end at once.
-		if(sks.Length == 2)
+		if(skinnedRenderers.Length == 2)
 		{
-			ssr = sks[1];
-			if(ssr!=null && ssr.materials.Length==1) 
+			faceRenderer = skinnedRenderers[1];
+			if(faceRenderer!=null && faceRenderer.materials.Length==1) 
 			{
-				FaceMaterial = ssr.materials[0];
+				FaceMaterial = faceRenderer.materials[0];
 				if(FaceMaterial!=null)isHaveFace=true;
 			}
 		}
-		else if(sks.Length == 1)
+		else if(skinnedRenderers.Length == 1)
 		{
-			ssr = sks[0];
-			if(ssr!=null && ssr.materials.Length==2) 
+			faceRenderer = skinnedRenderers[0];
+			if(faceRenderer!=null && faceRenderer.materials.Length==2) 
 			{
-				FaceMaterial = ssr.materials[1];
+				FaceMaterial = faceRenderer.materials[1];
 				if(FaceMaterial!=null)isHaveFace=true;
 			}
 		}
