@@ -1728,7 +1728,7 @@ public class CarControllBase : MonoBehaviour
         h = Vector3.zero;
         isGround = false;
         ShadowPointsInit();
-        bool isA = false;
+        bool hitSlowRoad = false;
         // The ray reaches 5× the ride height so the shadow can still be placed on ground below
         // while airborne. Ground contact still needs the hit within RDownLength.
         if (ShotLine(FL.position, -DC.up, out rayhit, RDownLength * 5F))
@@ -1747,11 +1747,11 @@ public class CarControllBase : MonoBehaviour
                 // position.
                 h.y = Mathf.Clamp(RDownCLength - fl, -0.11F, 0.107F);
                 FrontLWheels.localPosition = Vector3.Lerp(FrontLWheels.localPosition, h + mCarModel.FLPos, 2F * mDeltaTime);
-                if (!isA)
+                if (!hitSlowRoad)
                 {
                     if (rayhit.collider.CompareTag(slowTag))
                     {
-                        isA = true;
+                        hitSlowRoad = true;
                     }
                 }
             }
@@ -1795,11 +1795,11 @@ public class CarControllBase : MonoBehaviour
                 isGround = true;
                 h.y = Mathf.Clamp(RDownCLength - fr, -0.11F, 0.107F);
                 FrontRWheels.localPosition = Vector3.Lerp(FrontRWheels.localPosition, h + mCarModel.FRPos, 10 * mDeltaTime);
-                if (!isA)
+                if (!hitSlowRoad)
                 {
                     if (rayhit.collider.CompareTag(slowTag))
                     {
-                        isA = true;
+                        hitSlowRoad = true;
                     }
                 }
             }
@@ -1840,11 +1840,11 @@ public class CarControllBase : MonoBehaviour
                 isGround = true;
                 h.y = Mathf.Clamp(RDownCLength - bl, -0.11F, 0.107F);
                 BackLWheels.localPosition = Vector3.Lerp(BackLWheels.localPosition, h + mCarModel.BLPos, 10 * mDeltaTime);
-                if (!isA)
+                if (!hitSlowRoad)
                 {
                     if (rayhit.collider.CompareTag(slowTag))
                     {
-                        isA = true;
+                        hitSlowRoad = true;
                     }
                 }
             }
@@ -1882,11 +1882,11 @@ public class CarControllBase : MonoBehaviour
                 isGround = true;
                 h.y = Mathf.Clamp(RDownCLength - br, -0.11F, 0.107F);
                 BackRWheels.localPosition = Vector3.Lerp(BackRWheels.localPosition, h + mCarModel.BRPos, 10 * mDeltaTime);
-                if (!isA)
+                if (!hitSlowRoad)
                 {
                     if (rayhit.collider.CompareTag(slowTag))
                     {
-                        isA = true;
+                        hitSlowRoad = true;
                     }
                 }
             }
@@ -1912,7 +1912,7 @@ public class CarControllBase : MonoBehaviour
 
         }
         // Only transitions apply the slow-road scaling, so staying on it doesn't compound.
-        if (isA)
+        if (hitSlowRoad)
         {
             if (!this.isOnSlowRoad)
             {
