@@ -2524,14 +2524,14 @@ public class CarControllBase : MonoBehaviour
         }
         else
         {
-            float ss = mCurSpeed.z;
-            float tt = mCurSpeed.x;
+            float forwardSpeed = mCurSpeed.z;
+            float sideSpeed = mCurSpeed.x;
             // In the air, the local velocity is rotated by the opposite of the body turn, so the
             // world direction of travel stays unchanged while the kart yaws.
-            mCurSpeed.z = Mathf.Cos(RotaSpeed * percent * 0.017453292F) * ss;
-            mCurSpeed.x = -Mathf.Sin(RotaSpeed * percent * 0.017453292F) * ss;
-            mCurSpeed.z += Mathf.Sin(RotaSpeed * percent * 0.017453292F) * tt;
-            mCurSpeed.x += Mathf.Cos(RotaSpeed * percent * 0.017453292F) * tt;
+            mCurSpeed.z = Mathf.Cos(RotaSpeed * percent * 0.017453292F) * forwardSpeed;
+            mCurSpeed.x = -Mathf.Sin(RotaSpeed * percent * 0.017453292F) * forwardSpeed;
+            mCurSpeed.z += Mathf.Sin(RotaSpeed * percent * 0.017453292F) * sideSpeed;
+            mCurSpeed.x += Mathf.Cos(RotaSpeed * percent * 0.017453292F) * sideSpeed;
             mSelfTF.RotateAround(DC.position, mSelfTF.up,
                                  RotaSpeed * percent);
         }
