@@ -1075,7 +1075,7 @@ public class CarControllBase : MonoBehaviour
                 // radius.
                 var dis = Vector3.Distance(DC.position, pot.position) *
                           Mathf.Sin(Vector3.Angle(pot.right,
-                                                  DC.position - pot.position) * 0.017453292F);
+                                                  DC.position - pot.position) * Mathf.Deg2Rad);
                 if (dis < minLineDis)
                 {
                     ReachedTheWayPoint(pot);
@@ -2528,10 +2528,10 @@ public class CarControllBase : MonoBehaviour
             float sideSpeed = mCurSpeed.x;
             // In the air, the local velocity is rotated by the opposite of the body turn, so the
             // world direction of travel stays unchanged while the kart yaws.
-            mCurSpeed.z = Mathf.Cos(RotaSpeed * percent * 0.017453292F) * forwardSpeed;
-            mCurSpeed.x = -Mathf.Sin(RotaSpeed * percent * 0.017453292F) * forwardSpeed;
-            mCurSpeed.z += Mathf.Sin(RotaSpeed * percent * 0.017453292F) * sideSpeed;
-            mCurSpeed.x += Mathf.Cos(RotaSpeed * percent * 0.017453292F) * sideSpeed;
+            mCurSpeed.z = Mathf.Cos(RotaSpeed * percent * Mathf.Deg2Rad) * forwardSpeed;
+            mCurSpeed.x = -Mathf.Sin(RotaSpeed * percent * Mathf.Deg2Rad) * forwardSpeed;
+            mCurSpeed.z += Mathf.Sin(RotaSpeed * percent * Mathf.Deg2Rad) * sideSpeed;
+            mCurSpeed.x += Mathf.Cos(RotaSpeed * percent * Mathf.Deg2Rad) * sideSpeed;
             mSelfTF.RotateAround(DC.position, mSelfTF.up,
                                  RotaSpeed * percent);
         }
