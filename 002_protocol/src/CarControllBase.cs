@@ -2785,14 +2785,12 @@ public class CarControllBase : MonoBehaviour
 
     public Vector3 GetWordSpeed()
     {
-        Vector3 speed = mSelfTF.forward * mCurSpeed.z + mSelfTF.right * mCurSpeed.x + mSelfTF.up * mCurSpeed.y;
-        return speed;
+        return mSelfTF.forward * mCurSpeed.z + mSelfTF.right * mCurSpeed.x + mSelfTF.up * mCurSpeed.y;
     }
 
     public Vector3 GetWordSpeedNotY()
     {
-        Vector3 speed = mSelfTF.forward * mCurSpeed.z + mSelfTF.right * mCurSpeed.x;
-        return speed;
+        return mSelfTF.forward * mCurSpeed.z + mSelfTF.right * mCurSpeed.x;
     }
 
     public void SetSpeed(Vector3 speed)
