@@ -205,7 +205,7 @@ public class AIControllCar : BaseControllCar
 	#region AI眼睛行为
 	void AIEyesRayCast1()
 	{
-		carnormal = SelfCar.GetWordSpeed();
+		carnormal = SelfCar.GetWorldSpeed();
 		speed = carnormal.magnitude;
 		carnormal.Normalize();
 		CarNormal = carnormal;
@@ -220,7 +220,7 @@ public class AIControllCar : BaseControllCar
 
 	void AIEyesRayCast2()
 	{
-		carnormal = SelfCar.GetWordSpeed();
+		carnormal = SelfCar.GetWorldSpeed();
 		speed = carnormal.magnitude;
 		carnormal.Normalize();
 		CarNormal = carnormal;
@@ -271,7 +271,7 @@ public class AIControllCar : BaseControllCar
 
 	void AIEyesRayCast3()
 	{
-		carnormal = SelfCar.GetWordSpeed();
+		carnormal = SelfCar.GetWorldSpeed();
 		speed = carnormal.magnitude;
 		carnormal.Normalize();
 		CarNormal = carnormal;
@@ -324,7 +324,7 @@ public class AIControllCar : BaseControllCar
 
 	void AIEyesRayCast4()
 	{
-		carnormal = SelfCar.GetWordSpeed();
+		carnormal = SelfCar.GetWorldSpeed();
 		speed = carnormal.magnitude;
 		carnormal.Normalize();
 		CarNormal = carnormal;
@@ -377,7 +377,7 @@ public class AIControllCar : BaseControllCar
 
 	void AIEyesRayCastPlayer()
 	{
-		carnormal = SelfCar.GetWordSpeed();
+		carnormal = SelfCar.GetWorldSpeed();
 		speed = carnormal.magnitude;
 		carnormal.Normalize();
 		CarNormal = carnormal;

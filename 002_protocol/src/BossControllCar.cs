@@ -61,7 +61,7 @@ public class BossControllCar : BaseControllCar
 	{
 		CarDistance = Vector3.Distance(SelfTF.position, PlayerCar.SelfTF.position);
 		SelfNormal = SelfTF.forward;
-		PlayerNormal = PlayerCar.GetWordSpeed();
+		PlayerNormal = PlayerCar.GetWorldSpeed();
 		// This projects the player's world velocity onto the boss's heading.
 		float tempspeed = Vector3.Dot(SelfNormal, PlayerNormal);
 

@@ -1168,7 +1168,7 @@ public class CarControllBase : MonoBehaviour
         // a car sliding backward while facing forward is still judged wrong-way.
         if (Helper.Abs(this.mCurSpeed.x) >= minValue)
         {
-            rota = Vector3.Angle(GetWordSpeedNotY(), getCurWayForward());
+            rota = Vector3.Angle(GetWorldSpeedNotY(), getCurWayForward());
         }
         else
         {
@@ -2783,12 +2783,12 @@ public class CarControllBase : MonoBehaviour
     }
     #endregion
 
-    public Vector3 GetWordSpeed()
+    public Vector3 GetWorldSpeed()
     {
         return mSelfTF.forward * mCurSpeed.z + mSelfTF.right * mCurSpeed.x + mSelfTF.up * mCurSpeed.y;
     }
 
-    public Vector3 GetWordSpeedNotY()
+    public Vector3 GetWorldSpeedNotY()
     {
         return mSelfTF.forward * mCurSpeed.z + mSelfTF.right * mCurSpeed.x;
     }
