@@ -1769,10 +1769,10 @@ public class RaceMain : MonoBehaviour, IRaceMainLogicHandler
                 return;
             }
             int rank = GetMyCarRank(CarControll);
-            string strtemp = Helper.FloatToSpeedTime(CurRunTime);
-            string strtemp3 = (int)CarControll.CurAVGSpeed + "Km/h";
+            string timeText = Helper.FloatToSpeedTime(CurRunTime);
+            string avgSpeedText = (int)CarControll.CurAVGSpeed + "Km/h";
 
-            RaceDataManager.instance.SetCarResult(CarControll.PlayerUserID, rank, strtemp, strtemp3);
+            RaceDataManager.instance.SetCarResult(CarControll.PlayerUserID, rank, timeText, avgSpeedText);
         }
     }
 
@@ -1859,13 +1859,13 @@ public class RaceMain : MonoBehaviour, IRaceMainLogicHandler
         }
 
         int rank = GetMyCarRank(PlayerCarControl);
-        string strtemp = Helper.FloatToSpeedTime(CurRunTime);
-        string strtemp1 = (int)PlayerCarControl.CurAVGSpeed + "Km/h";
-        RaceDataManager.instance.SetCarResult(PlayerCarControl.PlayerUserID, BossID > 0 ? 1 : rank, strtemp, strtemp1);
+        string timeText = Helper.FloatToSpeedTime(CurRunTime);
+        string avgSpeedText = (int)PlayerCarControl.CurAVGSpeed + "Km/h";
+        RaceDataManager.instance.SetCarResult(PlayerCarControl.PlayerUserID, BossID > 0 ? 1 : rank, timeText, avgSpeedText);
         if (isNetGameStart)
         {
-            Debuger.Log("CommitScore: " + PlayerID + " " + rank + " " + strtemp + " " + strtemp1);
-            NetWiFiLogic.Instance.CommitScore(PlayerID, rank, strtemp, strtemp1);
+            Debuger.Log("CommitScore: " + PlayerID + " " + rank + " " + timeText + " " + avgSpeedText);
+            NetWiFiLogic.Instance.CommitScore(PlayerID, rank, timeText, avgSpeedText);
             NetBehavior.instance.WifiPlayed();
             Umeng.Analytics.Event("wifi_battle");
         }
