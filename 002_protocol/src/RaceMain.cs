@@ -1350,7 +1350,7 @@ public class RaceMain : MonoBehaviour, IRaceMainLogicHandler
         // A driver id of 0 falls back to driver 2001.
         if (playerInfo.DriverId == 0)
         {
-            playerInfo.DriverId = 2001;
+            playerInfo.DriverId = GameDefine.Default_RacingRole;
             Debuger.Log("playerInfo.DriverId==0");
         }
         cc.DriverID = playerInfo.DriverId;
