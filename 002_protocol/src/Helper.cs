@@ -120,7 +120,7 @@ public static class Helper
 		object result = binaryFormatter.Deserialize(memoryStream);
 		memoryStream.Close();
 		memoryStream.Dispose();
-		return (T)((object)result);
+		return (T)result;
 	}
 
 	public static byte[] ToBytes<T>(T type)
@@ -141,7 +141,7 @@ public static class Helper
 		stream.Write(bytes, 0, bytes.Length);
 		stream.Position = 0L;
 		GZipInputStream gZipInputStream = new GZipInputStream(stream);
-		return (T)((object)binaryFormatter.Deserialize(gZipInputStream));
+		return (T)binaryFormatter.Deserialize(gZipInputStream);
 	}
 
 	public static System.IO.FileStream ToFileStream<T>(T type, System.IO.FileStream fs)
@@ -158,7 +158,7 @@ public static class Helper
 	{
 		BinaryFormatter binaryFormatter = new BinaryFormatter();
 		GZipInputStream gZipInputStream = new GZipInputStream(fs);
-		return (T)((object)binaryFormatter.Deserialize(gZipInputStream));
+		return (T)binaryFormatter.Deserialize(gZipInputStream);
 	}
 
 	public static string FloatToSpeedTime(this float time)
