@@ -556,12 +556,12 @@ public static class Helper
 
 	public static int GetRaceRuleID(this DataStyle.CarRaceType Type)
 	{
-		return (int)(101200 + Type);
+		return (int)(GameDefine.RaceRule_Offset + Type);
 	}
 
 	public static int GetCarTypeID(this DataStyle.CarType Type)
 	{
-		return (int)(103000 + Type);
+		return (int)(GameDefine.CarType_Offset + Type);
 	}
 
 	public static DataStyle.RaceInfo LevelInfoToRaceInfo(LittleLevelInfo Info)
