@@ -859,7 +859,7 @@ public static class Helper
 		return false;
 	}
 
-	public static void SetCarColour(GameObject obj, int colourid, bool needyz = true)
+	public static void SetCarColour(GameObject obj, int colourid, bool useLightness = true)
 	{
 		Renderer[] componentsInChildren = obj.GetComponentsInChildren<Renderer>();
 		List<Material> list = new List<Material>();
@@ -872,7 +872,7 @@ public static class Helper
 		{
 			list[j].SetFloat("_Hue", colorInfo.x);
 			list[j].SetFloat("_Saturation", colorInfo.y);
-			if (needyz)
+			if (useLightness)
 			{
 				list[j].SetFloat("_Lightness", colorInfo.z);
 			}
