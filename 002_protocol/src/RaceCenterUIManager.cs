@@ -440,8 +440,8 @@ public class RaceCenterUIManager : BaseUIManager
     {
         // The name is expected as "baseID|levelID"; a missing separator or a non-numeric value
         // throws.
-        var tems = name.Split('|');
-        OpenLittleLevelInfo(int.Parse(tems[0]), int.Parse(tems[1]));
+        var parts = name.Split('|');
+        OpenLittleLevelInfo(int.Parse(parts[0]), int.Parse(parts[1]));
     }
 
     public void OpenTournamentInfoBtn(int levelid)
