@@ -550,12 +550,12 @@ public class TuituConfig
     private static Vector3 GetPosition(string str)
     {
         Vector3 temp = new Vector3();
-        List<float> temv = GetValue(str);
-        if (temv.Count == 3)
+        List<float> values = GetValue(str);
+        if (values.Count == 3)
         {
-            temp.x = temv[0];
-            temp.y = temv[1];
-            temp.z = temv[2];
+            temp.x = values[0];
+            temp.y = values[1];
+            temp.z = values[2];
         }
         else
         {
