@@ -151,7 +151,7 @@ public class NetBehavior : BehaviorProto.ClientRequest.IReceiveRequest
         DataStyle.AwardInfo awardInfo = new DataStyle.AwardInfo();
         awardInfo.AddSpecialGoods(DataStyle.SpecialGoods.EXP, awardexp);
         awardInfo.AddSpecialGoods(DataStyle.SpecialGoods.Gold, awardgold);
-        ModuleManager.GetInteractionEventHancler().OnPraiseHouseOK((int)praisedtimes, awardInfo);
+        ModuleManager.GetInteractionEventHancler().OnPraiseHouseOK(praisedtimes, awardInfo);
     }
     public void On_LS2C_MyHousePraisedTimesChanged(Int32 praisedtimes, Int32 sessionID)
     {
@@ -200,7 +200,7 @@ public class NetBehavior : BehaviorProto.ClientRequest.IReceiveRequest
         // FormatException.
         string[] awardinfo = awardgoodsinfo.Split('=');
         awardInfo.AddNormalGoods(int.Parse(awardinfo[1]), int.Parse(awardinfo[2]));
-        ModuleManager.GetSceneMainEventHandler().OnReceiveInviteAwardOK((int)invitecodeusednum, awardInfo);
+        ModuleManager.GetSceneMainEventHandler().OnReceiveInviteAwardOK(invitecodeusednum, awardInfo);
     }
     public void On_LS2C_NotifyInviteCodeUsed(Int32 inviteduserid, Int32 invitecodeusednum, Int32 sessionID)
     {
@@ -222,7 +222,7 @@ public class NetBehavior : BehaviorProto.ClientRequest.IReceiveRequest
         DataStyle.AwardInfo awardInfo = new DataStyle.AwardInfo();
         // A single goods entry built from the item id and count in the reply.
         awardInfo.AddNormalGoods(awarditemid, awardnum);
-        ModuleManager.GetSceneMainEventHandler().OnGetContinuousLoginAwardOK((int)continuousloginnum, awardInfo);
+        ModuleManager.GetSceneMainEventHandler().OnGetContinuousLoginAwardOK(continuousloginnum, awardInfo);
     }
     public void On_LS2C_CarAssembleEquipFail(PtKeyValueInfo errinfo, Int32 usercarid, Int32 equipmentitemid, String equipmentitemuniqueid, Int32 sessionID)
     {
@@ -501,7 +501,7 @@ public class NetBehavior : BehaviorProto.ClientRequest.IReceiveRequest
         Debuger.Log("On_LS2C_GoldBagLvlUpOK");
         // Only the new level, the current maximum and the next level's maximum reach the handler.
         // The consumed gold and upgrade cost are not forwarded.
-        ModuleManager.GetSceneMainEventHandler().OnGoldBagLvlUpOK((int)goldBagLvl, (int)c_GoldBagMax, (int)c_NextLevelBagMax);
+        ModuleManager.GetSceneMainEventHandler().OnGoldBagLvlUpOK((int)goldBagLvl, c_GoldBagMax, c_NextLevelBagMax);
     }
     public void On_LS2C_CollectMoneyFromShowCarOK(Int32 usercarid, Int32 getgold, Int32 CoolTimes, Byte ignoreCoolTime, Int32 sessionID)
     {
