@@ -87,7 +87,7 @@ public class UIAutoAdaption : MonoBehaviour
                     int width = CurSprite.width;
                     // Keeps the same margin against 1024 on the wider screen. For example, a
                     // 900-wide sprite on a 1280-wide screen becomes 1156.
-                    int ex = (int)1024 - width;
+                    int ex = 1024 - width;
                     width = (int)this.ScreanWith - ex;
                     CurSprite.width = width;
                 }
@@ -98,7 +98,7 @@ public class UIAutoAdaption : MonoBehaviour
                     int width = CurSprite.width;
                     // Same idea against half the layout. For example, a 400-wide sprite with a
                     // 1280-wide screen becomes 528.
-                    int ex = (int)512 - width;
+                    int ex = 512 - width;
                     width = (int)this.ScreanWith / 2 - ex;
                     CurSprite.width = width;
                 }
