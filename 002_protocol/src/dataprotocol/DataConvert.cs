@@ -1107,7 +1107,7 @@ namespace dataprotocol
         public static CntDailyRaceInfo PtCntDailyRaceInfo2C(protocol.PtCntDailyRaceInfo Info)
         {
             CntDailyRaceInfo Cr = new CntDailyRaceInfo();
-            Cr.DailyRaceType = (protocol.EnumDailyRacingType)Info.DailyRaceType;
+            Cr.DailyRaceType = Info.DailyRaceType;
             Cr.DailyRaceID = Info.DailyRaceID;
             Cr.IsStart = Info.IsStart;
             // CoolTime stores the moment the cooldown ends, counted from the local game time: the
@@ -1143,7 +1143,7 @@ namespace dataprotocol
         {
             CntAcceptRaceAwardInfo Cr = new CntAcceptRaceAwardInfo();
             Cr.AwardList = new List<protocol.PtIntKeyValueInfo>();
-            Cr.RaceAwardType = (protocol.EnumAcceptRaceAwardType)Info.RaceAwardType;
+            Cr.RaceAwardType = Info.RaceAwardType;
             Cr.RaceID = Info.RaceID;
             Cr.RaceDate = DateTime.Parse(Info.RaceDate);
             Cr.RankNo = Info.RankNo;
