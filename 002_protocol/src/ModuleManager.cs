@@ -14,74 +14,62 @@ public class ModuleManager
     #region 好友模块
     public static IFriendsEventHandler GetFriendsEventHandler()
     {
-        // An explicit cast throws InvalidCastException if the instance lacks the interface. A null
-        // instance casts to null.
-        IFriendsEventHandler eventHandler = (IFriendsEventHandler)FriendsManager.instance;
-        return eventHandler;
+        return FriendsManager.instance;
     }
 
     public static IFriendsLogicHandler GetFriendsLogicHandler()
     {
-        IFriendsLogicHandler logicHandler = (IFriendsLogicHandler)FriendsManager.instance;
-        return logicHandler;
+        return FriendsManager.instance;
     }
     #endregion
 
     #region 交互模块
     public static IInteractionEventHandler GetInteractionEventHancler()
     {
-        IInteractionEventHandler eventHandler = (IInteractionEventHandler)InteractionManager.instance;
-        return eventHandler;
+        return InteractionManager.instance;
     }
 
     public static IInteractionLogicHandler GetInteractionLogicHancler()
     {
-        IInteractionLogicHandler logicHandler = (IInteractionLogicHandler)InteractionManager.instance;
-        return logicHandler;
+        return InteractionManager.instance;
     }
     #endregion
 
     #region 个人头像相框模块
     public static IPortraitLogicHandler GetPortraitLogicHandler()
     {
-        IPortraitLogicHandler logicHandler = (IPortraitLogicHandler)PortraitManager.Instance;
-        return logicHandler;
+        return PortraitManager.Instance;
     }
 
     public static IPortraitEventHandler GetPortraitEventHandler()
     {
-        IPortraitEventHandler eventHandler = (IPortraitEventHandler)PortraitManager.Instance;
-        return eventHandler;
+        return PortraitManager.Instance;
     }
     #endregion
 
     #region 任务管理模块
     public static ITaskLogicHandler GetTaskLogicHandler()
     {
-        ITaskLogicHandler logicHandler = (ITaskLogicHandler)TaskManager.instance;
-        return logicHandler;
+        return TaskManager.instance;
     }
 
     public static ITaskEventHandler GetTaskEventHandler()
     {
-        ITaskEventHandler eventHandler = (ITaskEventHandler)TaskManager.instance;
-        return eventHandler;
+        return TaskManager.instance;
     }
     #endregion
 
     #region 活动管理模块
     public static IActivityLogicHandler GetActivityLogicHandler()
     {
-        IActivityLogicHandler logicHandler = (IActivityLogicHandler)ActivityManager.instance;
-        return logicHandler;
+        return ActivityManager.instance;
     }
     #endregion
 
     #region 游戏主控模块
     public static IGameMainLogicHandler GetGameMainLogicHandler()
     {
-        IGameMainLogicHandler logicHandler = (IGameMainLogicHandler)GameMain.instance;
-        return logicHandler;
+        return GameMain.instance;
     }
     #endregion
 
@@ -90,14 +78,12 @@ public class ModuleManager
     public static ISceneMainLogicHandler GetSceneMainLogicHandler()
     {
         // An implicit conversion, so the compiler checks that ScenceMain implements the interface.
-        ISceneMainLogicHandler logicHandler = ScenceMain.instance;
-        return logicHandler;
+        return ScenceMain.instance;
     }
 
     public static ISceneMainEventHandler GetSceneMainEventHandler()
     {
-        ISceneMainEventHandler eventHandler = ScenceMain.instance;
-        return eventHandler;
+        return ScenceMain.instance;
     }
     #endregion
 
@@ -105,14 +91,12 @@ public class ModuleManager
 
     public static IChatLogicHandler GetChatLogicHandler()
     {
-        IChatLogicHandler logicHandler = ChatManager.instance;
-        return logicHandler;
+        return ChatManager.instance;
     }
 
     public static IChatEventHandler GetChatEventHandler()
     {
-        IChatEventHandler eventHandler = ChatManager.instance;
-        return eventHandler;
+        return ChatManager.instance;
     }
 
     #endregion
@@ -124,8 +108,7 @@ public class ModuleManager
         // KeyNotFoundException if the panel is not registered.
         MainUIManager mainUIManager = UIMain.instance.UIManagerDic
             [DataStyle.PanelState.MainPanel].curInstance<MainUIManager>();
-        IMainUILogicHandler logicHandler = mainUIManager;
-        return logicHandler;
+        return mainUIManager;
 
     }
 	
@@ -133,8 +116,7 @@ public class ModuleManager
     {
         GarageUIManager garageUIManager = UIMain.instance.UIManagerDic
             [DataStyle.PanelState.GaragePanel].curInstance<GarageUIManager>();
-        IGarageUILogicHandler logicHandler = garageUIManager;
-        return logicHandler;
+        return garageUIManager;
 
     }
 
@@ -143,38 +125,31 @@ public class ModuleManager
 	#region 加载模块
     public static ILoadingLogicHandler GetLoadingLogicHandler()
     {
-        ILoadingLogicHandler logicHandler = LoadingManager.instance;
-        return logicHandler;
+        return LoadingManager.instance;
     }
 
     public static ILoadingEventHandler GetLoadingEventHandler()
     {
-        ILoadingEventHandler eventHandler = LoadingManager.instance;
-        return eventHandler;        
+        return LoadingManager.instance;        
     }
     #endregion
 
     #region 角色系统模块
     public static IRoleInfoEventHandler GetRoleInfoEventHandler()
     {
-        IRoleInfoEventHandler eventHandler = RoleInfoManager.instance;
-        return eventHandler;
+        return RoleInfoManager.instance;
     }
 
     public static IRoleInfoLogicHandler GetRoleInfoLogicHandler()
     {
-        // Casts explicitly, while the event handler above converts implicitly. Both take
-        // RoleInfoManager.instance.
-        IRoleInfoLogicHandler logicHandler = (IRoleInfoLogicHandler)RoleInfoManager.instance;
-        return logicHandler;
+        return RoleInfoManager.instance;
     }
     #endregion
 
     #region 游戏数据模块
     public static IRaceDataEventHandler GetRaceDataEventHandler()
     {
-        IRaceDataEventHandler eventHandler = RaceDataManager.instance;
-        return eventHandler;
+        return RaceDataManager.instance;
     }
     #endregion
 
@@ -183,16 +158,14 @@ public class ModuleManager
     {
         PlayerInfoUIManager playerInfoUIManager = UIMain.instance.UIManagerDic
             [DataStyle.PanelState.PlayerInfoPanel].curInstance<PlayerInfoUIManager>();
-        IPlayerInfoUILogicHandler logicHandler = playerInfoUIManager;
-        return logicHandler;            
+        return playerInfoUIManager;            
     }
     #endregion
 
     #region 赛车界面模块
     public static IRaceMainLogicHandler GetRaceMainLogicHandler()
     {
-        IRaceMainLogicHandler logicHandler = RaceMain.instance;
-        return logicHandler;
+        return RaceMain.instance;
 
     }
 	
