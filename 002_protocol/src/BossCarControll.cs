@@ -75,7 +75,7 @@ public class BossCarControll : CarControllBase
         BossController.Attack1 = BossFightConfig.BossInfoDict[ID].Attack1;
         BossController.Attack2 = BossFightConfig.BossInfoDict[ID].Attack2;
         BossController.Attack3 = BossFightConfig.BossInfoDict[ID].Attack3;
-        ((Component)Info).SendMessage("SetUpdateDeltaTime", 0.033f);
+        Info.SendMessage("SetUpdateDeltaTime", 0.033f);
 
     }
 
