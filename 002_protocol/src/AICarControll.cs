@@ -22,7 +22,7 @@ public class AICarControll : CarControllBase {
 			case DataStyle.CarControllType.NiuBiAI:
 			// All four AI levels share one driver component; the level is read again from
 			// WhoControll when the driver starts.
-			Controller = gameObject.AddComponent<AIControllCar>() as BaseControllCar;
+			Controller = gameObject.AddComponent<AIControllCar>();
 			mSmoothCamera = null;
 			ModelShield.enabled = true;
 			break;
