@@ -2339,7 +2339,7 @@ public class ScenceMain : MonoBehaviour, ISceneMainEventHandler, ISceneMainLogic
 			mUserDailyDrawInfo.RefreshEndTime = GameTimeManager.instance.Local_Time.AddSeconds(coolminutes * 60);
 			Debuger.Log(string.Format("抽奖ID:{0}剩余冷却时间:{1}剩余次数:{2}当前状态:{3}", mUserDailyDrawInfo.DailyDrawID, mUserDailyDrawInfo.LeftCoolSeconds, mUserDailyDrawInfo.LeftFreeTimes, mUserDailyDrawInfo.State));
 		}
-		mUIMain.OnOperateOK(AInfo, (byte)1);
+		mUIMain.OnOperateOK(AInfo, 1);
 	}
 	public void DailyDrawFail(string err)
 	{
@@ -2372,7 +2372,7 @@ public class ScenceMain : MonoBehaviour, ISceneMainEventHandler, ISceneMainLogic
 
 		CntUserDailyDrawInfo mUserDailyDrawInfo = mGameData.UserDailyDrawInfoDic[dailydrawID];
 		mUserDailyDrawInfo.undrawedEquipCount = undrawedEquipCount;
-		mUIMain.OnOperateOK(AInfo, (byte)1);
+		mUIMain.OnOperateOK(AInfo, 1);
 	}
 
 	public void ConvertEquipFail(string err)
