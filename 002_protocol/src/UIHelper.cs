@@ -590,8 +590,7 @@ public class UIHelper : MonoBehaviour
     /// </summary>
     public static string GetStarCardBack(int num)
     {
-        string bg = "Card_Back";
-        return bg;
+        return "Card_Back";
     }
 
     /// <summary>
