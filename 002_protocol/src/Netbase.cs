@@ -286,11 +286,7 @@ public class Netbase : HtNetLinkWork, protocol.ServerCommunit_PS6C.ClientRequest
 
     public override void OnReceive(int sid, byte[] data)
     {
-        bool temp = protocol.ServerCommunit_PS6C.ClientRequest.ReceiveRequest.Parse(this, data, sid);
-        if (false == temp)
-        {
-            temp = true;
-        }
+        protocol.ServerCommunit_PS6C.ClientRequest.ReceiveRequest.Parse(this, data, sid);
     }
 
     public override void OnClose(int sessionid, string reason)
