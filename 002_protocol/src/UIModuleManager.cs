@@ -33,10 +33,9 @@ public class UIModuleManager
     {
         if (mPlayerInfoUIManager == null)
         {
-            BaseUIManager tmp=null;
-            if (UIMain.instance.UIManagerDic.TryGetValue(DataStyle.PanelState.PlayerInfoPanel, out tmp))
+            if (UIMain.instance.UIManagerDic.TryGetValue(DataStyle.PanelState.PlayerInfoPanel, out var panel))
             {
-                mPlayerInfoUIManager = UIMain.instance.UIManagerDic[DataStyle.PanelState.PlayerInfoPanel].curInstance<PlayerInfoUIManager>();
+                mPlayerInfoUIManager = panel.curInstance<PlayerInfoUIManager>();
             }
         }
         return mPlayerInfoUIManager;
