@@ -18,9 +18,8 @@ public class RoleInfoManager : BaseGameManager<RoleInfoManager>, IRoleInfoEventH
         }
 
         //用户名不能为纯数字
-        int tempNum;
         // Any text that parses as an int, such as "123" or "-5", is refused.
-        if (int.TryParse(rolename, out tempNum))
+        if (int.TryParse(rolename, out _))
         {
             UIHelper.PopPromptMessage(100465, DataStyle.TextType.None);
             return false;
