@@ -277,7 +277,6 @@ public class KartConfig
         XmlDocument xDoc = new XmlDocument();
         xDoc.LoadXml(source);
         XmlNode xNode = xDoc.DocumentElement;
-        List<int> xxlist = new List<int>();
         foreach (XmlNode node in xNode.ChildNodes)
         {
             if (node.Name == "Data")
@@ -293,7 +292,6 @@ public class KartConfig
                 int.TryParse(node.Attributes.GetNamedItem("UpStarLevelNeedGold").Value, out cell.NeedGold);
                 if (!KartUpStarlInfoDict.ContainsKey(cell.ID))
                 {
-                    xxlist.Add(cell.ID);
                     KartUpStarlInfoDict.Add(cell.ID, new Dictionary<int, KartUpStarlInfo>());
                 }
                 KartUpStarlInfoDict[cell.ID].Add(cell.StarLevel, cell);
