@@ -1808,5 +1808,5 @@ public class GameData
     /// <summary>
     /// Default wallpaper until the role info message sets the player's own.
     /// </summary>
-    public int WallPaperID = 35001;
+    public int WallPaperID = GameDefine.Default_WallPaper;
 }
