@@ -22,7 +22,7 @@ public class DriverAnimationController : MonoBehaviour
 		// the lookup below.
 		if (DriverID == 0)
 		{
-			DriverID = 2001;
+			DriverID = GameDefine.Default_RacingRole;
 		}
 		
         Sex = DriverConfig.CharDescribeDict[DriverID].Sex;
