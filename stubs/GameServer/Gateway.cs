@@ -174,7 +174,7 @@ namespace GameServer
                     alloc.WriteShort(1032);
                     alloc.WriteString("Gateway1");
                     alloc.WriteString(m_Server.Settings.Host);
-                    alloc.WriteShort((short)Settings.NamedGatewayPort);
+                    alloc.WriteShort(Settings.NamedGatewayPort);
                     alloc.WriteString(m_Server.Settings.Version);
                     link.Send(alloc.GetByteStream());
                     Server.Log("agent: gateway " + m_Server.Settings.Host + ":" + Settings.NamedGatewayPort + ", version " + m_Server.Settings.Version);
