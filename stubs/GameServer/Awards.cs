@@ -350,7 +350,7 @@ namespace GameServer
             s.WriteShort(3143);
             s.WriteByte((byte)p.SignInTimes);
             s.WriteString(Player.Time(DateTime.Now));
-            s.WriteByte((byte)SIGN_IN_TIMES);
+            s.WriteByte(SIGN_IN_TIMES);
             s.WriteInt(GOLD);
             s.WriteInt(100);
             Reply(link, s);
