@@ -572,52 +572,52 @@ namespace protocol
 			switch(v)
 			{
 				case EnumServerType.EST_Unknown:
-					ins.WriteInt((int)0);
+					ins.WriteInt(0);
 					break;
 				case EnumServerType.EST_Admin:
-					ins.WriteInt((int)1);
+					ins.WriteInt(1);
 					break;
 				case EnumServerType.EST_Proxy:
-					ins.WriteInt((int)2);
+					ins.WriteInt(2);
 					break;
 				case EnumServerType.EST_ProxyAlloc:
-					ins.WriteInt((int)3);
+					ins.WriteInt(3);
 					break;
 				case EnumServerType.EST_Login:
-					ins.WriteInt((int)4);
+					ins.WriteInt(4);
 					break;
 				case EnumServerType.EST_Dbcache:
-					ins.WriteInt((int)5);
+					ins.WriteInt(5);
 					break;
 				case EnumServerType.EST_Logic:
-					ins.WriteInt((int)6);
+					ins.WriteInt(6);
 					break;
 				case EnumServerType.EST_Branch:
-					ins.WriteInt((int)7);
+					ins.WriteInt(7);
 					break;
 				case EnumServerType.EST_Map:
-					ins.WriteInt((int)8);
+					ins.WriteInt(8);
 					break;
 				case EnumServerType.EST_Rank:
-					ins.WriteInt((int)9);
+					ins.WriteInt(9);
 					break;
 				case EnumServerType.EST_Fight:
-					ins.WriteInt((int)10);
+					ins.WriteInt(10);
 					break;
 				case EnumServerType.EST_Guild:
-					ins.WriteInt((int)11);
+					ins.WriteInt(11);
 					break;
 				case EnumServerType.EST_Chat:
-					ins.WriteInt((int)12);
+					ins.WriteInt(12);
 					break;
 				case EnumServerType.EST_Gm:
-					ins.WriteInt((int)13);
+					ins.WriteInt(13);
 					break;
 				case EnumServerType.EST_UpDown:
-					ins.WriteInt((int)14);
+					ins.WriteInt(14);
 					break;
 				case EnumServerType.EST_Ad:
-					ins.WriteInt((int)15);
+					ins.WriteInt(15);
 					break;
 			}
 		}
@@ -692,31 +692,31 @@ namespace protocol
 			switch(v)
 			{
 				case EnumLogoutReason.ELR_Unknown:
-					ins.WriteInt((int)0);
+					ins.WriteInt(0);
 					break;
 				case EnumLogoutReason.ELR_ServerClose:
-					ins.WriteInt((int)1);
+					ins.WriteInt(1);
 					break;
 				case EnumLogoutReason.ELR_UserSelfLogout:
-					ins.WriteInt((int)2);
+					ins.WriteInt(2);
 					break;
 				case EnumLogoutReason.ELR_UserDisconnect:
-					ins.WriteInt((int)3);
+					ins.WriteInt(3);
 					break;
 				case EnumLogoutReason.ELR_DuplicateLogin:
-					ins.WriteInt((int)4);
+					ins.WriteInt(4);
 					break;
 				case EnumLogoutReason.ELR_AgentNotify:
-					ins.WriteInt((int)5);
+					ins.WriteInt(5);
 					break;
 				case EnumLogoutReason.ELR_AgentConnectClosed:
-					ins.WriteInt((int)6);
+					ins.WriteInt(6);
 					break;
 				case EnumLogoutReason.ELR_SessionOutTime:
-					ins.WriteInt((int)7);
+					ins.WriteInt(7);
 					break;
 				case EnumLogoutReason.ELR_GmOper:
-					ins.WriteInt((int)8);
+					ins.WriteInt(8);
 					break;
 			}
 		}
