@@ -566,15 +566,22 @@ public class ChatManager : BaseGameManager<ChatManager>, IChatEventHandler, ICha
             return false;
         }
 
+        mNetBroad.SendUserBroad(GetBroadLanguage().ToString(), broadContext); 
+        return true;
+    }
+
+    /// <summary>
+    /// The language broadcasts are tagged with, sent, asked for and compared by.
+    /// </summary>
+    public static DataStyle.ELanguage GetBroadLanguage()
+    {
         DataStyle.ELanguage ltype = GameData.LanguageType;
-        // Broadcasts are tagged with China for both China and TChina. HasOneSendUserBroad maps the
-        // current language the same way before comparing it with the tag.
+        // Broadcasts are tagged with China for both China and TChina.
         if (ltype == DataStyle.ELanguage.TChina)
         {
             ltype = DataStyle.ELanguage.China;
         }
-        mNetBroad.SendUserBroad(ltype.ToString(), broadContext); 
-        return true;
+        return ltype;
     }
 
     public void SendUserBroadOK(CntChatShareInfo Info)
@@ -591,12 +598,7 @@ public class ChatManager : BaseGameManager<ChatManager>, IChatEventHandler, ICha
 
     public void HasOneSendUserBroad(CntChatShareInfo Info)
     {
-        DataStyle.ELanguage ltype = GameData.LanguageType;
-        if (ltype == DataStyle.ELanguage.TChina)
-        {
-            ltype = DataStyle.ELanguage.China;
-        }
-        if (Info.LangType != ltype.ToString())
+        if (Info.LangType != GetBroadLanguage().ToString())
         {
             return;
         }

@@ -1160,8 +1160,8 @@ public class GarageUIManager:BaseUIManager,IGarageUILogicHandler
 		}
 		for (int i = 0; i < CurCarMaterials.Count; i++) 
 		{
-			// Only materials on a different shader are switched to the HSL shader; materials already on it
-			// keep their own values.
+			// Only materials on a different shader are switched to the HSL shader; materials
+			// already on it keep their own values.
 			if(CurCarMaterials[i].shader.name != "Custom/ReflectiveDiffuseHSL")
 			{
 				CurCarMaterials[i].shader = Shader.Find("Custom/ReflectiveDiffuseHSL");

@@ -216,9 +216,7 @@ public class ScenceMain : MonoBehaviour, ISceneMainEventHandler, ISceneMainLogic
 	}	
 	void GetUserBroadList()
 	{
-		// Broadcasts are tagged with China for both China and TChina.
-		DataStyle.ELanguage ltype = GameData.LanguageType == DataStyle.ELanguage.TChina ? DataStyle.ELanguage.China : GameData.LanguageType;
-		mNetBroad.GetUserBroadList(ltype.ToString(), 0, 1);
+		mNetBroad.GetUserBroadList(ChatManager.GetBroadLanguage().ToString(), 0, 1);
 	}
 	void GetMyMailList()
 	{
