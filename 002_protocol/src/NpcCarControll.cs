@@ -27,10 +27,10 @@ public class NpcCarControll : MonoBehaviour
     private bool isFly = false;
     void Start()
     {
+        SelfTF = transform;
         StartPosition = SelfTF.localPosition;
         StartRotation = SelfTF.localRotation;
         Anima = animation;
-        SelfTF = transform;
         CarCollider = collider;
         if (RaceMain.instance.NpcDic == null)
             RaceMain.instance.NpcDic = new Dictionary<string, NpcCarControll>();

@@ -352,7 +352,7 @@ public class PVPMain : MonoBehaviour
         {
             // An ID missing from the player's kart dictionary throws KeyNotFoundException.
             info = mGameData.UserHaveKartWithUserCarIDDic[srcusercardi];
-            CarTempList.Add(ConvertCarInfo(info));
+            CarTempList.Add(ConvertCarInfo(info, AttackerInfo, mGameData.HasCarLevelTitle, mGameData.HasCarStarTitle));
         }
         // Up to 4 cars are drawn at random without repeats; with fewer available, every car is
         // used in random order.
@@ -371,7 +371,7 @@ public class PVPMain : MonoBehaviour
         foreach (PtCntUserCarInfo info1 in dstUserCarList)
         {
             info = DataConvert.PtCntUserCarInfo2Share(info1);
-            CarTempList.Add(ConvertCarInfo(info));
+            CarTempList.Add(ConvertCarInfo(info, DefenderInfo, dstUserRole.C_HasCarLevelTitle, dstUserRole.C_HasCarStarLevelTitle));
         }
         for (int index = 0; index < 4; index++)
         {
@@ -385,13 +385,13 @@ public class PVPMain : MonoBehaviour
         CarTempList.Clear();
     }
 
-    private PVPCarInfo ConvertCarInfo(CarShareInfo info)
+    private PVPCarInfo ConvertCarInfo(CarShareInfo info, PVPRoleInfo owner, int leveltitle, int startitle)
     {
-        // The player's title and hat bonuses are used even for defender cars.
-        KartInfo kart = KartConfig.GetKartInfo(info.RacingCarItemID, info.Level, info.StarLevel, GameData.instance.HasCarLevelTitle, GameData.instance.HasCarStarTitle, info.CarEquipDic, info.Color,GameData.instance.PlayerHatID);
+        // The owner's own title and hat bonuses apply.
+        KartInfo kart = KartConfig.GetKartInfo(info.RacingCarItemID, info.Level, info.StarLevel, leveltitle, startitle, info.CarEquipDic, info.Color,owner.HatID);
         return new PVPCarInfo()
         {
-            UserID = AttackerInfo.UserID,
+            UserID = owner.UserID,
             UserCarID = info.UserCarID,
             // 皮肤ID
             ColorID = info.Color,

@@ -348,7 +348,7 @@ public class RewardCenterUIManager : BaseUIManager
                 case EnumAcceptRaceAwardType.EARAT_Championships:
                     TournamentInfo Tournament = TuituConfig.GetTournamentInfo(CurInfo.RaceID);
                     // The button type decides which claim method the button calls. World boss
-                    // rewards set no type here.
+                    // rewards have no claim here, so their button gets none.
                     RewardCenterItem.Button_1.Button = RewardCenterUIBtn.BtnType.AcceptChampionshipsAwardBtn;
                     // Text 100185 is filled with the mode name, the race date as yyyy-MM-dd, and
                     // the rank number.
@@ -361,6 +361,7 @@ public class RewardCenterUIManager : BaseUIManager
                         LanguageConfig.GetText(105004), CurInfo.RaceDate.ToString("yyyy-MM-dd"), CurInfo.RankNo));
                     break;
                 case EnumAcceptRaceAwardType.EARAT_WorldBossFight:
+                    RewardCenterItem.Button_1.Button = RewardCenterUIBtn.BtnType.None;
                     AwardInfo.Append(string.Format(LanguageConfig.GetText(100185),
                         LanguageConfig.GetText(105005), CurInfo.RaceDate.ToString("yyyy-MM-dd"), CurInfo.RankNo));
                     break;

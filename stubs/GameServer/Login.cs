@@ -94,6 +94,7 @@ namespace GameServer
         public int FightFreeTimes = 5;
         // Garage, package, shop and home state (Mall.cs).
         public int HatID;
+        public byte HasCarLevelTitle;
         public byte GoldBagLvl = 1;
         public DateTime MemberExpireTime = DateTime.Now.AddDays(-1);
         public readonly Dictionary<int, int> UndrawedEquip = new Dictionary<int, int>();
@@ -605,6 +606,7 @@ namespace GameServer
             r.WallPaperExpireTime = string.Empty;
             r.OpenedCarShowNum = p.OpenedCarShowNum;
             r.OnceHasCarBreeds = string.Empty;
+            r.C_HasCarLevelTitle = p.HasCarLevelTitle;
             r.HasFreshCowryTimeSet = string.Empty;
             r.CurrUserCarID = p.CurrUserCarID;
             r.RacingRoleID = p.RacingRoleID;

@@ -44,8 +44,12 @@ namespace Game.Tests
                 GameServer.Player demo = run.Server.Accounts.Find(Accounts.DemoLoginName);
                 // A car of many stars destroys the rival's car with its first attack.
                 demo.Cars[0].StarLevel = 20;
+                // Level title 2 adds 2 to the demo's defence only.
+                demo.HasCarLevelTitle = 2;
                 Raid(VisitRival(run));
                 Assert.True(run.ShowUntil("PVPUIManager", "UIMain: PVPPanel", 10), run.Output);
+                Assert.True(run.ShowUntil("PVPUIManager", "DefendNumLabel: 7\n  NameLable: Rival", 10), run.Output);
+                Assert.Contains("AttackNumLabel: 5\n  DefendNumLabel: 5", run.Output);
                 // Text 110201: the raid is won; the box shows the gold taken.
                 Assert.True(run.ShowUntil("MessageBoxUIManager", "GetGoodsLabel: 抢夺成功！", 60), run.Output);
                 Assert.Contains("Num: x400", run.Output);
